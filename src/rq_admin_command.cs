@@ -1,0 +1,16 @@
+/// <summary>
+/// Sends a free-form command string as the only field.
+/// </summary>
+public class rq_admin_command : XProtocol {
+	public string	command;
+
+	public rq_admin_command() {
+		m_Protocol	= -14335;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref command);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,21 @@
+/// <summary>
+/// Character purchase: type byte, then id.
+/// </summary>
+public class rq_buy_character : XProtocol
+{
+    public byte type;
+    public byte id; 
+
+    public rq_buy_character()
+    { 
+		m_Protocol = 23074;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref type);
+        Sync(ref id);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// One unsigned 64-bit message id.
+/// </summary>
+public class rq_confirm_heart : XProtocol {
+	public ulong	msgid;
+
+	public rq_confirm_heart() {
+		m_Protocol	= 18210;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref msgid);
+		SyncEnd(false);
+	}
+}

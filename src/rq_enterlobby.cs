@@ -1,0 +1,13 @@
+/// <summary>
+/// Payload-free request.
+/// </summary>
+public class rq_enterlobby : XProtocol {
+	public rq_enterlobby() {
+		m_Protocol	= 16441;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		SyncEnd(false);
+	}
+}

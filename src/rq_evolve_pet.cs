@@ -1,0 +1,19 @@
+/// <summary>
+/// Evolves the pet at this index.
+/// </summary>
+public class rq_evolve_pet : XProtocol
+{
+	public byte index;
+
+    public rq_evolve_pet()
+    { 
+		m_Protocol = 23082;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref index);
+        SyncEnd(false);
+    }
+}

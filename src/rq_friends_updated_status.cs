@@ -1,0 +1,18 @@
+/// <summary>
+/// Requests friend status changes since the given tick.
+/// </summary>
+public class rq_friends_updated_status : XProtocol
+{
+	public uint lasttick;
+
+    public rq_friends_updated_status() { 
+		m_Protocol = 23056;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref lasttick);
+        SyncEnd(false);
+    }
+}

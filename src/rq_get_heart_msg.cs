@@ -1,0 +1,16 @@
+/// <summary>
+/// lastMsgId is an unsigned 64-bit id.
+/// </summary>
+public class rq_get_heart_msg : XProtocol {
+	public ulong	lastMsgId;
+	
+	public rq_get_heart_msg() {
+		m_Protocol	= 18205;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref lastMsgId);
+		SyncEnd(false);
+	}
+}

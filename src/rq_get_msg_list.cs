@@ -1,0 +1,16 @@
+/// <summary>
+/// lastMsgId here is 32-bit unsigned, narrower than in rq_get_heart_msg.
+/// </summary>
+public class rq_get_msg_list : XProtocol {
+	public uint	lastMsgId;
+
+	public rq_get_msg_list() {
+		m_Protocol	= 18435;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref lastMsgId);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// Asks for one message's full text by its id.
+/// </summary>
+public class rq_get_msg_text : XProtocol
+{
+	public uint	msgid;
+
+    public rq_get_msg_text() { 
+		m_Protocol = 18437;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref msgid);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// Invite list query; empty body.
+/// </summary>
+public class rq_invite_list : XProtocol
+{
+	#region PUBLIC INTERFACE
+	#endregion
+
+    public rq_invite_list()
+    {
+		m_Protocol = 23090;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        SyncEnd(false);
+    }
+}

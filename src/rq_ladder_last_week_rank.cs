@@ -1,0 +1,15 @@
+/// <summary>
+/// Requests the last week's ladder ranking; empty body.
+/// </summary>
+public class rq_ladder_last_week_rank : XProtocol
+{
+    public rq_ladder_last_week_rank() { 
+		m_Protocol = 23060;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// Opens the mileage gacha box; empty body.
+/// </summary>
+public class rq_open_mileage_gachabox : XProtocol
+{
+    public rq_open_mileage_gachabox() { 
+		m_Protocol = 23088;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Request carrying only a receiver id, as a 64-bit signed value.
+/// </summary>
+public class rq_open_transaction2 : XProtocol {
+	public long		receiverid;
+
+	public rq_open_transaction2() {
+		m_Protocol	= -20211;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref receiverid);
+		SyncEnd(false);
+	}
+}

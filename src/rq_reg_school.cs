@@ -1,0 +1,19 @@
+/// <summary>
+/// Registers a school id.
+/// </summary>
+public class rq_reg_school : XProtocol
+{
+	public uint schoolid;
+
+    public rq_reg_school()
+    {
+		m_Protocol = 23124;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref schoolid);
+        SyncEnd(false);
+    }
+}

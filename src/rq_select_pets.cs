@@ -1,0 +1,21 @@
+/// <summary>
+/// Sets the two pet slots.
+/// </summary>
+public class rq_select_pets : XProtocol
+{
+    public byte id1;
+    public byte id2;
+   
+
+    public rq_select_pets() { 
+		m_Protocol = 23078;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref id1);
+        Sync(ref id2);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// One receiver id as a long.
+/// </summary>
+public class rq_send_heart : XProtocol {
+	public long	receiverid;
+
+	public rq_send_heart() {
+		m_Protocol	= 18207;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref receiverid);
+		SyncEnd(false);
+	}
+}

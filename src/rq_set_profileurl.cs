@@ -1,0 +1,16 @@
+/// <summary>
+/// One string field, the profile url.
+/// </summary>
+public class rq_set_profileurl : XProtocol {
+	public string profileurl;
+
+	public rq_set_profileurl() {
+		m_Protocol	= 16442;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref profileurl);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// Upgrades the ability of this type.
+/// </summary>
+public class rq_upgrade_ability : XProtocol
+{
+	public byte type;
+
+    public rq_upgrade_ability()
+    {
+		m_Protocol = 23109;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref type);
+        SyncEnd(false);
+    }
+}

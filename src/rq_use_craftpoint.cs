@@ -1,0 +1,16 @@
+/// <summary>
+/// One int amount.
+/// </summary>
+public class rq_use_craftpoint : XProtocol {
+	public int amount;
+
+	public rq_use_craftpoint() {
+		m_Protocol	= 18224;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref amount);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// One int amount.
+/// </summary>
+public class rq_use_shieldcount : XProtocol {
+	public int	amount;
+
+	public rq_use_shieldcount() {
+		m_Protocol	= 18195;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref amount);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Three version bytes in the order os, major, minor.
+/// </summary>
+public class rq_welcome_lite : XProtocol {
+	public byte os;
+	public byte major;
+	public byte minor;
+
+	public rq_welcome_lite() {
+		m_Protocol	= 16392;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref os);
+		Sync(ref major);
+		Sync(ref minor);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Signed code byte followed by message and url strings.
+/// </summary>
+public class rs_authorized_failed : XProtocol {
+	public sbyte	code;
+	public string	msg;
+	public string	url;
+
+	public rs_authorized_failed() {
+		m_Protocol	= 16397;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref code);
+		Sync(ref msg);
+		Sync(ref url);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,22 @@
+/// <summary>
+/// Confirm reply: signed result, the message id, then a uint total.
+/// </summary>
+public class rs_confirm_message : XProtocol
+{
+	public sbyte result;
+	public uint	msgid;
+	public uint totalamount;
+
+    public rs_confirm_message() { 
+		m_Protocol = 18440;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref result);
+        Sync(ref msgid);
+        Sync(ref totalamount);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,22 @@
+/// <summary>
+/// Friend notification: id, score, then message text, in that order.
+/// </summary>
+public class rs_friends_noti : XProtocol
+{
+	public long	id;
+	public int score;
+	public string msg;
+
+    public rs_friends_noti() { 
+		m_Protocol = 19714;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref id);
+        Sync(ref score);
+		Sync(ref msg);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Reply order: userid, birthyear byte, intromsg.
+/// </summary>
+public class rs_get_profileinfo : XProtocol {
+	public long userid;
+	public byte birthyear;
+	public string intromsg;
+
+	public rs_get_profileinfo() {
+		m_Protocol	= 16446;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref userid);
+		Sync(ref birthyear);
+		Sync(ref intromsg);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Item shop list with its version, items and package names.
+/// </summary>
+public class rs_itemshop_list : XProtocol
+{
+	#region PUBLIC INTERFACE
+	public byte shoplistversion;
+    public List<shopiteminfo> items;
+	public List<string> packagenames;
+	#endregion
+
+    public rs_itemshop_list()
+    {
+		m_Protocol = 23100;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref shoplistversion);
+        Sync(ref items);
+        Sync(ref packagenames);
+        SyncEnd(false);
+    }
+}

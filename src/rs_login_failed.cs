@@ -1,0 +1,16 @@
+/// <summary>
+/// One signed reason byte.
+/// </summary>
+public class rs_login_failed : XProtocol {
+	public sbyte	reason;
+
+	public rs_login_failed() {
+		m_Protocol	= 16438;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref reason);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Reply echoing a receiver id, serialized as one long.
+/// </summary>
+public class rs_open_transaction2 : XProtocol {
+	public long		receiverid;
+
+	public rs_open_transaction2() {
+		m_Protocol	= -20210;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref receiverid);
+		SyncEnd(false);
+	}
+}

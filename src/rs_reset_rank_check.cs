@@ -1,0 +1,16 @@
+/// <summary>
+/// Reply to rq_reset_rank_check, carrying a single signed result byte.
+/// </summary>
+public class rs_reset_rank_check : XProtocol {
+	public sbyte result;
+
+	public rs_reset_rank_check() {
+		m_Protocol	= -32764;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref result);
+		SyncEnd(false);
+	}
+}

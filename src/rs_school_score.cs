@@ -1,0 +1,23 @@
+/// <summary>
+/// Single school aggregate score as a ulong.
+/// </summary>
+public class rs_school_score : XProtocol
+{
+	#region PUBLIC INTERFACE
+	public uint schoolid;
+	public ulong aggscore;
+	#endregion
+
+    public rs_school_score()
+    {
+		m_Protocol = 23122;		
+    }
+
+    public override void Sync()
+    {
+        SyncBegin(false);
+        Sync(ref schoolid);
+        Sync(ref aggscore);
+        SyncEnd(false);
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Paired lists; the same index in each describes one receiver.
+/// </summary>
+public class rs_sent_heart_list : XProtocol {
+	public List<long> receiverid;
+	public List<int> remainsec;
+
+	public rs_sent_heart_list() {
+		m_Protocol	= 18216;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref receiverid);
+		Sync(ref remainsec);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Payload-free marker after the sent-heart list entries.
+/// </summary>
+public class rs_sent_heart_list_end : XProtocol {
+	
+	public rs_sent_heart_list_end() {
+		m_Protocol	= 18217;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		SyncEnd(false);
+	}
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Reply with the coin count as one int.
+/// </summary>
+public class rs_update_coin : XProtocol {
+	public int coin;
+
+	public rs_update_coin() {
+		m_Protocol	= 18182;
+	}
+	public override void Sync()
+	{
+		SyncBegin(false);
+		Sync(ref coin);
+		SyncEnd(false);
+	}
+}
