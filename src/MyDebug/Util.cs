@@ -37,23 +37,5 @@ namespace MyDebug
 		}
 	}
 
-	public class Debug
-	{
-#if UNITY_ANDROID
-		public static void Log(object InString)
-		{
-			UnityEngine.Debug.Log(InString);
-		}
-#elif UNITY_IPHONE || UNITY_EDITOR
-		public static void Log(object InString)
-		{
-        	UnityEngine.Debug.Log(InString);
-		}
-#endif
-		public static void LogError(object InString)
-		{
-			UnityEngine.Debug.LogError(InString);
-		}
-	}
 
 }
