@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using JetBrains.Annotations;
-using Mono.Xml;
 
 
 /// <summary>

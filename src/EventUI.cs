@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Dir_Data;
+using static Dir_Data;
 
 //----------------------------------------------
 // EventUIControl
@@ -167,7 +167,7 @@ public class EventUI : MonoBehaviour
                     // which branch runs, and the else branch also hides the stars.
                     if (iEventDesc != null && iEventDesc.Thema.Equals("QUIZ") == false)
                     {
-                        int CurLevel = GameManager.Instance.PlayerData.Level;   
+                        int CurLevel = (int)GameManager.Instance.PlayerData.Level;   
                         
                         // CSVの生存率を計算ふくめる
                         float iPer = ResDesc.DeadCheck;                         

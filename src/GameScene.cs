@@ -466,14 +466,14 @@ public class GameScene : MonoBehaviour
 		InGameUIGroups.SelectDlgShow(false);
 
 		string EventComment = string.Empty;
-		SceneDirManager.SaveSelectSlot(Info.Slot + 1);
+		SceneDirManager.SaveSelectSlot((int)Info.Slot + 1);
 		SceneDirManager.GetResultInfo(ref EventComment);
 
 		InGameUIGroups.CommentValueString(EventComment);
 		GameManager.Instance.PlayerPackageList = null;
 		InGameUIGroups.UIUserState_Group.UpdateValue = true;
 
-		ResultTableDesc Desc = GameManager.Instance.ResultTableManager.GetResultDataDesc(Info.resultpackageid);
+		ResultTableDesc Desc = GameManager.Instance.ResultTableManager.GetResultDataDesc((int)Info.resultpackageid);
 
 		if (Desc != null)
 		{

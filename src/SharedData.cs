@@ -157,6 +157,7 @@ public class SharedData{
         INAPP,
         OBJ,
         IMOTI,
+        NORMAL,
     }
 
     public enum PLAYER_STATE
@@ -206,6 +207,46 @@ public class SharedData{
         DIRARY_DEAD_LIST,
         DIRARY_DEAD_INFO_LIST,
         QUEST_LIST,
+    }
+
+    // Character pose indexes (SequenceList.SetSequenceAni takes an int).
+    public class ANISTATE
+    {
+        public const int IDLE = 0;
+        public const int B_0 = 1;
+    }
+
+    // The item kind codes SubMsgBoxUI sends with a purchase (6 is a plain item).
+    public enum BUY_ITEM_TYPE
+    {
+        THEMA = 3,
+        INAPPPURCHASE = 7,
+        Active = 8,
+        CHAR_EFFECT = 9,
+    }
+
+    // The STATE the server sends with an event result; 0 is a plain result.
+    public enum DIE_STATE
+    {
+        INGAME_SAVE = 1,
+    }
+
+    // ONE_DAY_LIVE: 1 when the day was survived.
+    public enum RESULT_STATE
+    {
+        LIVE = 1,
+    }
+
+    // The scene index the end-of-day direction starts from.
+    public enum ONE_HOME_DIR_STATE
+    {
+        DIR_START = 0,
+    }
+
+    // Packages the client asks for by id.
+    public enum CONNECT_PACKAGE_ID
+    {
+        SITE_IN_PACKAGE = 10,
     }
     #endregion
 

@@ -81,8 +81,8 @@ namespace Game.Tests
 			Assert.Equal("홍길동", data.GetValueString("NAME"));
 			Assert.Equal(7, data.GetValueInt("LV"));
 
-			data.FromString("not a save");
-			Assert.Equal("not a save", data.SaveData);
+			data.FromString("not a save!");
+			Assert.Equal("not a save!", data.SaveData);
 			Assert.Throws<FormatException>(() => data.GetValueString("NAME"));
 
 			Assert.False(new JsonBase64Data().Open("NoSuchFile", false));

@@ -1,0 +1,92 @@
+// The scenes the host builds in place of Unity's scene files (not written): each builder makes the
+// scene's root object with the component that drives it and the two cameras; the engine's reference
+// filler then fills every serialized reference still empty. Where a job needs a list of widgets or an
+// inspector number that only the scene file would give, the builder sets it, and nothing more.
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Host
+{
+    public static class Scenes
+    {
+        /// <summary>How many choice slots the event list holds in the scene (an event has at most five results).</summary>
+        public const int EventSlots = 5;
+
+        public static void Register(Game game)
+        {
+            SceneManager.Builders["IntroScene"] = () => Intro();
+            SceneManager.Builders["StoryScene"] = () => Story(game);
+            SceneManager.Builders["InGameScene"] = () => { Cameras(); Settings(game); Root<InGameScene>(); };
+            SceneManager.Builders["DirScene"] = () => { Cameras(); Settings(game); Root<DirScene>(); };
+            SceneManager.Builders["EditorScene"] = () => { Cameras(); Settings(game); Root<EditorScene>(); };
+        }
+
+        // The first scene: the two logos fade in turn, then StoryScene loads.
+        static void Intro()
+        {
+            Cameras();
+            IntroUI intro = Root<IntroUI>();
+            intro.UIGroup = new IntroUI.IntroGroup();
+            intro.UIGroup.PlatFormSpr = Child<UISprite>(intro.gameObject, "PlatFormSpr");
+            // The studio logo is switched on by the script after the first one fades out.
+            intro.UIGroup.CompSpr = Child<UISprite>(intro.gameObject, "CompSpr");
+            intro.UIGroup.CompSpr.gameObject.SetActive(false);
+        }
+
+        // The game: GameScene with its UI; the event list has its choice slots, the direction manager its scene data.
+        static void Story(Game game)
+        {
+            Cameras();
+            Settings(game);
+            GameScene scene = Root<GameScene>();
+
+            InGameUI ui = Child<InGameUI>(scene.gameObject, "InGameUIGroups");
+            scene.InGameUIGroups = ui;
+            EventUI events = Child<EventUI>(ui.gameObject, "UIEvent_Group");
+            ui.UIEvent_Group = events;
+            events.UIGroup = new EventUI.EventUIGroup();
+            events.UIGroup.SelectGrid = Child<UIGrid>(events.gameObject, "SelectGrid");
+            for (int slot = 1; slot <= EventSlots; slot++)
+                events.UIGroup.EventList.Add(Prefabs.SelectComp(events.UIGroup.SelectGrid.transform, "Slot" + slot, slot));
+
+            DirManager dir = Child<DirManager>(scene.gameObject, "SceneDirManager");
+            scene.SceneDirManager = dir;
+            dir.DirectionData = Prefabs.DirData(dir.transform, "DirectionData");
+        }
+
+        /// <summary>The main camera (tag MainCamera, with CameraFollow) and the UI camera (tag UICamera).</summary>
+        static void Cameras()
+        {
+            GameObject main = new GameObject("Main Camera");
+            main.tag = "MainCamera";
+            main.AddComponent<Camera>();
+            main.AddComponent<CameraFollow>();
+            GameObject ui = new GameObject("UI Camera");
+            ui.tag = "UICamera";
+            ui.AddComponent<Camera>();
+        }
+
+        // The host's settings go into GameManager before any script of the scene wakes (GameScene sends its
+        // first request from Awake). The GameManager is kept across loads, as its init does anyway, so it is
+        // not taken for scene data.
+        static void Settings(Game game)
+        {
+            GameManager manager = GameManager.Instance;
+            UnityEngine.Object.DontDestroyOnLoad(manager);
+            manager.ServerURL = game.ServerUrl;
+        }
+
+        static T Root<T>() where T : Component
+        {
+            return new GameObject(typeof(T).Name).AddComponent<T>();
+        }
+
+        internal static T Child<T>(GameObject parent, string name) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go.AddComponent<T>();
+        }
+    }
+}
