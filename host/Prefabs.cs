@@ -1,7 +1,7 @@
 // The prefabs the host registers in place of Unity's prefab files (not written): for each path the
 // code loads, a blank GameObject with the component the code takes from it. The engine's reference
 // filler fills its empty references; where the code needs a list or a layout that only the prefab
-// file would give (slots, stars, the button two levels under its slot), the builder sets it.
+// file would give (slots, stars, the button two levels under its slot, colliders), the builder sets it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -65,7 +65,7 @@ namespace Host
             comp.Slot = slot;
             comp.ActiveGroup = new GameObject("ActiveGroup");
             comp.ActiveGroup.transform.SetParent(go.transform, false);
-            comp.Button = Scenes.Child<UIButton>(comp.ActiveGroup, "Button");
+            comp.Button = Button(comp.ActiveGroup, "Button");
             comp.StarGroup = new GameObject("StarGroup");
             comp.StarGroup.transform.SetParent(go.transform, false);
             comp.StarList = new List<GameObject>();
@@ -105,12 +105,23 @@ namespace Host
             ItemShopComp comp = go.AddComponent<ItemShopComp>();
             comp.ActiveGroup = new GameObject("ActiveGroup");
             comp.ActiveGroup.transform.SetParent(go.transform, false);
-            comp.Button = Scenes.Child<UIButton>(comp.ActiveGroup, "Button");
-            comp.InfoButton = Scenes.Child<UIButton>(comp.ActiveGroup, "InfoButton");
+            comp.Button = Button(comp.ActiveGroup, "Button");
+            comp.InfoButton = Button(comp.ActiveGroup, "InfoButton");
+            // The death list rows take touches on their icon.
+            comp.IConSpr = Scenes.Child<UISprite>(comp.ActiveGroup, "IConSpr");
+            comp.IConSpr.gameObject.AddComponent<BoxCollider>();
             comp.StartList = new List<UISprite>();
             for (int i = 1; i <= Stars; i++)
                 comp.StartList.Add(Scenes.Child<UISprite>(comp.ActiveGroup, "Star" + i));
             return comp;
+        }
+
+        // A button with the collider NGUI takes touches through.
+        static UIButton Button(GameObject parent, string name)
+        {
+            UIButton button = Scenes.Child<UIButton>(parent, name);
+            button.gameObject.AddComponent<BoxCollider>();
+            return button;
         }
 
         static GameObject Page()

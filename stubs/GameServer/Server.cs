@@ -20,7 +20,7 @@ namespace GameServer
         public Dictionary<string, string> Fields = new Dictionary<string, string>();
         public string Cookie;                               // the session cookie it came with (null when none)
         public int PlayerId;                                // the session's player after the request (0 = none)
-        public string Reply;                                // the JSON answered (null for patch files)
+        public string Reply;                                // the JSON answered (null for patch files and unknown names)
     }
 
     public partial class Server
@@ -168,10 +168,10 @@ namespace GameServer
                     m_Sessions[sid] = s;
                 }
                 Dictionary<string, object> answer = name.StartsWith("AuthGooglePlus/") ? Reply("Err") : Handle(name.Split('?')[0], fields, s);
-                if (answer == null) { ctx.Response.StatusCode = 404; ctx.Response.Close(); return; }
-                reply = JsonSerializer.Serialize(answer, s_Json);
+                reply = answer == null ? null : JsonSerializer.Serialize(answer, s_Json);
                 m_Log.Add(new RequestRecord { Method = req.HttpMethod, Name = name, Fields = fields, Cookie = cookieHeader, PlayerId = s.PlayerId, Reply = reply });
             }
+            if (reply == null) { ctx.Response.StatusCode = 404; ctx.Response.Close(); return; }   // a name the client never sends
             if (setCookie != null) ctx.Response.Headers.Add("Set-Cookie", setCookie);
             Write(ctx, "application/json; charset=utf-8", Encoding.UTF8.GetBytes(reply));
         }

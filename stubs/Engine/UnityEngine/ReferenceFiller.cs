@@ -2,8 +2,8 @@
 // Scenes and prefabs are not written, so after one is built every serialized reference still empty
 // (public or [SerializeField] fields of a Component or GameObject type, also inside [Serializable]
 // field classes) gets a blank placeholder: a new child GameObject named after the field, carrying
-// that component. A field whose component type the scene already has on a root object (the driving
-// script, the cameras) gets that one.
+// that component (a button or drag area also gets its BoxCollider). A field whose component type the
+// scene already has on a root object (the driving script, the cameras) gets that one.
 // As Unity's data would, empty strings, lists, arrays and [Serializable] field classes are created
 // (lists of components stay empty unless the builder sets them).
 using System;
@@ -174,6 +174,8 @@ namespace UnityEngine
             if (type.IsAbstract || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)) return null;
             GameObject go = NewChild(name, owner, run);
             Component made = go.AddComponent(type);
+            // NGUI's buttons and drag areas take touches through a collider, so scenes always give them one.
+            if (made is UIButton || made is UIDragScrollView) go.AddComponent<BoxCollider>();
             run.Work.Enqueue(new KeyValuePair<Component, int>(made, depth + 1));
             return made;
         }
