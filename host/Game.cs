@@ -18,6 +18,11 @@ namespace Host
         /// <summary>The web server address the game talks to (GameManager.ServerURL), ending in '/'.</summary>
         public string ServerUrl { get; private set; }
 
+        /// <summary>The socket server address the game connects to (GameManager.SocketHost/SocketPort); null and 0
+        /// when another server was named, which leaves GameManager's own setting.</summary>
+        public string SocketHost { get; private set; }
+        public int SocketPort { get; private set; }
+
         /// <summary>The in-process server stand-in; null when another server was named.</summary>
         public GameServer.Server Server { get; private set; }
 
@@ -64,6 +69,8 @@ namespace Host
                 Server = new GameServer.Server();
                 Server.Start(0);
                 serverUrl = Server.Url;
+                SocketHost = "127.0.0.1";
+                SocketPort = Server.SocketPort;
             }
             ServerUrl = serverUrl.TrimEnd('/') + "/";
 

@@ -14,13 +14,15 @@ namespace Host
     {
         // How many entries the prefab lists hold: a choice list (an event has at most five results),
         // the stars of a slot, the rows of a shop/quest/diary page, the direction objects of a Dir_Data
-        // (the code reads [2] and [5]) and the home objects of a package group (one per rank 1..5).
+        // (the code reads [2] and [5]), the home objects of a package group (one per rank 1..5) and the
+        // poses of a character.
         const int Choices = 5;
         const int Stars = 5;
         const int PageRows = 4;
         const int DirectionObjects = 6;
         const int Homes = 5;
         const int MaxRank = 10;
+        const int Poses = 3;
 
         public static void Register()
         {
@@ -78,6 +80,22 @@ namespace Host
             return comp;
         }
 
+        /// <summary>A package slot: the slot's own button on it (PackageSelectUI reads the slot from the clicked
+        /// object) and its level-up button two levels under it.</summary>
+        public static PackageUIInfo PackageUIInfo(Transform parent, string name, int slot)
+        {
+            GameObject go = new GameObject(name);
+            if (parent != null) go.transform.SetParent(parent, false);
+            PackageUIInfo info = go.AddComponent<PackageUIInfo>();
+            info.Slot = slot;
+            info.Btn = go.AddComponent<UIButton>();
+            go.AddComponent<BoxCollider>();
+            GameObject up = new GameObject("UpGroup");
+            up.transform.SetParent(go.transform, false);
+            info.UpBtn = Button(up, "UpBtn");
+            return info;
+        }
+
         /// <summary>A direction's scene data with its choice entries and direction objects.</summary>
         public static Dir_Data DirData(Transform parent, string name)
         {
@@ -117,7 +135,7 @@ namespace Host
         }
 
         // A button with the collider NGUI takes touches through.
-        static UIButton Button(GameObject parent, string name)
+        internal static UIButton Button(GameObject parent, string name)
         {
             UIButton button = Scenes.Child<UIButton>(parent, name);
             button.gameObject.AddComponent<BoxCollider>();
@@ -134,9 +152,21 @@ namespace Host
             return go;
         }
 
+        // A character with its poses (the balloon table names poses 0..2), each with one sprite per bone.
         static GameObject Character()
         {
-            return new GameObject("Character").AddComponent<SequenceList>().gameObject;
+            GameObject go = new GameObject("Character");
+            SequenceList list = go.AddComponent<SequenceList>();
+            list.SequnceIDList = new List<SequenceData>();
+            for (int pose = 0; pose < Poses; pose++)
+            {
+                SequenceData data = Scenes.Child<SequenceData>(go, "Pose" + pose);
+                data.BoneList = new List<UISprite>();
+                foreach (string bone in Enum.GetNames(typeof(SharedData.BONE_TYPE)))
+                    data.BoneList.Add(Scenes.Child<UISprite>(data.gameObject, bone));
+                list.SequnceIDList.Add(data);
+            }
+            return go;
         }
 
         static GameObject PackageGroup()

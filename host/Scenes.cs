@@ -13,6 +13,9 @@ namespace Host
         /// <summary>How many choice slots the event list holds in the scene (an event has at most five results).</summary>
         public const int EventSlots = 5;
 
+        /// <summary>How many slots the package choice holds (a group has at most four packages).</summary>
+        public const int PackageSlots = 5;
+
         public static void Register(Game game)
         {
             SceneManager.Builders["IntroScene"] = () => Intro();
@@ -34,7 +37,8 @@ namespace Host
             intro.UIGroup.CompSpr.gameObject.SetActive(false);
         }
 
-        // The game: GameScene with its UI; the event list has its choice slots, the direction manager its scene data.
+        // The game: GameScene with its UI; the sign-in groups hold their buttons, the event and package lists
+        // their slots, the direction manager its scene data.
         static void Story(Game game)
         {
             Cameras();
@@ -43,12 +47,33 @@ namespace Host
 
             InGameUI ui = Child<InGameUI>(scene.gameObject, "InGameUIGroups");
             scene.InGameUIGroups = ui;
+
+            // The sign-in buttons sit in the login group and the start button with the ID input in the
+            // start group, which the scripts show in turn; each button carries its label.
+            ui.UIGroup = new InGameUI.GameUIGroup();
+            ui.UIGroup.LoginGroup = Group(ui.gameObject, "LoginGroup");
+            ui.UIGroup.FaceBookLoginBtn = Prefabs.Button(ui.UIGroup.LoginGroup, "FaceBookLoginBtn");
+            ui.UIGroup.G_PlusLoginBtn = Prefabs.Button(ui.UIGroup.LoginGroup, "G_PlusLoginBtn");
+            ui.UIGroup.GuestLoginBtn = Prefabs.Button(ui.UIGroup.LoginGroup, "GuestLoginBtn");
+            scene.G_Plus_Label = Child<UILabel>(ui.UIGroup.G_PlusLoginBtn.gameObject, "G_Plus_Label");
+            ui.UIGroup.GameStartGroup = Group(ui.gameObject, "GameStartGroup");
+            ui.UIGroup.StartBtn = Prefabs.Button(ui.UIGroup.GameStartGroup, "StartBtn");
+            ui.UIGroup.ID_Input = Child<UIInput>(ui.UIGroup.GameStartGroup, "ID_Input");
+            scene.LoginLabel = Child<UILabel>(ui.UIGroup.StartBtn.gameObject, "LoginLabel");
             EventUI events = Child<EventUI>(ui.gameObject, "UIEvent_Group");
             ui.UIEvent_Group = events;
             events.UIGroup = new EventUI.EventUIGroup();
             events.UIGroup.SelectGrid = Child<UIGrid>(events.gameObject, "SelectGrid");
             for (int slot = 1; slot <= EventSlots; slot++)
                 events.UIGroup.EventList.Add(Prefabs.SelectComp(events.UIGroup.SelectGrid.transform, "Slot" + slot, slot));
+
+            // The package choice: one slot per package of a group and one more, numbered from 1.
+            PackageSelectUI packages = Child<PackageSelectUI>(ui.gameObject, "UIPackageUI");
+            ui.UIPackageUI = packages;
+            packages.UIGroup = new PackageSelectUI.SelectGroup();
+            packages.UIGroup.SelectList = new System.Collections.Generic.List<PackageUIInfo>();
+            for (int slot = 1; slot <= PackageSlots; slot++)
+                packages.UIGroup.SelectList.Add(Prefabs.PackageUIInfo(packages.transform, "Package" + slot, slot));
 
             DirManager dir = Child<DirManager>(scene.gameObject, "SceneDirManager");
             scene.SceneDirManager = dir;
@@ -75,11 +100,23 @@ namespace Host
             GameManager manager = GameManager.Instance;
             UnityEngine.Object.DontDestroyOnLoad(manager);
             manager.ServerURL = game.ServerUrl;
+            if (game.SocketHost != null)
+            {
+                manager.SocketHost = game.SocketHost;
+                manager.SocketPort = game.SocketPort;
+            }
         }
 
         static T Root<T>() where T : Component
         {
             return new GameObject(typeof(T).Name).AddComponent<T>();
+        }
+
+        static GameObject Group(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go;
         }
 
         internal static T Child<T>(GameObject parent, string name) where T : Component

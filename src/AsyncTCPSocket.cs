@@ -107,6 +107,7 @@ public sealed class AsyncTCPSocket : CSocket
 		catch (SocketException e)
 		{
 			Debug.Log (e.Message);
+			return;
 		}
 
 		Receive();

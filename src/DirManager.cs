@@ -29,6 +29,15 @@ public class DirManager : MonoBehaviour
         {
             SubBG_Sound.SetActive(false);
         }
+        // The scene's own direction gets the handlers a loaded prefab gets in DirectionStart.
+        if (DirectionData != null)
+        {
+            DirectionData.OnDirectionEndEvent += new Dir_Data.OnVoidEvent(OnDirectionEnd);
+            DirectionData.OnSelectCommentEvent += new Dir_Data.OnListStringEvent(OnSelectComment);
+            DirectionData.OnStartCommentEvent += new Dir_Data.OnStringEvent(OnStartComment);
+            DirectionData.OnDirDataEndEvent += new Dir_Data.OnVoidEvent(OnDirDataEnd);
+            DirectionData.OnCharSprNumberEvent += new Dir_Data.OnIntEvent(OnCharSprNumber);
+        }
     }
 
     public void BG_Show(bool show = false)

@@ -91,6 +91,8 @@ public class GameManager : Singleton<GameManager>
 
 	public string WebURL = "http://manifest.example/";
 	public string ServerURL = "http://webserver.example/";
+	public string SocketHost = "203.0.113.10";
+	public int SocketPort = 15000;
 	public string UserName = "홍길동";
 
 	public bool BgSoundFlag = true;
@@ -560,7 +562,7 @@ public class GameManager : Singleton<GameManager>
 	public void InitNetWork()
 	{
 		Singleton<NetworkSession>.Instance.Initialize(false);
-		Singleton<NetworkSession>.Instance.Connect("203.0.113.10", 15000);
+		Singleton<NetworkSession>.Instance.Connect(SocketHost, SocketPort);
 	}
 
 	private void InitDevice()
@@ -700,13 +702,14 @@ public class GameManager : Singleton<GameManager>
         AddDocTable("FIRST_LIVE_DOC");
 
         yield return Instance.StartCoroutine(WaitForAsyncLoadFinished(AsyncManagerList));
+        yield return Instance.StartCoroutine(LoadSubAssetData());
     }
 
     public static void AddDocTable(string Type)
     {
         DocTableManager Manager = new DocTableManager();
         Manager.LoadFromXml(Instance.DataAssetBundle.AssetBundleData, Type);
-        Instance.ResultDocManger.Add(Type, Manager);
+        Instance.ResultDocManger[Type] = Manager;
     }
 
     public static IEnumerator LoadSubAssetData()
@@ -715,6 +718,7 @@ public class GameManager : Singleton<GameManager>
         int iMaxEventTableCount = Instance.PackageTableManager.PackageNameList.Count;
 
         int Number = 0;
+        Instance.ProbTableList.Clear();
         foreach (string SubName in Instance.PackageTableManager.PackageNameList)
         {
             ProbTableManager Data = new ProbTableManager();
@@ -849,6 +853,10 @@ public class GameManager : Singleton<GameManager>
 				{
 					MyDebug.Debug.Log ("Load Failed: " + manager.GetType ());
 				}
+			}
+			if (Instance.OnTableLoadFailed != null)
+			{
+				Instance.OnTableLoadFailed();
 			}
 		}
 	}

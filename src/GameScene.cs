@@ -778,8 +778,8 @@ public class GameScene : MonoBehaviour
 			NpcData.NpcName(Desc.NpcName);
 		}
 
-		SceneDirManager.DirectionData.EventID = EventID;
 		SceneDirManager.DirectionStart(1, NpcData, PlayerData);
+		SceneDirManager.DirectionData.EventID = EventID;
 		LoadDir_Data();
 		NpcData.gameObject.SetActive(true);
 		if (Desc != null)
@@ -1024,7 +1024,7 @@ public class GameScene : MonoBehaviour
 		StartCoroutine(GameManager.InitCoroutine(
 			() =>
 			{
-				if (SceneDirManager.DirectionData != null)
+				if (SceneDirManager.DirectionData == null)
 				{
 					return;
 				}

@@ -42,6 +42,7 @@ public class InGameScene : MonoBehaviour
 
     private void Start()
     {
+        Singleton<GameManager>.Instance.InitNetWork();
         StopPlayerAni();
         // Everything below waits for the GameManager init coroutine, so the UI, the game state and
         // the common sounds are not ready during the first frames.

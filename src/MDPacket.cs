@@ -21,7 +21,7 @@ public class MDPacketQueue
 }
 
 public class MDPacketHandler {
-	public delegate void ProtocolFunc(MDPacket Packet);
+	public delegate void ProtocolFunc(XProtocol Protocol);
 	
 	private Dictionary<short, ProtocolFunc>	m_Map = new Dictionary<short, ProtocolFunc>();
 

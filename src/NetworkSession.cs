@@ -1,10 +1,11 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// The game-server socket session. Frames arrive on a socket thread and are queued under a lock;
-/// Update hands them to the function registered in PacketHandler for their protocol id, on the
-/// main thread.
+/// Update rebuilds each as the message class of its protocol id and hands it to the function
+/// registered in PacketHandler for that id, on the main thread.
 /// </summary>
 public class NetworkSession : Singleton<NetworkSession>
 {
@@ -14,6 +15,29 @@ public class NetworkSession : Singleton<NetworkSession>
 	private bool				m_ReConnect;
 
 	public MDPacketHandler PacketHandler {get; private set;}
+
+	// Every message class by its protocol id (each sets m_Protocol in its constructor).
+	private static readonly Dictionary<short, Type> s_Messages = MessageTypes ();
+
+	/// <summary>
+	/// A new, empty message of the class that has this protocol id; null for an unknown id.
+	/// </summary>
+	public static XProtocol CreateMessage(short Protocol)
+	{
+		Type MessageType;
+		return s_Messages.TryGetValue (Protocol, out MessageType) ? (XProtocol)Activator.CreateInstance (MessageType) : null;
+	}
+
+	private static Dictionary<short, Type> MessageTypes()
+	{
+		Dictionary<short, Type> Map = new Dictionary<short, Type> ();
+		foreach (Type T in typeof(XProtocol).Assembly.GetTypes ())
+		{
+			if (T.IsSubclassOf (typeof(XProtocol)) && !T.IsAbstract && T.GetConstructor (Type.EmptyTypes) != null)
+				Map[((XProtocol)Activator.CreateInstance (T)).m_Protocol] = T;
+		}
+		return Map;
+	}
 
 	/// <summary>
 	/// Makes a fresh socket, closing any earlier one. With ReConnect, a socket error makes a new
@@ -94,8 +118,12 @@ public class NetworkSession : Singleton<NetworkSession>
 			}
 
 			MDPacketHandler.ProtocolFunc Func = PacketHandler.GetFunction (Packet.Protocol);
-			if (Func != null)
-				Func (Packet);
+			XProtocol Message = CreateMessage (Packet.Protocol);
+			if (Func != null && Message != null)
+			{
+				Message.ProcessPacket (Packet);
+				Func (Message);
+			}
 			else
 				Debug.Log ("NetworkSession: no handler for protocol " + Packet.Protocol);
 		}

@@ -98,9 +98,7 @@ public class XProtocol
 	{
 		if (m_Packet.MDPacketType == MDPacket.Type.Send)
 		{	
-			Text += '\0';
-			
-			byte[] DataArray = Encoding.Default.GetBytes(Text);
+			byte[] DataArray = Encoding.Default.GetBytes(Text + '\0');
 			Int16 nSize = (Int16)(DataArray.Length - 1);  
 			
 			byte[] SizeArray = BitConverter.GetBytes(nSize);
@@ -124,7 +122,7 @@ public class XProtocol
 			byte[] DataArray = new byte[nSize + 1];
 			m_Packet.Read(DataArray);
 			
-			Text = System.Text.Encoding.UTF8.GetString (DataArray);
+			Text = System.Text.Encoding.UTF8.GetString (DataArray, 0, nSize);
 		}
 	}
 	
@@ -488,6 +486,14 @@ public class XProtocol
 	{
 		if (m_Packet.MDPacketType == MDPacket.Type.Send)
 		{
+			Int16 nSize = (Int16)ValueList.Count;
+			Sync(ref nSize);
+
+			for (int i=0; i<ValueList.Count; ++i)
+			{
+				string Value = ValueList[i];
+				Sync(ref Value);
+			}
 		}
 		else
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the game's web server: the command line (`dotnet run --project stubs/GameServer -- --port N [--seed S] [--tables DIR] [--patch DIR]`).
+// Stand-in for the game's web and socket server: the command line (`dotnet run --project stubs/GameServer -- --port N [--seed S] [--tables DIR] [--patch DIR]`).
 using System;
 using System.Threading;
 
@@ -23,7 +23,7 @@ namespace GameServer
             }
             Server server = new Server(tables, patch) { Seed = seed };
             server.Start(port);
-            Console.WriteLine("GameServer listening on " + server.Url + " (tables " + server.TablesPath + ", seed " + seed + ")");
+            Console.WriteLine("GameServer listening on " + server.Url + " and socket port " + server.SocketPort + " (tables " + server.TablesPath + ", seed " + seed + ")");
             ManualResetEvent quit = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; quit.Set(); };
             AppDomain.CurrentDomain.ProcessExit += (s, e) => quit.Set();

@@ -1,4 +1,4 @@
-// Stand-in for the game's web server: HttpListener on 127.0.0.1, cookie sessions, the request log and the patch files.
+// Stand-in for the game's web server: HttpListener on 127.0.0.1, cookie sessions, the request log and the patch files (the socket part is in SocketServer.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -70,7 +70,7 @@ namespace GameServer
             set { lock (Sync) { m_Seed = value; m_Random = new Random(value); } }
         }
 
-        /// <summary>Loads the tables and listens on 127.0.0.1:port (a free port when 0).</summary>
+        /// <summary>Loads the tables and listens on 127.0.0.1:port (a free port when 0), and for the socket on a free port (SocketPort).</summary>
         public void Start(int port = 0)
         {
             Tables = Tables.Load(TablesPath);
@@ -87,11 +87,13 @@ namespace GameServer
             m_Listener.Start();
             m_Thread = new Thread(Loop) { IsBackground = true, Name = "GameServer" };
             m_Thread.Start();
+            StartSocket();
         }
 
         public void Stop()
         {
             if (m_Listener == null) return;
+            StopSocket();
             m_Listener.Close();
             m_Listener = null;
             m_Thread.Join(2000);
@@ -167,7 +169,8 @@ namespace GameServer
                     s = new Session { Cookie = sid };
                     m_Sessions[sid] = s;
                 }
-                Dictionary<string, object> answer = name.StartsWith("AuthGooglePlus/") ? Reply("Err") : Handle(name.Split('?')[0], fields, s);
+                // no sign-in service: only a guest's saved marker passes the check; a Google code is refused
+                Dictionary<string, object> answer = name.StartsWith("AuthGooglePlus/") ? Reply(name.EndsWith("code=AUTOLOGIN") ? "" : "Err") : Handle(name.Split('?')[0], fields, s);
                 reply = answer == null ? null : JsonSerializer.Serialize(answer, s_Json);
                 m_Log.Add(new RequestRecord { Method = req.HttpMethod, Name = name, Fields = fields, Cookie = cookieHeader, PlayerId = s.PlayerId, Reply = reply });
             }

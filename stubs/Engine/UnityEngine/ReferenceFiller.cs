@@ -104,17 +104,10 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(flags))
                 {
                     if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) continue;
-                    if (!f.IsPublic && !HasSerializeField(f)) continue;
+                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
                     yield return f;
                 }
             }
-        }
-
-        static bool HasSerializeField(FieldInfo f)
-        {
-            foreach (object a in f.GetCustomAttributes(false))
-                if (a.GetType().Name == "SerializeField") return true;
-            return false;
         }
 
         static bool IsSerializableClass(Type t)

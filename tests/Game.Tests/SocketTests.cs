@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The socket protocol: the game's message classes over MDPacket frames, NetworkSession over AsyncTCPSocket.
+	public class SocketTests : IDisposable
+	{
+		readonly List<string> _log = new List<string>();
+		GameServer.Server _server;
+
+		public SocketTests()
+		{
+			Player.Reset();
+			Player.Log += OnLog;
+		}
+
+		public void Dispose()
+		{
+			Player.Log -= OnLog;
+			if (_server != null) _server.Stop();
+			Player.Reset();
+		}
+
+		void OnLog(LogType type, string text) { lock (_log) _log.Add(text); }
+
+		// Sends the message through Sync into a send packet and returns the frame's bytes.
+		static byte[] Write(XProtocol message)
+		{
+			MDPacket packet = new MDPacket();
+			message.ProcessPacket(packet);
+			return packet.GetBuffer()[..packet.Size];
+		}
+
+		// Reads a frame into a message of the class its id names.
+		static T Read<T>(byte[] frame, Action<T> prepare = null) where T : XProtocol
+		{
+			T message = (T)NetworkSession.CreateMessage(BitConverter.ToInt16(frame, 2));
+			if (prepare != null) prepare(message);
+			message.ProcessPacket(new MDPacket(frame, 0, frame.Length));
+			return message;
+		}
+
+		// Real time passes for the socket threads; simulated frames run between the polls.
+		static void WaitFor(Func<bool> done)
+		{
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!done())
+			{
+				Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
+				Thread.Sleep(5);
+				Player.Step(Player.FrameTime);
+			}
+		}
+
+		[Fact]
+		public void MessagesComeBackFromTheirFrames()
+		{
+			var ok = new rs_login_ok { coin = 7, rechargetime = -3, remainsec = 65000, gem = 12, gamemoney = 5000, items = new List<int> { 501, 502 }, flags = 0x80000001u };
+			ok.abilityLevel[2] = 9;
+			byte[] frame = Write(ok);
+			Assert.Equal(frame.Length, BitConverter.ToUInt16(frame, 0));
+			Assert.Equal(PROTOCOL.RS_LOGIN_OK, BitConverter.ToInt16(frame, 2));
+			rs_login_ok okBack = Read<rs_login_ok>(frame);
+			Assert.Equal(new object[] { (ushort)7, -3, (ushort)65000, 12, 5000, 0x80000001u }, new object[] { okBack.coin, okBack.rechargetime, okBack.remainsec, okBack.gem, okBack.gamemoney, okBack.flags });
+			Assert.Equal(new[] { 501, 502 }, okBack.items);
+			Assert.Equal(new byte[] { 0, 0, 9 }, okBack.abilityLevel);
+
+			var login = new rq_login { userkey = 142, NickName = "홍길동", passcode = new sbyte[32], key = new ushort[] { 1, 65535 } };
+			login.passcode[31] = 31;
+			frame = Write(login);
+			Assert.Equal("홍길동", login.NickName);
+			Assert.Equal(4 + 8 + 2 + 9 + 1 + 32 + 4, BitConverter.ToUInt16(frame, 0));
+			Assert.Equal(PROTOCOL.RQ_LOGIN, BitConverter.ToInt16(frame, 2));
+			rq_login loginBack = Read<rq_login>(frame, m => { m.passcode = new sbyte[32]; m.key = new ushort[2]; });
+			Assert.Equal(142, loginBack.userkey);
+			Assert.Equal("홍길동", loginBack.NickName);
+			Assert.Equal(login.passcode, loginBack.passcode);
+			Assert.Equal(login.key, loginBack.key);
+
+			var package = new PackageInfo { PackageID = 4, Cost = 300, Level = 2, ActiveValue = 1, Item_Check1 = 501, Item_Check2 = 0 };
+			frame = Write(new rs_package_refresh { GroupID = 3, PackageList = new List<PackageInfo> { package, new PackageInfo { PackageID = 5 } } });
+			Assert.Equal(4 + 4 + 2 + 2 * 21, frame.Length);
+			rs_package_refresh refresh = Read<rs_package_refresh>(frame);
+			Assert.Equal(3, refresh.GroupID);
+			Assert.Equal(new[] { package, new PackageInfo { PackageID = 5 } }, refresh.PackageList);
+
+			frame = Write(new rs_heart_msg_list { order = 2, msgid = new List<ulong> { ulong.MaxValue }, senderid = new List<long> { -5, 6 }, messages = new List<string> { "안녕", "", "hi" } });
+			rs_heart_msg_list hearts = Read<rs_heart_msg_list>(frame);
+			Assert.Equal(2, hearts.order);
+			Assert.Equal(new[] { ulong.MaxValue }, hearts.msgid);
+			Assert.Equal(new long[] { -5, 6 }, hearts.senderid);
+			Assert.Equal(new[] { "안녕", "", "hi" }, hearts.messages);
+		}
+
+		[Fact]
+		public void SessionSendsAFrameAndHandsTheAnswerToItsHandlerDuringAFrame()
+		{
+			_server = new GameServer.Server();
+			_server.Start();
+			NetworkSession session = Singleton<NetworkSession>.Instance;
+			session.Initialize(false);
+			session.Connect("127.0.0.1", _server.SocketPort);
+
+			XProtocol answer = null;
+			int answerThread = 0;
+			session.PacketHandler.AddFunction(PROTOCOL.RS_LOGIN_OK, m => { answer = m; answerThread = Environment.CurrentManagedThreadId; });
+			rq_login login = null;
+			MDPacket packet = null;
+			WaitFor(() => session.OnRQ_PacketCreate(out login, out packet));
+			login.NickName = "AB";
+			login.userkey = 65 + 1 + 66 + 10;
+			login.passcode = new sbyte[32];
+			login.key = new ushort[2];
+			session.OnRQ_PacketSend(login, packet);
+
+			WaitFor(() => answer != null);
+			Assert.IsType<rs_login_ok>(answer);
+			Assert.Equal(Environment.CurrentManagedThreadId, answerThread);
+			Assert.Equal("AB", Assert.IsType<rq_login>(Assert.Single(_server.SocketMessages)).NickName);
+		}
+
+		[Fact]
+		public void RefusedConnectionIsReportedNotACrash()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+
+			NetworkSession session = Singleton<NetworkSession>.Instance;
+			session.Initialize(false);
+			session.Connect("127.0.0.1", port);
+			WaitFor(() => { lock (_log) return _log.Exists(l => l.Contains("refused")); });
+			Player.Run(0.5f);
+			rq_login login;
+			MDPacket packet;
+			Assert.False(session.OnRQ_PacketCreate(out login, out packet));
+		}
+	}
+}
