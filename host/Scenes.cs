@@ -20,7 +20,7 @@ namespace Host
         {
             SceneManager.Builders["IntroScene"] = () => Intro();
             SceneManager.Builders["StoryScene"] = () => Story(game);
-            SceneManager.Builders["InGameScene"] = () => { Cameras(); Settings(game); Root<InGameScene>(); };
+            SceneManager.Builders["InGameScene"] = () => InGame(game);
             SceneManager.Builders["DirScene"] = () => { Cameras(); Settings(game); Root<DirScene>(); };
             SceneManager.Builders["EditorScene"] = () => { Cameras(); Settings(game); Root<EditorScene>(); };
         }
@@ -60,12 +60,7 @@ namespace Host
             ui.UIGroup.StartBtn = Prefabs.Button(ui.UIGroup.GameStartGroup, "StartBtn");
             ui.UIGroup.ID_Input = Child<UIInput>(ui.UIGroup.GameStartGroup, "ID_Input");
             scene.LoginLabel = Child<UILabel>(ui.UIGroup.StartBtn.gameObject, "LoginLabel");
-            EventUI events = Child<EventUI>(ui.gameObject, "UIEvent_Group");
-            ui.UIEvent_Group = events;
-            events.UIGroup = new EventUI.EventUIGroup();
-            events.UIGroup.SelectGrid = Child<UIGrid>(events.gameObject, "SelectGrid");
-            for (int slot = 1; slot <= EventSlots; slot++)
-                events.UIGroup.EventList.Add(Prefabs.SelectComp(events.UIGroup.SelectGrid.transform, "Slot" + slot, slot));
+            Events(ui);
 
             // The package choice: one slot per package of a group and one more, numbered from 1.
             PackageSelectUI packages = Child<PackageSelectUI>(ui.gameObject, "UIPackageUI");
@@ -78,6 +73,29 @@ namespace Host
             DirManager dir = Child<DirManager>(scene.gameObject, "SceneDirManager");
             scene.SceneDirManager = dir;
             dir.DirectionData = Prefabs.DirData(dir.transform, "DirectionData");
+        }
+
+        // The day scene: InGameScene with its UI; the event list has its choice slots (it lists a group's
+        // packages in them). The start button and the ID input are the UI's own placeholders.
+        static void InGame(Game game)
+        {
+            Cameras();
+            Settings(game);
+            InGameScene scene = Root<InGameScene>();
+            InGameUI ui = Child<InGameUI>(scene.gameObject, "InGameUIGroups");
+            scene.InGameUIGroups = ui;
+            Events(ui);
+        }
+
+        // The event list with its choice slots, numbered from 1.
+        static void Events(InGameUI ui)
+        {
+            EventUI events = Child<EventUI>(ui.gameObject, "UIEvent_Group");
+            ui.UIEvent_Group = events;
+            events.UIGroup = new EventUI.EventUIGroup();
+            events.UIGroup.SelectGrid = Child<UIGrid>(events.gameObject, "SelectGrid");
+            for (int slot = 1; slot <= EventSlots; slot++)
+                events.UIGroup.EventList.Add(Prefabs.SelectComp(events.UIGroup.SelectGrid.transform, "Slot" + slot, slot));
         }
 
         /// <summary>The main camera (tag MainCamera, with CameraFollow) and the UI camera (tag UICamera).</summary>

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -15,10 +18,14 @@ namespace Game.Tests
 		readonly List<string> _log = new List<string>();
 		GameServer.Server _server;
 
+		readonly string _dir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
 		public SocketTests()
 		{
 			Player.Reset();
 			Player.Log += OnLog;
+			// The repository's Assets folder, also when the tests run from an artifacts folder outside it.
+			Application.dataPath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(SourcePath()), "../../Assets"));
 		}
 
 		public void Dispose()
@@ -26,7 +33,10 @@ namespace Game.Tests
 			Player.Log -= OnLog;
 			if (_server != null) _server.Stop();
 			Player.Reset();
+			if (Directory.Exists(_dir)) Directory.Delete(_dir, true);
 		}
+
+		static string SourcePath([CallerFilePath] string path = "") { return path; }
 
 		void OnLog(LogType type, string text) { lock (_log) _log.Add(text); }
 
@@ -142,6 +152,52 @@ namespace Game.Tests
 			rq_login login;
 			MDPacket packet;
 			Assert.False(session.OnRQ_PacketCreate(out login, out packet));
+		}
+
+		[Fact]
+		public void InGameSceneSendsTheTypedLoginAndWalksItsGroups()
+		{
+			using (Host.Game game = Host.Game.Start("InGameScene", _dir))
+			{
+				NetworkSession session = Singleton<NetworkSession>.Instance;
+				WaitFor(() => GameManager.Instance._initialize && session.OnRQ_PacketCreate(out rq_login _, out MDPacket _));
+				InGameScene scene = UnityEngine.Object.FindObjectOfType<InGameScene>();
+
+				// An empty nickname sends nothing: the one frame the server gets is the next login's.
+				game.Type("ID_Input", "");
+				game.Click("StartBtn");
+				game.Type("ID_Input", "AB");
+				game.Click("StartBtn");
+				WaitFor(() => game.Server.SocketMessages.Count > 0);
+				rq_login login = Assert.IsType<rq_login>(Assert.Single(game.Server.SocketMessages));
+				Assert.Equal(65 + 1 + 66 + 10, login.userkey);
+				Assert.Equal("AB", login.NickName);
+				Assert.Equal(Enumerable.Range(0, 32).Select(i => (sbyte)i), login.passcode);
+				Assert.Equal(scene.TeaKey, login.key);
+				Assert.Contains("NickName Input!!", game.LogLines.Select(l => l.Substring(l.IndexOf(' ') + 1)));
+
+				// The group walk from the intro, at the scene's entry points: the first group's packages are listed.
+				scene.DirectionEndEvent();
+				Assert.Equal(SharedData.STATE_QUILT.STATE_HOME_AM, GameManager.Instance.CurGameState);
+				scene.OnChangeStateDirectionEvent(1);
+				Assert.Equal(SharedData.STATE_QUILT.STATE_MOVE_AM, GameManager.Instance.CurGameState);
+				Assert.Equal("뭘 타고 갈까?", game.Label("TopCommentLabel"));
+				Assert.Equal(new[] { "버스 타기", "지하철 타기", "자가용 운전", "여행 떠나기" }, scene.InGameUIGroups.UIEvent_Group.UIGroup.EventList.Where(c => c.gameObject.activeSelf).Select(c => c.Title.text));
+
+				// The weighted draw over ProbTable_BUS (event 101 weight 80, the ending 1 weight 20) at the scene change.
+				GameManager.Instance.PlayerData = new RS_ClientUser_Info();
+				EventManager events = Singleton<EventManager>.Instance;
+				List<int> drawn = new List<int>(), endings = new List<int>();
+				events.OnSuffleReturnEventHandler += drawn.Add;
+				events.OnChangeStateEventHandler += endings.Add;
+				scene.InGameUIGroups.StartPackageEvent(1);
+				Assert.Equal(new[] { "101:80", "1:20" }, events.ProbDataManager.Select(p => p.Desc.EventID + ":" + p.CalcProb));
+				scene.OnChangeSceneDirectionEndEvent();
+				game.Wait(2.1f);
+				Assert.Equal(new Vector3(-1.583f, -0.198f, -0.15f), scene.ChangeSceneTargetObj.transform.localPosition);
+				Assert.Equal(1, drawn.Count + endings.Count);
+				Assert.True(drawn.SequenceEqual(new[] { 101 }) || events.ProbDataManager.Count == 0);
+			}
 		}
 	}
 }

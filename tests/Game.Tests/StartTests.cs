@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The start: the intro, StoryScene's start-up, and the sign-ins.
+	public class StartTests : IDisposable
+	{
+		readonly Play _play = new Play();
+
+		public void Dispose() { _play.Dispose(); }
+
+		[Fact]
+		public void IntroFadesTheLogosThenLoadsStoryScene()
+		{
+			_play.Start("IntroScene", 1.05f);
+			IntroUI intro = UnityEngine.Object.FindObjectOfType<IntroUI>();
+			Assert.Equal(1f, intro.UIGroup.PlatFormSpr.alpha, 2);
+
+			_play.Game.Wait(1.1f);
+			Assert.False(intro.UIGroup.PlatFormSpr.gameObject.activeSelf);
+			Assert.False(intro.UIGroup.CompSpr.gameObject.activeSelf);
+
+			_play.Game.Wait(0.7f);
+			Assert.True(intro.UIGroup.CompSpr.gameObject.activeSelf);
+			Assert.Equal(1f, intro.UIGroup.CompSpr.alpha, 2);
+			Assert.Null(UnityEngine.Object.FindObjectOfType<GameScene>());
+
+			_play.Game.Wait(0.5f);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameScene>());
+		}
+
+		[Fact]
+		public void StartUpLoadsTheTablesAndTheOptionsAndShowsTheLoginButtons()
+		{
+			string options = "{\"BgSoundOption\":false,\"TalkSpeed\":0.1}";
+			File.WriteAllText(Path.Combine(_play.Dir, "SaveData.txt"), Convert.ToBase64String(Encoding.UTF8.GetBytes(options)));
+
+			_play.Start();
+
+			GameManager gm = GameManager.Instance;
+			Assert.Equal("AUTH_CHECKER", _play.Requests().First());
+			Assert.Equal(_play.Game.Server.PatchUrl, gm.PatchURL);
+			Assert.Equal("아침 - 집", gm.GroupTableManager.GetGroupDataDesc(1).Name);
+			Assert.Equal(_play.Game.Server.Tables.Packages.Count, gm.PackageTableManager._dataTable.Count);
+			Assert.Equal(gm.PackageTableManager.PackageNameList, gm.ProbTableList.Select(p => p.SubName));
+			Assert.True(gm.ProbTableList.All(p => p._dataTable.Count > 0));
+			Assert.Equal(new[] { "DEAD_DOC", "END_DEAD_DOC", "END_LIVE_DOC", "FIRST_DEAD_DOC", "FIRST_LIVE_DOC", "LIVE_DOC" }, gm.ResultDocManger.Keys.OrderBy(k => k));
+			Assert.False(gm.BgSoundFlag);
+			Assert.Equal(0.1f, gm.TalkSpeed);
+			Assert.True(_play.Game.Find("LoginGroup/GuestLoginBtn").activeInHierarchy);
+			Assert.True(_play.Game.Find("LoginGroup/G_PlusLoginBtn").activeInHierarchy);
+		}
+
+		[Fact]
+		public void GuestSignInRunsTheChainAndALaterStartSignsInWithTheSavedId()
+		{
+			_play.SignInAsGuest();
+
+			Assert.Equal(new[] { "AUTH_CHECKER", "AUTO_LOGIN", "GROUP_INFO", "INIT_GROUPDATA", "USER_INFO", "QUEST_INFO", "ITEM_INFO", "DIARY_INFO", "GAME_START" },
+				_play.Requests().Where(n => !n.StartsWith("AuthGooglePlus")).Take(9));
+			GameServer.Player server = _play.ServerPlayer();
+			RS_ClientUser_Info player = GameManager.Instance.PlayerData;
+			Assert.Equal(new object[] { (uint)server.Level, server.HP, server.Stress, (long)server.Money },
+				new object[] { player.Level, player.HP_Value, player.StressValue, GameManager.Instance.GameMoney });
+			Assert.Equal(server.Quests.Count, player.UserQuestList.Count);
+			Assert.Equal(server.Id.ToString(), GameManager.Instance.SavePlayerData.GetValueString("ID"));
+			Assert.Contains("오늘도", _play.Game.Label("UITalk_Group/TalkLabel"));
+
+			_play.Game.Dispose();
+			_play.Start();
+			Assert.True(_play.Game.Click("GameStartGroup/StartBtn"));
+			_play.Game.Wait(5f);
+
+			GameServer.RequestRecord login = _play.Game.Server.Requests.Single(r => r.Name == "GUEST_LOGIN");
+			Assert.Equal(server.Id.ToString(), login.Fields["USER_KEY"]);
+			Assert.Contains("USER_INFO", _play.Requests());
+			Assert.Contains("오늘도", _play.Game.Label("UITalk_Group/TalkLabel"));
+		}
+
+		[Fact]
+		public void WithNoSavedIdNoGuestLoginIsSent()
+		{
+			_play.Start();
+			Assert.False(_play.Game.Click("GameStartGroup/StartBtn"));
+			UnityEngine.Object.FindObjectOfType<GameScene>().OnGameStartEvent("홍길동");
+			_play.Game.Wait(1f);
+			Assert.DoesNotContain("GUEST_LOGIN", _play.Requests());
+		}
+
+		[Fact]
+		public void GoogleSignInIsRefusedAndTheLoginButtonsStay()
+		{
+			_play.Start();
+			Assert.True(_play.Game.Click("G_PlusLoginBtn"));
+			_play.Game.Wait(1f);
+
+			Assert.Equal(new[] { "AUTH_CHECKER" }, _play.Requests());
+			Assert.True(_play.Game.Find("LoginGroup/GuestLoginBtn").activeInHierarchy);
+			Assert.Null(_play.Game.Find("GameStartGroup/StartBtn"));
+		}
+	}
+}
