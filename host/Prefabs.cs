@@ -22,7 +22,7 @@ namespace Host
         const int DirectionObjects = 6;
         const int Homes = 5;
         const int MaxRank = 10;
-        const int Poses = 3;
+        const int Poses = 12;
 
         public static void Register()
         {
@@ -77,6 +77,8 @@ namespace Host
                 star.transform.SetParent(comp.StarGroup.transform, false);
                 comp.StarList.Add(star);
             }
+            // The death percentage sits with the stars (an empty slot hides both).
+            comp.DeadPerLabel = Scenes.Child<UILabel>(comp.StarGroup, "DeadPerLabel");
             return comp;
         }
 
@@ -115,7 +117,8 @@ namespace Host
             return data;
         }
 
-        /// <summary>A shop item, quest or death row: button and info button two levels under it, and its stars.</summary>
+        /// <summary>A shop item, quest or death row: button and info button two levels under it (beside the
+        /// active and lock groups, which a shop row's lock switches, so a locked item can still be picked), and its stars.</summary>
         public static ItemShopComp ItemShopComp(Transform parent, string name)
         {
             GameObject go = new GameObject(name);
@@ -123,8 +126,10 @@ namespace Host
             ItemShopComp comp = go.AddComponent<ItemShopComp>();
             comp.ActiveGroup = new GameObject("ActiveGroup");
             comp.ActiveGroup.transform.SetParent(go.transform, false);
-            comp.Button = Button(comp.ActiveGroup, "Button");
-            comp.InfoButton = Button(comp.ActiveGroup, "InfoButton");
+            GameObject buttons = new GameObject("ButtonGroup");
+            buttons.transform.SetParent(go.transform, false);
+            comp.Button = Button(buttons, "Button");
+            comp.InfoButton = Button(buttons, "InfoButton");
             // The death list rows take touches on their icon.
             comp.IConSpr = Scenes.Child<UISprite>(comp.ActiveGroup, "IConSpr");
             comp.IConSpr.gameObject.AddComponent<BoxCollider>();
@@ -152,7 +157,7 @@ namespace Host
             return go;
         }
 
-        // A character with its poses (the balloon table names poses 0..2), each with one sprite per bone.
+        // A character with its poses (the balloon table names poses 0..2, the day-end box 2, 6 and 11), each with one sprite per bone.
         static GameObject Character()
         {
             GameObject go = new GameObject("Character");

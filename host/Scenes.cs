@@ -16,13 +16,19 @@ namespace Host
         /// <summary>How many slots the package choice holds (a group has at most four packages).</summary>
         public const int PackageSlots = 5;
 
+        /// <summary>How many stars the result box holds (a result gives at most three, as does a day's grade).</summary>
+        public const int ResultStars = 3;
+
+        /// <summary>How many scenes the one-day effect plays (OneDayEffectUI's skip jumps to index 6).</summary>
+        public const int OneDayScenes = 7;
+
         public static void Register(Game game)
         {
             SceneManager.Builders["IntroScene"] = () => Intro();
             SceneManager.Builders["StoryScene"] = () => Story(game);
             SceneManager.Builders["InGameScene"] = () => InGame(game);
-            SceneManager.Builders["DirScene"] = () => { Cameras(); Settings(game); Root<DirScene>(); };
-            SceneManager.Builders["EditorScene"] = () => { Cameras(); Settings(game); Root<EditorScene>(); };
+            SceneManager.Builders["DirScene"] = () => Dir(game);
+            SceneManager.Builders["EditorScene"] = () => Editor(game);
         }
 
         // The first scene: the two logos fade in turn, then StoryScene loads.
@@ -62,6 +68,12 @@ namespace Host
             scene.LoginLabel = Child<UILabel>(ui.UIGroup.StartBtn.gameObject, "LoginLabel");
             Events(ui);
 
+            // The result box's star row: one star per star a result or a day grade can give.
+            ui.UIMsgBox_Group = Child<MsgBoxUI>(ui.gameObject, "UIMsgBox_Group");
+            ui.UIMsgBox_Group.UIEffectGroup = Child<StarGroupUI>(ui.UIMsgBox_Group.gameObject, "UIEffectGroup");
+            for (int star = 1; star <= ResultStars; star++)
+                ui.UIMsgBox_Group.UIEffectGroup.StarList.Add(Child<UISprite>(ui.UIMsgBox_Group.UIEffectGroup.gameObject, "Star" + star));
+
             // The package choice: one slot per package of a group and one more, numbered from 1.
             PackageSelectUI packages = Child<PackageSelectUI>(ui.gameObject, "UIPackageUI");
             ui.UIPackageUI = packages;
@@ -69,10 +81,25 @@ namespace Host
             packages.UIGroup.SelectList = new System.Collections.Generic.List<PackageUIInfo>();
             for (int slot = 1; slot <= PackageSlots; slot++)
                 packages.UIGroup.SelectList.Add(Prefabs.PackageUIInfo(packages.transform, "Package" + slot, slot));
+            Store(ui);
 
             DirManager dir = Child<DirManager>(scene.gameObject, "SceneDirManager");
             scene.SceneDirManager = dir;
             dir.DirectionData = Prefabs.DirData(dir.transform, "DirectionData");
+
+            // The one-day effect's scenes in order; the last ends the day (the skip button jumps to the seventh).
+            scene.OnDayDirUI = Child<OneDayEffectUI>(scene.gameObject, "OnDayDirUI");
+            scene.OnDayDirUI.OneDayEffectList = new System.Collections.Generic.List<SceneEffectData>();
+            for (int i = 0; i < OneDayScenes; i++)
+            {
+                SceneEffectData effect = Child<SceneEffectData>(scene.OnDayDirUI.gameObject, "OneDayScene" + i);
+                effect.EndScene = i == OneDayScenes - 1;
+                scene.OnDayDirUI.OneDayEffectList.Add(effect);
+            }
+
+            // The options dialog is closed until the option button opens it.
+            scene.OptionUIGroups = Child<OptionUI>(scene.gameObject, "OptionUIGroups");
+            scene.OptionUIGroups.gameObject.SetActive(false);
         }
 
         // The day scene: InGameScene with its UI; the event list has its choice slots (it lists a group's
@@ -85,6 +112,81 @@ namespace Host
             InGameUI ui = Child<InGameUI>(scene.gameObject, "InGameUIGroups");
             scene.InGameUIGroups = ui;
             Events(ui);
+        }
+
+        /// <summary>The player's poses in DirScene: Dir_Char's start and select poses and the result pose DirManager names.</summary>
+        public const int DirPoses = 3;
+
+        // The direction scene: the player with its poses.
+        static void Dir(Game game)
+        {
+            Cameras();
+            Settings(game);
+            DirScene scene = Root<DirScene>();
+            scene.Player = Child<SprAniList>(scene.gameObject, "Player");
+            scene.Player.AniList = new System.Collections.Generic.List<SpriteRenderer>();
+            for (int pose = 0; pose < DirPoses; pose++)
+                scene.Player.AniList.Add(Child<SpriteRenderer>(scene.Player.gameObject, "Pose" + pose));
+        }
+
+        /// <summary>The direction and the NPC the preview scene's inspector names (event 101's direction and NPC).</summary>
+        public const int EditorDirTableID = 101;
+        public const int EditorNpcNumber = 1;
+
+        // The preview scene: its inspector numbers.
+        static void Editor(Game game)
+        {
+            Cameras();
+            Settings(game);
+            EditorScene scene = Root<EditorScene>();
+            scene.DirTableID = EditorDirTableID;
+            scene.NpcNumber = EditorNpcNumber;
+        }
+
+        // The bottom bar and the store's pages (store, character, item list, diary, quests): the scripts tell
+        // the bottom bar's buttons apart by their names HOME, SHOP and DIARY, and each page's tab buttons by
+        // TOGGLE_1..3, so these carry those names.
+        static void Store(InGameUI ui)
+        {
+            StoryUI bar = Child<StoryUI>(ui.gameObject, "UIStory_Group");
+            ui.UIStory_Group = bar;
+            bar.UIGroup = new StoryUI.StoryUIGroup();
+            bar.UIGroup.HomeToggle = Prefabs.Button(bar.gameObject, "HOME");
+            bar.UIGroup.ShopToggle = Prefabs.Button(bar.gameObject, "SHOP");
+            bar.UIGroup.DiaryToggle = Prefabs.Button(bar.gameObject, "DIARY");
+
+            ShopUI_Manager shop = Child<ShopUI_Manager>(ui.gameObject, "Shop_Groups");
+            ui.UIGroup.Shop_Groups = shop;
+            ShopUI_Manager.ShopUI_GROUPS pages = shop.UIGroup = new ShopUI_Manager.ShopUI_GROUPS();
+            pages.Main_List = Child<ShopUI_List>(shop.gameObject, "Main_List");
+            pages.Main_List.UIToggleGroup = Tabs(pages.Main_List.gameObject, "UIToggleGroup");
+            pages.Sub_List = Child<ShopUI_Sub_List>(shop.gameObject, "Sub_List");
+            pages.Sub_List.UIToggleGroup = Tabs(pages.Sub_List.gameObject, "UIToggleGroup");
+            pages.Sub_List.UIDiaryToggleGroup = Tabs(pages.Sub_List.gameObject, "UIDiaryToggleGroup");
+            pages.Item_List = Child<ShopUI_ItemList>(shop.gameObject, "Item_List");
+            pages.Item_List.UIToggleGroup = Tabs(pages.Item_List.gameObject, "UIToggleGroup");
+            pages.DiarySub_List = Child<DeadDiarySubUI>(shop.gameObject, "DiarySub_List");
+            pages.DiarySub_List.UIToggleGroup = Tabs(pages.DiarySub_List.gameObject, "UIToggleGroup");
+            pages.DeadEventList = Child<DeadGroupUI>(shop.gameObject, "DeadEventList");
+            pages.DeadEventList.UIToggleGroup = Tabs(pages.DeadEventList.gameObject, "UIToggleGroup");
+            pages.DeadInfoList = Child<DeadInfoUI>(shop.gameObject, "DeadInfoList");
+            pages.DeadInfoList.UIToggleGroup = Tabs(pages.DeadInfoList.gameObject, "UIToggleGroup");
+            pages.CharSubList = Child<CharUI_Sub_List>(shop.gameObject, "CharSubList");
+            pages.CharSubList.UIToggleGroup = Tabs(pages.CharSubList.gameObject, "UIToggleGroup");
+            pages.QuestUIList = Child<QuestUI>(shop.gameObject, "QuestUIList");
+            pages.QuestUIList.UIToggleGroup = Tabs(pages.QuestUIList.gameObject, "UIToggleGroup");
+        }
+
+        // A page's tab bar: its back button and the three tabs named TOGGLE_1..3.
+        static ShopUI_Toggle Tabs(GameObject parent, string name)
+        {
+            ShopUI_Toggle tabs = Child<ShopUI_Toggle>(parent, name);
+            tabs.UIGroup = new ShopUI_Toggle.ToggleUIGroup();
+            tabs.UIGroup.Back = Prefabs.Button(tabs.gameObject, "Back");
+            tabs.UIGroup.Toggle_1 = Prefabs.Button(tabs.gameObject, "TOGGLE_1");
+            tabs.UIGroup.Toggle_2 = Prefabs.Button(tabs.gameObject, "TOGGLE_2");
+            tabs.UIGroup.Toggle_3 = Prefabs.Button(tabs.gameObject, "TOGGLE_3");
+            return tabs;
         }
 
         // The event list with its choice slots, numbered from 1.

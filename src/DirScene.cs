@@ -23,8 +23,12 @@ public class DirScene : MonoBehaviour
 
     public List<AudioClip> CommonAudioClipList;
     
-    // Use this for initialization
+    // Use this for initialization: the scene is set up once the game manager has loaded the tables.
     void Start () {
+        StartCoroutine(GameManager.InitCoroutine(InitScene));
+    }
+
+    void InitScene () {
         // Handlers are attached before InitDirManagerData so events it raises during init are not
         // missed.
         SceneDirManager.OnSelectCommentEvent += OnEventSelectString;

@@ -2997,7 +2997,7 @@ public class GameScene : MonoBehaviour
 	void SendSelectEventSlot(int Slot)
 	{
 		GameViewGroups.ShakeCamera();
-		int ResultID = SceneDirManager.DirectionData.SelectDataList[Slot].ResultIndex;
+		int ResultID = SceneDirManager.DirectionData.SelectDataList[Slot - 1].ResultIndex;
 
 		WWWForm Param = new WWWForm();
 		Param.AddField("SELECT_ID", ResultID);

@@ -191,6 +191,7 @@ public class OptionUI : MonoBehaviour {
 		UIGroup.BgSoundBtn.enabled = true;
 		// Saved as a bool; InGameOptionData reads it back with bool.Parse.
 		Singleton<GameManager>.Instance.SaveData.SetValue ("BgSoundOption", Singleton<GameManager>.Instance.BgSoundFlag);
+		Singleton<GameManager>.Instance.SaveData.Save();
 	}
 
 	/// <summary>
@@ -219,6 +220,7 @@ public class OptionUI : MonoBehaviour {
 		}
 		UIGroup.EffectSoundBtn.enabled = true;
 		Singleton<GameManager>.Instance.SaveData.SetValue ("EffectSoundOption", Singleton<GameManager>.Instance.EffectSoundFlag);
+		Singleton<GameManager>.Instance.SaveData.Save();
 	}
 	
 	/// <summary>
@@ -257,6 +259,7 @@ public class OptionUI : MonoBehaviour {
 			UIHelper.SetLabelText(UIGroup.SpeedLabel,Singleton<GameManager>.Instance.JapanValue ? "高速" : "빠르게");			
 		} 
 		Singleton<GameManager>.Instance.SaveData.SetValue ("TalkSpeed", Singleton<GameManager>.Instance.TalkSpeed);
+		Singleton<GameManager>.Instance.SaveData.Save();
 		UIGroup.SpeedBtn.enabled = true;
 	}
 	

@@ -71,7 +71,7 @@ public class PackageSelectUI : MonoBehaviour {
 	
 	/// <summary>
 	/// The entries in List map by index onto SelectList, so SelectList must be at least as long as
-	/// List. An entry whose package desc is missing leaves its slot as it was.
+	/// List. An entry whose package desc is missing hides its slot.
 	/// </summary>
 	public void RefreshDataList(List<Dir_Data.SelectData> List, bool Refresh = true)
 	{
@@ -87,6 +87,7 @@ public class PackageSelectUI : MonoBehaviour {
 
 			if (Data == null)
 			{
+				UIGroup.SelectList[iCnt].gameObject.SetActive(false);
 				continue;
 			}
 

@@ -315,7 +315,7 @@ public class ShopUI_ItemList : MonoBehaviour
 
             UIHelper.SetLabelText(UIGroup.EventList[Count].Title, Desc.Name);
 
-            UIGroup.EventList[Count].ActiveGroupShow();
+            UIGroup.EventList[Count].ActiveGroupShow(true);
 
 
             if (Singleton<GameManager>.Instance.JapanValue)
@@ -516,9 +516,8 @@ public class ShopUI_ItemList : MonoBehaviour
                     SprName += "Gray";
             }
 
-            // This tests the name the sprite already had from earlier use, not SprName; an empty
-            // old name gives "icon_lock" and the table icon is not applied.
-            if (UIGroup.EventList[Count].IConSpr.spriteName.Equals(string.Empty))
+            // An item with no icon name shows "icon_lock".
+            if (SprName.Equals(string.Empty))
             {
                 UIGroup.EventList[Count].IConSpr.spriteName = "icon_lock";
             }
