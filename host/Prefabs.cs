@@ -41,6 +41,10 @@ namespace Host
             foreach (int npc in NpcIds())
                 p["PrefabData/[CHAR_DATA]/[NPC_" + npc + "]"] = Character;
 
+            // The emoticons worn over the player: one effect per IMOTI item (its TYPE_ATT names it).
+            foreach (string effect in EffectNames())
+                p["PrefabData/[EFFECT_GROUP]/[" + effect + "]"] = () => new GameObject("[" + effect + "]");
+
             // The place shown behind a group: one per stage name.
             foreach (string stage in Enum.GetNames(typeof(SharedData.STATGE_TYPE)))
                 p["PrefabData/[PACKAGE_GROUP]/[PACAKGE_GROUP_" + stage + "]"] = PackageGroup;
@@ -130,6 +134,10 @@ namespace Host
             buttons.transform.SetParent(go.transform, false);
             comp.Button = Button(buttons, "Button");
             comp.InfoButton = Button(buttons, "InfoButton");
+            // The bought marker is off until a row shows a bought item.
+            comp.BuySucc = new GameObject("BuySucc");
+            comp.BuySucc.transform.SetParent(go.transform, false);
+            comp.BuySucc.SetActive(false);
             // The death list rows take touches on their icon.
             comp.IConSpr = Scenes.Child<UISprite>(comp.ActiveGroup, "IConSpr");
             comp.IConSpr.gameObject.AddComponent<BoxCollider>();
@@ -186,6 +194,20 @@ namespace Host
                 info.HomeList.Add(home);
             }
             return go;
+        }
+
+        // The effect names of the emoticon items (ItemDataTable rows of TYPE IMOTI: their TYPE_ATT).
+        static List<string> EffectNames()
+        {
+            List<string> names = new List<string>();
+            string file = Path.Combine(Application.streamingAssetsPath, "Windows", "DevTable", "TableData.unity3D", "ItemDataTable.xml");
+            if (!File.Exists(file)) return names;
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            foreach (XmlNode row in doc.SelectNodes("xml/DATA"))
+                if (row.SelectSingleNode("TYPE") != null && row.SelectSingleNode("TYPE").InnerText.Trim() == "IMOTI" && row.SelectSingleNode("TYPE_ATT") != null)
+                    names.Add(row.SelectSingleNode("TYPE_ATT").InnerText.Trim());
+            return names;
         }
 
         // The NPC ids the event table names (NPC_ID), plus 0, which the code falls back to.

@@ -2369,6 +2369,7 @@ public class GameScene : MonoBehaviour
 							JsonData Stream = JsonMapper.ToObject(Data);
 							if (Stream["error"].Equals("Err"))
 							{
+								InGameUIGroups.NetDelaySprShow(false);
 								Debug.Log(Stream["error"]);
 							}
 							else

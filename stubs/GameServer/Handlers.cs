@@ -18,6 +18,7 @@ namespace GameServer
         public const int PassCostPerLevel = 100, RevivalCostPerLevel = 300;
         public const int MaxTutorial = 9;                        // the client ends the tutorial above 9
         public const int MaxGrade = 10;                          // LIVEGRADE = the day's stars, at most the top DayResultTable GRADE
+        public const int MaxThemeLevel = 99;                     // the client refuses a theme level-up from 99 on
 
         Dictionary<string, object> Handle(string name, Dictionary<string, string> f, Session s)
         {
@@ -368,6 +369,8 @@ namespace GameServer
             ItemRow item = Tables.Item(itemId);
             if (item == null || item.Type == "INAPP" || item.Level > p.Level) return Reply("ERR");
             if (item.Type != "STAT" && p.Items.Contains(itemId)) return Reply("ERR");
+            // The shop's lock: an item naming a CHECK_ITEM needs that item owned and at least its CHECK_RANK.
+            if (item.CheckItem != 0 && (!p.Items.Contains(item.CheckItem) || p.Rank < item.CheckRank)) return Reply("ERR");
             if (item.TypeAtt == "RANK" && (p.Rank != item.TypeValue || p.Items.Contains(itemId))) return Reply("ERR");
             if (p.Money < item.Price) return NeedMoney();
             p.Money -= item.Price;
@@ -401,7 +404,7 @@ namespace GameServer
                     int[] costs;
                     if (Tables.ThemaLevelCosts.TryGetValue(ThemeLevel(p, g.Packages[i]), out costs) && costs[i] == price) found = g.Packages[i];
                 }
-            if (found == 0) return Reply("ERR", "DATA", Obj("MONEY", p.Money));
+            if (found == 0 || ThemeLevel(p, found) >= MaxThemeLevel) return Reply("ERR", "DATA", Obj("MONEY", p.Money));
             if (p.Money < price) return Reply("ERR", "DATA", Obj("MONEY", p.Money));
             p.Money -= price;
             p.Themes[found] = ThemeLevel(p, found) + 1;

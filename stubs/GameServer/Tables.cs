@@ -11,7 +11,7 @@ namespace GameServer
     public class PackageRow { public int Id; public string Name; public string PackageName; public string Stage; public int Level; public int ItemCheck1; public int ItemCheck2; public int Cost; }
     public class EventRow { public int Id; public string Theme; public int[] Kinds = new int[5]; }
     public class ResultRow { public int Id; public int DeadCheck; public int StarCount; }
-    public class ItemRow { public int Id; public string Type; public string TypeAtt; public int TypeValue; public int Level; public int Price; }
+    public class ItemRow { public int Id; public string Type; public string TypeAtt; public int TypeValue; public int Level; public int Price; public int CheckItem; public int CheckRank; }
     public class QuestRow { public int Id; public string Type; public int Value; public int Cost; public int LinkId; }
 
     public class Tables
@@ -53,7 +53,7 @@ namespace GameServer
                 t.Results[Int(r, "ID")] = new ResultRow { Id = Int(r, "ID"), DeadCheck = Int(r, "DEAD_CHECK"), StarCount = Int(r, "STAR_COUNT") };
             foreach (Dictionary<string, string> r in Rows(folder, "ItemDataTable", "DATA"))
                 t.Items[Int(r, "ID")] = new ItemRow { Id = Int(r, "ID"), Type = Str(r, "TYPE"), TypeAtt = Str(r, "TYPE_ATT"), TypeValue = Int(r, "TYPE_VALUE"),
-                    Level = Int(r, "LEVEL"), Price = Int(r, "PRICE") };
+                    Level = Int(r, "LEVEL"), Price = Int(r, "PRICE"), CheckItem = Int(r, "CHECK_ITEM"), CheckRank = Int(r, "CHECK_RANK") };
             foreach (Dictionary<string, string> r in Rows(folder, "QuestDataTable", "DATA"))
                 t.Quests.Add(new QuestRow { Id = Int(r, "ID"), Type = Str(r, "TYPE"), Value = Int(r, "VALUE"), Cost = Int(r, "COST"), LinkId = Int(r, "LINKID") });
             foreach (Dictionary<string, string> r in Rows(folder, "ThemaLevelData", "DATA"))
