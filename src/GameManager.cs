@@ -450,6 +450,7 @@ public class GameManager : Singleton<GameManager>
 	{
 		Facebook.Unity.FB.LogOut();
 		Singleton<GameManager>.Instance.SavePlayerData.SaveData = null;
+		Singleton<GameManager>.Instance.PlayerData = null;
 		PlayerPrefs.DeleteKey("PLAYERINFO");
 		PlayerPrefs.Save();
 		PlayGamesPlatform.Instance.SignOut();

@@ -303,6 +303,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AfterALogOutANewGuestDoesNotTakeOverTheLastPlayersQuests()
+		{
+			Host.Game game = _play.SignInAsGuest();
+			game.Click("OptionBtn");
+			game.Wait(0.5f);
+			game.Click("GoogleBtn");
+			game.Wait(2f);
+			SignInAsGuest(game);
+
+			Assert.Equal(new[] { 1001, 1002 }, game.Server.Players.Keys.OrderBy(k => k));
+			Assert.Equal(game.Server.GetPlayer(1002).Quests.Select(q => q.Id), GameManager.Instance.PlayerData.UserQuestList.Select(q => q.QuestData));
+		}
+
+		[Fact]
 		public void AReloadAfterAGoodLoadKeepsOneProbTableAPackageAndTheSixDocTables()
 		{
 			_play.Start();

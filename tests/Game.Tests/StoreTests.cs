@@ -88,6 +88,7 @@ namespace Game.Tests
 			OpenThemeItems();
 			Assert.Equal("아침 아이템", Game.Label("Item_List/TitleLabel"));
 			Assert.Equal(new[] { "331 300 1", "332 600 2", "333 300 1", "334 600 2" }, Rows());
+			Assert.Equal("bus_obj_1", Row(331).IConSpr.spriteName);
 			Tap("Item_List/UIToggleGroup/TOGGLE_2");
 			Assert.Equal(new[] { "341 400 1", "342 700 2" }, Rows());
 			Tap("Item_List/UIToggleGroup/TOGGLE_3");
@@ -100,6 +101,8 @@ namespace Game.Tests
 			Assert.Equal(new[] { "311 1,000 1", "312 3,000 2 locked", "313 6,000 3 locked" }, Rows());
 			Tap("Item_List/UIToggleGroup/TOGGLE_3");
 			Assert.Equal(new[] { "321 500 1", "322 1,000 2" }, Rows());
+			Tap("Item_List/UIToggleGroup/TOGGLE_2");
+			Assert.Equal(new[] { "item_test_1", "item_test_2Gray" }, new[] { 311, 312 }.Select(id => Row(id).IConSpr.spriteName));
 		}
 
 		[Fact]
@@ -361,11 +364,10 @@ namespace Game.Tests
 			Tap("Package2/UpGroup/UpBtn");
 			Assert.Equal("[000000]선택지에 정보가 표시 됩니다.\n레벨업 하시겠습니까?\n골드 [ff0000]100 [000000]부족합니다.", Box());
 			Assert.False(Confirm());
-			var b = UnityEngine.Object.FindObjectOfType<InGameUI>().UISubMsgBox_Group.UIGroup.CancelBtn; Console.WriteLine("CANCEL " + b.gameObject.activeInHierarchy + " " + b.isEnabled + " " + b.GetComponent<BoxCollider>().enabled + " " + Host.Game.PathOf(b.gameObject));
 			Tap("UISubMsgBox_Group/CancelBtn");
 			Tap("Package1/UpGroup/UpBtn");
 			Assert.Equal("[000000]테마 레벨이 맥스입니다.", Box());
-			Assert.True(Confirm());
+			Tap("UISubMsgBox_Group/ErrorOkBtn");
 
 			Assert.DoesNotContain("THEMA_UP", Requests());
 			Assert.Equal("99", Game.Label("Package1/LvLabel"));
