@@ -140,7 +140,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ATipShowsEvery15SecondsAndTheTutorialStepsWithTheServersNumber()
+		public void ATipShowsAfter15SecondsOfPlayAndTheTutorialStepsWithTheServersNumber()
 		{
 			Host.Game game = _play.SignInAsGuest();
 			TutorialUI tutorial = UnityEngine.Object.FindObjectOfType<TutorialUI>();
@@ -166,7 +166,6 @@ namespace Game.Tests
 			game.Wait(3f);
 			Assert.Equal(2, tutorial.CurTutoID);
 			Assert.Equal("[T_2](Clone)", tutorial.CurTurDataList.name);
-			Assert.Equal("[팁] 물약으로 체력과 스트레스를 관리하세요.", game.Label("TipUIGroup/TopLabel"));
 		}
 
 		[Fact]
