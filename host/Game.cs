@@ -67,6 +67,7 @@ namespace Host
             if (serverUrl == null)
             {
                 Server = new GameServer.Server();
+                Server.StateFile = Path.Combine(DataDir, "server-players.json");
                 Server.Start(0);
                 serverUrl = Server.Url;
                 SocketHost = "127.0.0.1";

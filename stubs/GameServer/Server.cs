@@ -38,6 +38,8 @@ namespace GameServer
 
         public string TablesPath;
         public string PatchPath;
+        /// <summary>When set, the accounts are read from this file at Start and written back after each request.</summary>
+        public string StateFile;
         public Tables Tables { get; private set; }
         public int Port { get; private set; }
         public string Url { get { return "http://127.0.0.1:" + Port + "/"; } }
@@ -53,6 +55,7 @@ namespace GameServer
         int m_NextPlayerId = 1001;
 
         static readonly JsonSerializerOptions s_Json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+        static readonly JsonSerializerOptions s_State = new JsonSerializerOptions { IncludeFields = true };
 
         /// <summary>Null paths mean the repository's defaults (found by walking up to Game.sln).</summary>
         public Server(string tablesPath = null, string patchPath = null)
@@ -74,6 +77,14 @@ namespace GameServer
         public void Start(int port = 0)
         {
             Tables = Tables.Load(TablesPath);
+            if (StateFile != null && File.Exists(StateFile))
+            {
+                foreach (Player p in JsonSerializer.Deserialize<List<Player>>(File.ReadAllText(StateFile), s_State))
+                {
+                    Players[p.Id] = p;
+                    m_NextPlayerId = Math.Max(m_NextPlayerId, p.Id + 1);
+                }
+            }
             if (port == 0)
             {
                 TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -173,6 +184,7 @@ namespace GameServer
                 Dictionary<string, object> answer = name.StartsWith("AuthGooglePlus/") ? Reply(name.EndsWith("code=AUTOLOGIN") ? "" : "Err") : Handle(name.Split('?')[0], fields, s);
                 reply = answer == null ? null : JsonSerializer.Serialize(answer, s_Json);
                 m_Log.Add(new RequestRecord { Method = req.HttpMethod, Name = name, Fields = fields, Cookie = cookieHeader, PlayerId = s.PlayerId, Reply = reply });
+                if (StateFile != null) File.WriteAllText(StateFile, JsonSerializer.Serialize(new List<Player>(Players.Values), s_State));
             }
             if (reply == null) { ctx.Response.StatusCode = 404; ctx.Response.Close(); return; }   // a name the client never sends
             if (setCookie != null) ctx.Response.Headers.Add("Set-Cookie", setCookie);
