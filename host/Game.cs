@@ -43,16 +43,16 @@ namespace Host
         /// <summary>Starts the game at a scene: a fresh engine state, PlayerPrefs under dataDir (default a folder
         /// under the system temp folder), the server stand-in on a free loopback port unless serverUrl is given.
         /// No frame has run yet: call Wait (or Execute("wait 1")) to let time pass.</summary>
-        public static Game Start(string scene = "IntroScene", string dataDir = null, string serverUrl = null)
+        public static Game Start(string scene = "IntroScene", string dataDir = null, string serverUrl = null, int socketPort = 15000)
         {
             if (s_Current != null) s_Current.Dispose();
             Game game = new Game();
             s_Current = game;
-            game.Open(scene, dataDir, serverUrl);
+            game.Open(scene, dataDir, serverUrl, socketPort);
             return game;
         }
 
-        void Open(string scene, string dataDir, string serverUrl)
+        void Open(string scene, string dataDir, string serverUrl, int socketPort)
         {
             Player.Reset();
             Player.ConsoleLog = false;
@@ -72,6 +72,12 @@ namespace Host
                 serverUrl = Server.Url;
                 SocketHost = "127.0.0.1";
                 SocketPort = Server.SocketPort;
+            }
+            else
+            {
+                // an outside server: its socket on the same host
+                SocketHost = new Uri(serverUrl).Host;
+                SocketPort = socketPort;
             }
             ServerUrl = serverUrl.TrimEnd('/') + "/";
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's web and socket server: the command line (`dotnet run --project stubs/GameServer -- --port N [--seed S] [--tables DIR] [--patch DIR]`).
+// Stand-in for the game's web and socket server: the command line (`dotnet run --project stubs/GameServer -- --port N [--socket N] [--seed S] [--tables DIR] [--patch DIR]`).
 using System;
 using System.Threading;
 
@@ -8,7 +8,7 @@ namespace GameServer
     {
         public static int Main(string[] args)
         {
-            int port = 0, seed = 1;
+            int port = 0, seed = 1, socket = 0;
             string tables = null, patch = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -16,12 +16,13 @@ namespace GameServer
                 {
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--seed": seed = int.Parse(args[i + 1]); break;
+                    case "--socket": socket = int.Parse(args[i + 1]); break;
                     case "--tables": tables = args[i + 1]; break;
                     case "--patch": patch = args[i + 1]; break;
-                    default: Console.Error.WriteLine("usage: GameServer [--port N] [--seed S] [--tables DIR] [--patch DIR]"); return 2;
+                    default: Console.Error.WriteLine("usage: GameServer [--port N] [--socket N] [--seed S] [--tables DIR] [--patch DIR]"); return 2;
                 }
             }
-            Server server = new Server(tables, patch) { Seed = seed };
+            Server server = new Server(tables, patch) { Seed = seed, SocketPort = socket };
             server.Start(port);
             Console.WriteLine("GameServer listening on " + server.Url + " and socket port " + server.SocketPort + " (tables " + server.TablesPath + ", seed " + seed + ")");
             ManualResetEvent quit = new ManualResetEvent(false);

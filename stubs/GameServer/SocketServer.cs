@@ -14,7 +14,7 @@ namespace GameServer
         /// <summary>rs_login_failed reasons.</summary>
         public const sbyte LoginEmptyNickname = 1, LoginWrongKey = 2;
 
-        public int SocketPort { get; private set; }
+        public int SocketPort { get; set; }   // set before Start for a fixed port; 0 = a free one
 
         readonly List<XProtocol> m_SocketLog = new List<XProtocol>();
         readonly List<TcpClient> m_Clients = new List<TcpClient>();
@@ -35,7 +35,7 @@ namespace GameServer
 
         void StartSocket()
         {
-            m_SocketListener = new TcpListener(IPAddress.Loopback, 0);
+            m_SocketListener = new TcpListener(IPAddress.Loopback, SocketPort);
             m_SocketListener.Start();
             SocketPort = ((IPEndPoint)m_SocketListener.LocalEndpoint).Port;
             new Thread(AcceptLoop) { IsBackground = true, Name = "GameServer socket" }.Start();
