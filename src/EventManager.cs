@@ -56,6 +56,7 @@ public class EventManager : Singleton<EventManager> {
             }
             return;
         }
+        this.TotalProb = 0;
         for (int Index = 0; Index < this.CurManager.ProbDataList.Count; Index++) {
             ProbEventData Data = new ProbEventData();
 

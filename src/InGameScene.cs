@@ -53,6 +53,12 @@ public class InGameScene : MonoBehaviour
             // Subscribed once per Start; a second Start on the same instance would send the login
             // twice per button press.
             InGameUIGroups.OnStartEvent += new InGameUI.OnStringEvent(OnGameStartEvent);
+            InGameUIGroups.ChangeStateDirectionEventHandler += OnChangeStateDirectionEvent;
+            InGameUIGroups.EventResultDirectionStartEventHandler += EventResultDirectionStart;
+            InGameUIGroups.CommentDirectionEventHandler += CommentDirectionEvent;
+            InGameUIGroups.EventDirectionStartEventHandler += PackageEventMoveDirectionStart;
+            InGameUIGroups.EventSelectEventHandler += OnEventSelectEvent;
+            InGameUIGroups.ChangeStateEventHandler += OnChangeStateEvent;
 
             Singleton<GameManager>.Instance.CurGameState = SharedData.STATE_QUILT.STATE_INTRO;
 

@@ -456,6 +456,8 @@ public class InGameUI : MonoBehaviour {
 		
 		UIPackageUI.OnDirSelectEvent += OnSelectSlotEvent;
 		UIPackageUI.OnUpSelectEventHandler += OnSelectUpPackageSlotEvent;
+		Singleton<EventManager>.Instance.OnSuffleReturnEventHandler += OnActiveEvent;
+		Singleton<EventManager>.Instance.OnChangeStateEventHandler += OnChangeStateEvent;
 		
 		UIGroup.Shop_Groups.SelectItemEvent += OnSelectItemEvent;
 		UIGroup.Shop_Groups.OnHomeGroupShowEvent += OnHomeEvent;

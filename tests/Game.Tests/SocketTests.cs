@@ -176,27 +176,54 @@ namespace Game.Tests
 				Assert.Equal(scene.TeaKey, login.key);
 				Assert.Contains("NickName Input!!", game.LogLines.Select(l => l.Substring(l.IndexOf(' ') + 1)));
 
-				// The group walk from the intro, at the scene's entry points: the first group's packages are listed.
+				// The walk from the intro: DirectionEndEvent, StartPackageEvent and OnChangeSceneDirectionEndEvent have no
+				// caller (a package slot's click goes out as OnDirSelectSlotEvent, which this scene does not take), so the
+				// test starts each; the rest runs through the scene's own events and tweens. A new player stands in for
+				// the signed-in one (nothing in this scene fills PlayerData).
 				scene.DirectionEndEvent();
 				Assert.Equal(SharedData.STATE_QUILT.STATE_HOME_AM, GameManager.Instance.CurGameState);
-				scene.OnChangeStateDirectionEvent(1);
+				Assert.Equal("이불 밖으로 나갈거니?", game.Label("TopCommentLabel"));
+				GameManager.Instance.PlayerData = new RS_ClientUser_Info();
+				EventManager events = Singleton<EventManager>.Instance;
+				scene.InGameUIGroups.StartPackageEvent(1);
+				Assert.Equal(new[] { "101:80", "1:20" }, events.ProbDataManager.Select(p => p.Desc.EventID + ":" + p.CalcProb));
+
+				// The draw at the scene change over ProbTable_BUS hits the ending (first pick 86 > 80): the first group's
+				// packages are listed.
+				UnityEngine.Random.InitState(6);
+				scene.OnChangeSceneDirectionEndEvent();
+				game.Wait(2.1f);
+				Assert.Empty(events.ProbDataManager);
 				Assert.Equal(SharedData.STATE_QUILT.STATE_MOVE_AM, GameManager.Instance.CurGameState);
 				Assert.Equal("뭘 타고 갈까?", game.Label("TopCommentLabel"));
 				Assert.Equal(new[] { "버스 타기", "지하철 타기", "자가용 운전", "여행 떠나기" }, scene.InGameUIGroups.UIEvent_Group.UIGroup.EventList.Where(c => c.gameObject.activeSelf).Select(c => c.Title.text));
 
-				// The weighted draw over ProbTable_BUS (event 101 weight 80, the ending 1 weight 20) at the scene change.
-				GameManager.Instance.PlayerData = new RS_ClientUser_Info();
-				EventManager events = Singleton<EventManager>.Instance;
-				List<int> drawn = new List<int>(), endings = new List<int>();
-				events.OnSuffleReturnEventHandler += drawn.Add;
-				events.OnChangeStateEventHandler += endings.Add;
-				scene.InGameUIGroups.StartPackageEvent(1);
-				Assert.Equal(new[] { "101:80", "1:20" }, events.ProbDataManager.Select(p => p.Desc.EventID + ":" + p.CalcProb));
+				// The second package's draw over ProbTable_SUB hits event 102 (first pick 72 of 100, weights 80 and 20 as
+				// in the table, not added to the first package's): the target walks in, the event's text and its two
+				// answers show.
+				scene.InGameUIGroups.StartPackageEvent(2);
+				Assert.Equal("TotalProb : 100", game.LogLines.Select(l => l.Substring(l.IndexOf(' ') + 1)).Last(l => l.StartsWith("TotalProb")));
+				UnityEngine.Random.InitState(0);
 				scene.OnChangeSceneDirectionEndEvent();
-				game.Wait(2.1f);
+				game.Wait(3.2f);
 				Assert.Equal(new Vector3(-1.583f, -0.198f, -0.15f), scene.ChangeSceneTargetObj.transform.localPosition);
-				Assert.Equal(1, drawn.Count + endings.Count);
-				Assert.True(drawn.SequenceEqual(new[] { 101 }) || events.ProbDataManager.Count == 0);
+				Assert.Equal(102, scene.InGameUIGroups.CurEventID);
+				Assert.Equal(scene.EndValue.transform.localPosition, scene.TargetSpr.transform.localPosition);
+				Assert.Equal("환승역이 사람으로 가득하다.", game.Label("TopCommentLabel"));
+				Assert.Equal(2, scene.InGameUIGroups.UIEvent_Group.UIGroup.EventList.Count(c => c.gameObject.activeSelf));
+			}
+		}
+
+		[Fact]
+		public void EachPackageDrawsOverItsOwnTablesTotal()
+		{
+			using (Host.Game game = Host.Game.Start("InGameScene", _dir))
+			{
+				WaitFor(() => GameManager.Instance._initialize && GameManager.Instance.ProbTableList.Count > 0);
+				GameManager.Instance.PlayerData = new RS_ClientUser_Info();
+				Singleton<EventManager>.Instance.InitPackageEventList("BUS");
+				Singleton<EventManager>.Instance.InitPackageEventList("SUB");
+				Assert.Equal(new[] { "TotalProb : 100", "TotalProb : 100" }, game.LogLines.Select(l => l.Substring(l.IndexOf(' ') + 1)).Where(l => l.StartsWith("TotalProb")));
 			}
 		}
 	}
