@@ -82,15 +82,17 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(Flags))
                 {
                     if (f.IsLiteral || f.IsStatic) continue;
-                    if (!engineType)
-                    {
-                        if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-                        if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
-                    }
+                    if (!engineType && !IsSerializedField(f)) continue;
                     if (!(engineType ? EngineCopyable(f.FieldType) : Serializable(f.FieldType))) continue;
                     f.SetValue(dst, CopyValue(f.GetValue(src), map, depth));
                 }
             }
+        }
+
+        /// <summary>Unity's rule for a script's field it keeps: public or [SerializeField], not readonly or [NonSerialized] (the filler uses it too).</summary>
+        internal static bool IsSerializedField(FieldInfo f)
+        {
+            return !f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false));
         }
 
         static bool Serializable(Type t)

@@ -103,9 +103,7 @@ namespace UnityEngine
                 if (t.Assembly == typeof(Object).Assembly) break;
                 foreach (FieldInfo f in t.GetFields(flags))
                 {
-                    if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) continue;
-                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
-                    yield return f;
+                    if (!f.IsLiteral && Cloner.IsSerializedField(f)) yield return f;
                 }
             }
         }
