@@ -122,6 +122,7 @@ namespace Game.Tests
 			Assert.Equal(new object[] { server.HP, server.Stress, (long)server.Money }, new object[] { Gm.PlayerData.HP_Value, Gm.PlayerData.StressValue, Gm.GameMoney });
 			Assert.Equal(new[] { 94, 6 }, new[] { server.HP, server.Stress });
 			Assert.Equal("94 / 100 ", G.Label("UIMsgBox_Group/HPLabel"));
+			Assert.Equal(new[] { "94 / 100 ", "6 / 100 " }, new[] { G.Label("UIUserState_Group/HPLabel"), G.Label("UIUserState_Group/StressLabel") });
 			Assert.Equal("[000000]30", G.Label("UIMsgBox_Group/CostValue"));
 			Assert.Contains("[2478FF]" + Gm.ResultDocManger["LIVE_DOC"].GetTextDesc(1011) + "\n", G.Label("UIMsgBox_Group/SubDieTitle"));
 			Assert.Equal(3, ActiveStars());
