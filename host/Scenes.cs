@@ -55,21 +55,25 @@ namespace Host
             scene.InGameUIGroups = ui;
 
             // The sign-in buttons sit in the login group and the start button with the ID input in the
-            // start group, which the scripts show in turn; each button carries its label.
+            // start group, which the scripts show in turn; each button carries its label. Both are on the
+            // title panel, which fades out once the game starts.
             ui.UIGroup = new InGameUI.GameUIGroup();
-            ui.UIGroup.LoginGroup = Group(ui.gameObject, "LoginGroup");
+            ui.UIGroup.TitlePlane = Child<UIPanel>(ui.gameObject, "TitlePlane");
+            ui.UIGroup.LoginGroup = Group(ui.UIGroup.TitlePlane.gameObject, "LoginGroup");
             ui.UIGroup.FaceBookLoginBtn = Prefabs.Button(ui.UIGroup.LoginGroup, "FaceBookLoginBtn");
             ui.UIGroup.G_PlusLoginBtn = Prefabs.Button(ui.UIGroup.LoginGroup, "G_PlusLoginBtn");
             ui.UIGroup.GuestLoginBtn = Prefabs.Button(ui.UIGroup.LoginGroup, "GuestLoginBtn");
             scene.G_Plus_Label = Child<UILabel>(ui.UIGroup.G_PlusLoginBtn.gameObject, "G_Plus_Label");
-            ui.UIGroup.GameStartGroup = Group(ui.gameObject, "GameStartGroup");
+            ui.UIGroup.GameStartGroup = Group(ui.UIGroup.TitlePlane.gameObject, "GameStartGroup");
             ui.UIGroup.StartBtn = Prefabs.Button(ui.UIGroup.GameStartGroup, "StartBtn");
             ui.UIGroup.ID_Input = Child<UIInput>(ui.UIGroup.GameStartGroup, "ID_Input");
             scene.LoginLabel = Child<UILabel>(ui.UIGroup.StartBtn.gameObject, "LoginLabel");
             Events(ui);
 
-            // The result box's star row: one star per star a result or a day grade can give.
+            // The result box, hidden until the scripts show it, and its star row: one star per star a result
+            // or a day grade can give.
             ui.UIMsgBox_Group = Child<MsgBoxUI>(ui.gameObject, "UIMsgBox_Group");
+            ui.UIMsgBox_Group.gameObject.SetActive(false);
             ui.UIMsgBox_Group.UIEffectGroup = Child<StarGroupUI>(ui.UIMsgBox_Group.gameObject, "UIEffectGroup");
             for (int star = 1; star <= ResultStars; star++)
                 ui.UIMsgBox_Group.UIEffectGroup.StarList.Add(Child<UISprite>(ui.UIMsgBox_Group.UIEffectGroup.gameObject, "Star" + star));

@@ -70,6 +70,9 @@ namespace Game.Tests
 			Assert.Equal(server.Quests.Count, player.UserQuestList.Count);
 			Assert.Equal(server.Id.ToString(), GameManager.Instance.SavePlayerData.GetValueString("ID"));
 			Assert.Contains("오늘도", _play.Game.Label("UITalk_Group/TalkLabel"));
+			// The title panel has faded with the sign-in buttons on it, and no result box is up yet.
+			Assert.False(_play.Game.Click("GuestLoginBtn"));
+			Assert.False(_play.Game.Click("UIMsgBox_Group/LongOKBtn"));
 
 			_play.Game.Dispose();
 			_play.Start();

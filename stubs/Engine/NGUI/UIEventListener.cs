@@ -27,11 +27,16 @@ public class UIEventListener : MonoBehaviour
         return listener;
     }
 
-    // A touch reaches go only when it is active, its collider (if any) is enabled and its
-    // UIButton (if any) is enabled.
+    // A touch reaches go only when it is active and visible (no panel above it at alpha 0), its
+    // collider (if any) is enabled and its UIButton (if any) is enabled.
     public static bool CanTouch(GameObject go)
     {
         if (go == null || !go.activeInHierarchy) return false;
+        for (Transform t = go.transform; t != null; t = t.parent)
+        {
+            UIPanel panel = t.GetComponent<UIPanel>();
+            if (panel != null && panel.alpha <= 0f) return false;
+        }
         Collider col = go.GetComponent<Collider>();
         if (col != null && !col.enabled) return false;
         UIButton button = go.GetComponent<UIButton>();
