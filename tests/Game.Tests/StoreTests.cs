@@ -216,19 +216,25 @@ namespace Game.Tests
 		[Fact]
 		public void ThemeLevelUpSendsThemaUpRaisesTheLevelAndSavesIt()
 		{
-			SignIn();
+			SignIn(p =>
+			{
+				p.Themes[2] = 6;   // past ThemaLevelData's first five rows
+				List<ClientThemaData> themes = Saved<ClientThemaData>("THEMAINFO");
+				themes.Single(t => t.PackageID == 2).Level = 6;
+				GameManager.GameBufferDataSave("THEMAINFO", themes);
+			});
 			Tap("UITalk_Group/NextBtn");
 			Game.Wait(2f);
-			Assert.Equal(new[] { "1", "1", "1", "1" }, Enumerable.Range(1, 4).Select(i => Game.Label("Package" + i + "/LvLabel")));
+			Assert.Equal(new[] { "1", "6", "1", "1" }, Enumerable.Range(1, 4).Select(i => Game.Label("Package" + i + "/LvLabel")));
 			Tap("Package2/UpGroup/UpBtn");
-			Assert.Equal("600", Game.Label("UISubMsgBox_Group/CostValue"));
+			Assert.Equal("3,100", Game.Label("UISubMsgBox_Group/CostValue"));
 			Assert.True(Confirm());
 
-			Assert.Equal("600", _server.Requests.Single(r => r.Name == "THEMA_UP").Fields["MONEY"]);
-			Assert.Equal("2", Game.Label("Package2/LvLabel"));
-			Assert.Equal(2, Server.Themes[2]);
-			Assert.Equal(new object[] { 4400L, 4400 }, new object[] { GameManager.Instance.GameMoney, Server.Money });
-			Assert.Equal(new[] { "1:1", "2:2", "3:1", "4:1" }, Saved<ClientThemaData>("THEMAINFO").Where(t => t.PackageID <= 4).Select(t => t.PackageID + ":" + t.Level));
+			Assert.Equal("3100", _server.Requests.Single(r => r.Name == "THEMA_UP").Fields["MONEY"]);
+			Assert.Equal("7", Game.Label("Package2/LvLabel"));
+			Assert.Equal(7, Server.Themes[2]);
+			Assert.Equal(new object[] { 1900L, 1900 }, new object[] { GameManager.Instance.GameMoney, Server.Money });
+			Assert.Equal(new[] { "1:1", "2:7", "3:1", "4:1" }, Saved<ClientThemaData>("THEMAINFO").Where(t => t.PackageID <= 4).Select(t => t.PackageID + ":" + t.Level));
 		}
 
 		[Fact]
