@@ -137,7 +137,8 @@ namespace Host
         public const int EditorDirTableID = 101;
         public const int EditorNpcNumber = 1;
 
-        // The preview scene: its inspector numbers.
+        // The preview scene: its inspector numbers, and a direction manager without direction data (DirStart
+        // loads the first group's): a reference whose object is gone reads as empty and the filler leaves it.
         static void Editor(Game game)
         {
             Cameras();
@@ -145,6 +146,9 @@ namespace Host
             EditorScene scene = Root<EditorScene>();
             scene.DirTableID = EditorDirTableID;
             scene.NpcNumber = EditorNpcNumber;
+            scene.SceneDirManager = Child<DirManager>(scene.gameObject, "SceneDirManager");
+            scene.SceneDirManager.DirectionData = Child<Dir_Data>(scene.SceneDirManager.gameObject, "DirectionData");
+            UnityEngine.Object.DestroyImmediate(scene.SceneDirManager.DirectionData.gameObject);
         }
 
         // The bottom bar and the store's pages (store, character, item list, diary, quests): the scripts tell

@@ -40,11 +40,11 @@ public class EditorScene : MonoBehaviour
 
     void Start()
     {
-        // Setup runs after the game manager finishes init; the scene's DirManager holds its
-        // direction data, without it nothing is set up.
+        // Setup runs after the game manager finishes init; if direction data already exists,
+        // events are not wired a second time.
         StartCoroutine(GameManager.InitCoroutine(delegate ()
         {
-            if (SceneDirManager.DirectionData == null)
+            if (SceneDirManager.DirectionData != null)
                 return;
 
             GameUIGroups.InitUIGroup();
