@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace GameServer
 {
@@ -156,9 +157,8 @@ namespace GameServer
             if (p.State != DayState.Playing || pkg == null) return Reply("ERR");
             if (fromGroup && (g == null || !g.Packages.Contains(packageId) || !Active(p, pkg))) return Reply("ERR");
             if (p.Money < pkg.Cost) return NeedMoney();
-            List<EventRow> events = Tables.Events.FindAll(e => e.Theme == pkg.PackageName);
-            if (events.Count == 0) return Reply("ERR");
-            EventRow ev = events[m_Random.Next(events.Count)];
+            EventRow ev = DrawEvent(p, pkg);
+            if (ev == null) return Reply("ERR");
             p.Money -= pkg.Cost;
             p.CurrentPackage = packageId;
             p.CurrentEvent = ev.Id;
@@ -172,6 +172,37 @@ namespace GameServer
             r["TUTONUMBER"] = p.TutorialNumber;
             r["QUESTEVENTCOUNT"] = p.QuestEventCount;
             return r;
+        }
+
+        // The package's event is drawn from its ProbTable rows by weight, weighed as the client's EventManager
+        // does (MAIN_PROB + HP_PROB * HP + STRESS_PROB * STRESS; the server keeps no luck), leaving out rows
+        // whose EVENT_ID is no event (such as 1, which ends the client's own draw).
+        EventRow DrawEvent(Player p, PackageRow pkg)
+        {
+            List<EventRow> events = new List<EventRow>();
+            List<double> weights = new List<double>();
+            List<ProbRow> rows;
+            if (Tables.Probs.TryGetValue(pkg.PackageName, out rows))
+                foreach (ProbRow row in rows)
+                {
+                    EventRow e = Tables.Events.Find(x => x.Id == row.EventId);
+                    double weight = row.Main + row.Hp * p.HP + row.Stress * p.Stress;
+                    if (e == null || weight <= 0) continue;
+                    events.Add(e);
+                    weights.Add(weight);
+                }
+            if (events.Count == 0) return null;
+            double pick = m_Random.NextDouble() * weights.Sum();
+            int n = 0;
+            while (n < events.Count - 1 && pick >= weights[n]) pick -= weights[n++];
+            return events[n];
+        }
+
+        // A quiz (THEME QUIZ) is passed by its first answer, KIND_1: the shipped quiz's result lines say so
+        // (RESULT_1201 "정답!", RESULT_1202 "땡!"), and it is the answer with the most stars. Other events send 1.
+        static int Quiz(EventRow ev, int resultId)
+        {
+            return ev.Theme != "QUIZ" || resultId == ev.Kinds[0] ? 1 : 0;
         }
 
         Dictionary<string, object> EventSelect(Player p, int resultId, int eventId)
@@ -192,7 +223,7 @@ namespace GameServer
             bool hpDead = p.HP <= 0, stressDead = p.Stress >= 100;
             TutorialStep(p);
 
-            Dictionary<string, object> data = Obj("HP", p.HP, "STRESS", p.Stress, "MONEY", p.Money, "QUIZ", 1, "DIE_EXP", 0, "ADS_FLAG", 0,
+            Dictionary<string, object> data = Obj("HP", p.HP, "STRESS", p.Stress, "MONEY", p.Money, "QUIZ", Quiz(ev, resultId), "DIE_EXP", 0, "ADS_FLAG", 0,
                 "REWARD_HP_PLUS", 0, "REWARD_HP_MINUS", hpLoss, "REWAR_STRESS_PLUS", stressGain, "REWARD_STRESS_MINUS", 0,
                 "HP_VALUE", hpDead ? 1 : 0, "STRESS_VALUE", stressDead ? 1 : 0, "PROB_VALUE", probDead ? 1 : 0, "REWARD", 0, "LIVEGRADE", 0);
             Dictionary<string, object> r = Reply("NEXT_GROUP", "DATA", data);

@@ -10,6 +10,7 @@ namespace GameServer
     public class GroupRow { public int Id; public string Stage; public string Stat; public List<int> Packages = new List<int>(); }
     public class PackageRow { public int Id; public string Name; public string PackageName; public string Stage; public int Level; public int ItemCheck1; public int ItemCheck2; public int Cost; }
     public class EventRow { public int Id; public string Theme; public int[] Kinds = new int[5]; }
+    public class ProbRow { public int EventId; public double Main; public double Hp; public double Stress; }
     public class ResultRow { public int Id; public int DeadCheck; public int StarCount; }
     public class ItemRow { public int Id; public string Type; public string TypeAtt; public int TypeValue; public int Level; public int Price; public int CheckItem; public int CheckRank; }
     public class QuestRow { public int Id; public string Type; public int Value; public int Cost; public int LinkId; }
@@ -19,6 +20,7 @@ namespace GameServer
         public readonly List<GroupRow> Groups = new List<GroupRow>();           // table order = the day's order
         public readonly Dictionary<int, PackageRow> Packages = new Dictionary<int, PackageRow>();
         public readonly List<EventRow> Events = new List<EventRow>();
+        public readonly Dictionary<string, List<ProbRow>> Probs = new Dictionary<string, List<ProbRow>>();  // ProbTable_<PACKAGE_NAME> rows
         public readonly Dictionary<int, ResultRow> Results = new Dictionary<int, ResultRow>();
         public readonly Dictionary<int, ItemRow> Items = new Dictionary<int, ItemRow>();
         public readonly List<QuestRow> Quests = new List<QuestRow>();
@@ -48,6 +50,13 @@ namespace GameServer
                 EventRow e = new EventRow { Id = Int(r, "ID"), Theme = Str(r, "THEME") };
                 for (int i = 0; i < 5; i++) e.Kinds[i] = Int(r, "KIND_" + (i + 1));
                 t.Events.Add(e);
+            }
+            foreach (string file in Directory.GetFiles(folder, "ProbTable_*.xml"))
+            {
+                string name = Path.GetFileNameWithoutExtension(file);
+                List<ProbRow> rows = t.Probs[name.Substring("ProbTable_".Length)] = new List<ProbRow>();
+                foreach (Dictionary<string, string> r in Rows(folder, name, name))
+                    rows.Add(new ProbRow { EventId = Int(r, "EVENT_ID"), Main = Num(r, "MAIN_PROB"), Hp = Num(r, "HP_PROB"), Stress = Num(r, "STRESS_PROB") });
             }
             foreach (Dictionary<string, string> r in Rows(folder, "ResultDataTable", "DATA"))
                 t.Results[Int(r, "ID")] = new ResultRow { Id = Int(r, "ID"), DeadCheck = Int(r, "DEAD_CHECK"), StarCount = Int(r, "STAR_COUNT") };
@@ -96,8 +105,13 @@ namespace GameServer
             string v = Str(r, key);
             int i;
             if (int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) return i;
+            return (int)Num(r, key);
+        }
+
+        static double Num(Dictionary<string, string> r, string key)
+        {
             double d;
-            return double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (int)d : 0;
+            return double.TryParse(Str(r, key), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0;
         }
     }
 }

@@ -262,6 +262,31 @@ namespace Game.Tests
 			Assert.Empty(Sent("EVENT_SELECT"));
 		}
 
+		[Fact]
+		public void AQuizShowsNoOddsAndAWrongAnswerGetsTheQuizFailBox()
+		{
+			_play.SignInAsGuest();
+			ChoosePackage(1);
+			Answer(1);
+			Tap("UIMsgBox_Group/LongOKBtn");
+			G.Server.Seed = 4;   // its first draw falls in the quiz's share of ProbTable_WORK (80 : 20)
+			ChoosePackage(1);    // 열심히 일하기, WORK
+			Assert.Equal(120, _play.ServerPlayer().CurrentEvent);
+			Until(() => G.Label("Slot2/EventLable") == "모르겠습니다", "answers");
+			Assert.Null(G.Find("Slot1/StarGroup") ?? G.Find("Slot2/StarGroup"));   // no stars, no death percentage
+
+			Answer(2);
+			Assert.Contains("\"QUIZ\":0", Sent("EVENT_SELECT").Last());
+			Until(() => G.Label("UIMsgBox_Group/LiveTitle") == "이벤트 결과!!", "result box");
+			MsgBoxUI box = UnityEngine.Object.FindObjectOfType<MsgBoxUI>();
+			Assert.True(box.UIGroup.QuizFailKorObj.activeSelf);
+			Assert.Equal("Death_01", box.UIGroup.BG_Spr.spriteName);
+			int key = -1;
+			string first = Gm.ResultDocManger["FIRST_DEAD_DOC"].GetDocTypeRandomString("QUIZ", ref key).Replace("[user]", Gm.UserName);
+			string end = Gm.ResultDocManger["END_DEAD_DOC"].GetDocTypeRandomString("QUIZ", ref key);
+			Assert.Equal("[000000]" + first + "\n[2478FF]" + Gm.ResultDocManger["DEAD_DOC"].GetTextDesc(1202) + "\n[000000]" + end, G.Label("UIMsgBox_Group/SubDieTitle"));
+		}
+
 		// ---- rules the jobs rest on ----
 
 		[Fact]
