@@ -70,6 +70,14 @@ namespace Game.Tests
 
 		bool Confirm() { bool ok = Game.Click("UISubMsgBox_Group/OkBtn"); Game.Wait(0.5f); return ok; }
 
+		// The client keeps its theme levels in its save: sets one there.
+		void SaveThemeLevel(int packageId, int level)
+		{
+			List<ClientThemaData> themes = Saved<ClientThemaData>("THEMAINFO");
+			themes.Single(t => t.PackageID == packageId).Level = level;
+			GameManager.GameBufferDataSave("THEMAINFO", themes);
+		}
+
 		void OpenThemeItems() { Tap("SHOP"); Tap("Main_List/ThemaBtn"); Tap("Sub_List/Sub1Btn"); }
 
 		void OpenCharacterItems() { Tap("SHOP"); Tap("Main_List/HealBtn"); Tap("CharSubList/MorningBtn"); }
@@ -219,9 +227,7 @@ namespace Game.Tests
 			SignIn(p =>
 			{
 				p.Themes[2] = 6;   // past ThemaLevelData's first five rows
-				List<ClientThemaData> themes = Saved<ClientThemaData>("THEMAINFO");
-				themes.Single(t => t.PackageID == 2).Level = 6;
-				GameManager.GameBufferDataSave("THEMAINFO", themes);
+				SaveThemeLevel(2, 6);
 			});
 			Tap("UITalk_Group/NextBtn");
 			Game.Wait(2f);
@@ -360,9 +366,7 @@ namespace Game.Tests
 			SignIn(p =>
 			{
 				p.Money = 500;
-				List<ClientThemaData> themes = Saved<ClientThemaData>("THEMAINFO");
-				themes.Single(t => t.PackageID == 1).Level = 99;
-				GameManager.GameBufferDataSave("THEMAINFO", themes);
+				SaveThemeLevel(1, 99);
 			});
 			Tap("UITalk_Group/NextBtn");
 			Game.Wait(2f);
