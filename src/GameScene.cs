@@ -3126,8 +3126,6 @@ public class GameScene : MonoBehaviour
             AdsFlag = DB_Data.AdsFlag;
         }
         InGameUIGroups.MsgBoxSetData(DieValue, -1, AdsFlag, -1, 0, DB_Data.Event_ID, -1, true, DB_Data.QuizValue, ResultID);
-        InGameUIGroups.UIUserState_Group.SetUserHPValue(HP);
-        InGameUIGroups.UIUserState_Group.SetUserStressValue(Stress);
 
 
         if (DieValue)
@@ -3152,6 +3150,8 @@ public class GameScene : MonoBehaviour
                 }
             }
         }
+        InGameUIGroups.UIUserState_Group.SetUserHPValue(HP);
+        InGameUIGroups.UIUserState_Group.SetUserStressValue(Stress);
 
         EventResultDir(ResultID, Slot - 1);
 	}

@@ -203,6 +203,8 @@ namespace Game.Tests
 			Until(() => G.Label("UIMsgBox_Group/AdsLabel") == "부활", "death box");
 			Assert.Contains("[2478FF]" + Gm.ResultDocManger["DEAD_DOC"].GetTextDesc(1013) + "\n", G.Label("UIMsgBox_Group/SubDieTitle"));
 			Assert.Equal(GameServer.DayState.Dead, server.State);
+			// HP 100 / stress 0 before, 98 / 2 after: the box shows the change
+			Assert.Equal(new[] { "[ff0000]2", "[ff0000]2" }, new[] { G.Label("UIMsgBox_Group/HP_ResultValue"), G.Label("UIMsgBox_Group/ST_ResultValue") });
 
 			Tap("UIMsgBox_Group/OkBtn");
 			Tap("UISubMsgBox_Group/OkBtn");

@@ -50,6 +50,7 @@ public class UIEventListener : MonoBehaviour
     // active. False when the touch cannot reach go.
     public static bool Click(GameObject go)
     {
+        Player.RunStarts();
         if (!CanTouch(go)) return false;
         UICamera.currentTouch = new UICamera.MouseOrTouch();
         UICamera.currentTouch.pressed = go;
@@ -63,6 +64,7 @@ public class UIEventListener : MonoBehaviour
     // A press or a release alone ("OnPress" with the state), for a host that holds a touch down.
     public static bool Press(GameObject go, bool isPressed)
     {
+        Player.RunStarts();
         if (!CanTouch(go)) return false;
         UICamera.currentTouch = new UICamera.MouseOrTouch();
         UICamera.currentTouch.pressed = go;

@@ -117,7 +117,8 @@ namespace UnityEngine
         /// <summary>Loads a scene at once (as LoadScene does at the end of a frame).</summary>
         public static void LoadScene(string sceneName) { SceneManagement.SceneManager.LoadNow(sceneName); }
 
-        static void RunStarts()
+        // Also run before a click or press: a script enabled in one frame starts before the next touch.
+        internal static void RunStarts()
         {
             for (int i = 0; i < s_Behaviours.Count; i++)
             {
