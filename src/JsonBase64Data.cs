@@ -56,8 +56,7 @@ public class JsonBase64Data
 
 	public byte[] ToBytes()
 	{
-		// This uses object.ToString, so it returns the type name rather than SaveData.
-		return Encoding.UTF8.GetBytes(ToString());
+		return Encoding.UTF8.GetBytes(SaveData);
 	}
 
 	/// <summary>
@@ -227,12 +226,13 @@ public class JsonBase64Data
 		if (SaveData != null &&
 			!string.IsNullOrEmpty(_filePath))
 		{
+			// Decoded before the file is opened, so text that is not Base64 throws with the file untouched.
+			byte[] base64Bytes = Convert.FromBase64String(SaveData);
+			string textString = Encoding.UTF8.GetString(base64Bytes);
+
 			// FileMode.Truncate needs the file to exist already, so call Open first.
 			FileStream sourceStream = new FileStream(_filePath, FileMode.Truncate, FileAccess.Write);
 			StreamWriter dataWriter = new StreamWriter(sourceStream);
-
-			byte[] base64Bytes = Convert.FromBase64String(SaveData);
-			string textString = Encoding.UTF8.GetString(base64Bytes);
 			// The editor writes readable JSON; other platforms write the Base64 text.
 			dataWriter.Write((Application.platform == RuntimePlatform.WindowsEditor) ? textString : SaveData);
 			dataWriter.Close();

@@ -80,10 +80,20 @@ namespace Game.Tests
 			data.FromString("{\"NAME\":\"홍길동\",\"LV\":7}");
 			Assert.Equal("홍길동", data.GetValueString("NAME"));
 			Assert.Equal(7, data.GetValueInt("LV"));
+			var copy = new JsonBase64Data();
+			copy.FromBytes(data.ToBytes());
+			Assert.Equal("홍길동", copy.GetValueString("NAME"));
 
 			data.FromString("not a save!");
 			Assert.Equal("not a save!", data.SaveData);
 			Assert.Throws<FormatException>(() => data.GetValueString("NAME"));
+
+			// Saving text that is not Base64 fails and leaves the saved options as they were.
+			File.WriteAllText(Path.Combine(_dir, "SaveData.txt"), copy.SaveData);
+			Assert.True(data.Open("SaveData.txt", true));
+			data.FromString("not a save!");
+			Assert.Throws<FormatException>(() => data.Save());
+			Assert.Equal(copy.SaveData, File.ReadAllText(Path.Combine(_dir, "SaveData.txt")));
 
 			Assert.False(new JsonBase64Data().Open("NoSuchFile", false));
 		}
