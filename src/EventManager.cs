@@ -94,6 +94,7 @@ public class EventManager : Singleton<EventManager> {
     }
     
     public void ReCalcProbData() {
+        TotalProb = 0;
         for(int i = 0; i < ProbDataManager.Count; i++) {
             var prob = ProbDataManager[i];
             prob.CalcProb = CalcProb(CurManager.ProbDataList[i]);
@@ -141,7 +142,7 @@ public class EventManager : Singleton<EventManager> {
             if (Prob <= 0) {
                 Prob = 1;
             }
-            ReturnSlot += 1;
+            Slot += 1;
         }
         // Running past every entry gives 1, which callers treat as the ending result.
         return 1;

@@ -224,6 +224,13 @@ namespace Game.Tests
 				Singleton<EventManager>.Instance.InitPackageEventList("BUS");
 				Singleton<EventManager>.Instance.InitPackageEventList("SUB");
 				Assert.Equal(new[] { "TotalProb : 100", "TotalProb : 100" }, game.LogLines.Select(l => l.Substring(l.IndexOf(' ') + 1)).Where(l => l.StartsWith("TotalProb")));
+
+				// Weighing SUB again starts its total afresh: the first pick (72 of 100) hits event 102, where a total of
+				// 200 would pick past it to the ending and empty the list.
+				Singleton<EventManager>.Instance.ReCalcProbData();
+				UnityEngine.Random.InitState(0);
+				Assert.True(Singleton<EventManager>.Instance.PullEventData());
+				Assert.NotEmpty(Singleton<EventManager>.Instance.ProbDataManager);
 			}
 		}
 	}
