@@ -702,7 +702,7 @@ public class GameManager : Singleton<GameManager>
         AddDocTable("FIRST_DEAD_DOC");
         AddDocTable("FIRST_LIVE_DOC");
 
-        yield return Instance.StartCoroutine(WaitForAsyncLoadFinished(AsyncManagerList));
+        yield return Instance.StartCoroutine(WaitForAsyncLoadFinished(AsyncManagerList, Progress));
         yield return Instance.StartCoroutine(LoadSubAssetData());
     }
 
@@ -747,7 +747,7 @@ public class GameManager : Singleton<GameManager>
         {
             if (Time.time > endTime)
             {
-                yield return Instance.StartCoroutine(LoadVesionAssetData());
+                allLoaded = false;
                 break;
             }
 

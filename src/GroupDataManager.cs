@@ -55,9 +55,8 @@ public class GroupDataManager : Data.DataManager, IAsyncLoader
             GroupDataDesc data = new GroupDataDesc();
             data.LaodFromXmlNode(node);
             AddData(data.ID, data);
-            // Dictionary.Add throws on a repeated key, so two rows with the same STAGE abort the
-            // rest of the load and IsLoaded stays false.
-            StageNameList.Add(data.StageType.ToString(), data.Name);
+            // Set by key like AddData, so of two rows with the same STAGE the later name stays.
+            StageNameList[data.StageType.ToString()] = data.Name;
         }
 
         IsLoaded = true;

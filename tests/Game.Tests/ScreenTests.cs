@@ -223,6 +223,41 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AReloadWhoseVersionBundleCannotBeFetchedShowsTheReloadBoxAndStillLoadsTheTables()
+		{
+			_play.Start();
+			GameManager gm = GameManager.Instance;
+			gm.PatchURL = "http://127.0.0.1:1/";
+			bool done = false;
+			gm.StartCoroutine(GameManager.ReloadTableData(() => done = true));
+			_play.Game.Wait(62f);
+
+			Assert.True(done);
+			Assert.Equal("[000000]게임 데이타 로드에 실패 하였습니다.\n재접속 합니다.~♡", _play.Game.Label("UISubMsgBox_Group/MsgLabel"));
+			Assert.Equal(3, gm.GroupTableManager._dataTable.Count);
+		}
+
+		[Fact]
+		public void TwoGroupsOnOneStageStillLoadTheGroupTable()
+		{
+			// A copy of the tables in which the night group shares the day group's stage.
+			string assets = Application.dataPath, tables = "StreamingAssets/Windows/DevTable/TableData.unity3D";
+			string copy = Path.Combine(_play.Dir, "Assets");
+			Directory.CreateDirectory(Path.Combine(copy, tables));
+			foreach (string file in Directory.GetFiles(Path.Combine(assets, tables)))
+				File.Copy(file, Path.Combine(copy, tables, Path.GetFileName(file)));
+			string groups = Path.Combine(copy, tables, "GroupDataTable.xml");
+			File.WriteAllText(groups, File.ReadAllText(groups).Replace("<STAGE>COMPANY_NIGHT</STAGE>", "<STAGE>COMPANY</STAGE>"));
+
+			_play.Game = Host.Game.Start("StoryScene", _play.Dir);
+			Application.dataPath = copy;
+			try { _play.Game.Wait(3f); }
+			finally { Application.dataPath = assets; }
+			Assert.True(GameManager.Instance.GroupTableManager.IsLoaded);
+			Assert.Equal(3, GameManager.Instance.GroupTableManager._dataTable.Count);
+		}
+
+		[Fact]
 		public void AfterARestartTheIdOptionsQuestsThemesAndPlacedObjectsComeBack()
 		{
 			Host.Game game = StartWithOwnServer();
@@ -321,10 +356,12 @@ namespace Game.Tests
 			_play.Start();
 			GameManager gm = GameManager.Instance;
 			bool done = false;
-			gm.StartCoroutine(GameManager.ReloadTableData(() => done = true));
+			int progressCalls = 0;
+			gm.StartCoroutine(GameManager.ReloadTableData(() => done = true, (comment, progress) => { progressCalls++; return new object[0].GetEnumerator(); }));
 			_play.Game.Wait(2f);
 
 			Assert.True(done);
+			Assert.NotEqual(0, progressCalls);
 			Assert.Equal(gm.PackageTableManager.PackageNameList, gm.ProbTableList.Select(p => p.SubName));
 			Assert.Equal(6, gm.ResultDocManger.Count);
 			Assert.DoesNotContain(_play.Game.LogLines, l => l.StartsWith("[error]"));
