@@ -106,15 +106,14 @@ public class EventDataManager : Data.DataManager, IAsyncLoader
                     return data.Equals(Find);
                 };
             }
-            TempFind = TempList.Find(predicGroup);
-            // Find returns 0 when nothing matches, so a kind of 0 is never seen as present and
-            // each zero kind is appended again.
-            if (TempFind != 0)
+            TempFind = TempList.FindIndex(predicGroup);
+            // FindIndex returns -1 when nothing matches; a kind already collected from this row is
+            // present too.
+            if (TempFind != -1 || RevisionList.Contains(Find))
             {
                 continue;
             }
-            // New kinds are collected first and appended after the scan, so duplicates within one
-            // call are not checked against each other.
+            // New kinds are collected first and appended after the scan.
             RevisionList.Add(Find);            
         }
 
@@ -140,8 +139,7 @@ public class EventDataManager : Data.DataManager, IAsyncLoader
     }
 
     /// <summary>
-    /// Adds an event ID to its theme's list unless it is already there; an ID of 0 is always
-    /// appended.
+    /// Adds an event ID to its theme's list unless it is already there.
     /// </summary>
     public void AddThemaKindList(string Thema, int ID)
     {
@@ -159,8 +157,8 @@ public class EventDataManager : Data.DataManager, IAsyncLoader
                 return data.Equals(ID);
             };
         }
-        int Find = TempList.Find(predicGroup);
-        if (Find != 0)
+        int Find = TempList.FindIndex(predicGroup);
+        if (Find != -1)
             return;
 
         TempList.Add(ID);

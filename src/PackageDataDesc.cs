@@ -29,9 +29,8 @@ public class PackageDataDesc
 		// TIME holds the TIME element; it is the key used by the manager's time grouping.
 		TIME = Util.Xml.GetXmlNodeValue(node, ".//TIME");
 		Level = Util.Xml.GetXmlNodeValueInt(node, ".//LEVEL");
-		// The STAGE element is read into Time, so Stage is never set by this method and stays
-		// null.
-		Time = Util.Xml.GetXmlNodeValue(node, ".//STAGE");
+		// The STAGE element is read into Stage, and into Time, which the scene's SITE checks read.
+		Stage = Time = Util.Xml.GetXmlNodeValue(node, ".//STAGE");
 		NextStage = Util.Xml.GetXmlNodeValue(node, ".//NEXT_STAGE");
 		SelectStage = Util.Xml.GetXmlNodeValueEnum<SharedData.STATGE_TYPE>(node, ".//SELECT_STAGE");
 		// PackageType is parsed from PACKAGE_NAME, so every package name must also be a PROB_TYPE

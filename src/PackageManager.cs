@@ -17,13 +17,13 @@ public class PackageManager: Singleton<PackageManager> {
             this.PackageDataManager.Add(PackageID, EventList);
         }
 
-        // Find returns 0 when nothing matches, so a nonzero result means the ID is already stored.
-        CheckEventIndex = EventList.DataList.Find(
+        // FindIndex returns -1 when nothing matches, so any other result means the ID is already stored.
+        CheckEventIndex = EventList.DataList.FindIndex(
         delegate (int temp) {
             return temp.Equals(EventID);
         });
 
-        if (CheckEventIndex != 0) {
+        if (CheckEventIndex != -1) {
             return;
         }
         EventList.DataList.Add(EventID);

@@ -49,6 +49,7 @@ namespace Game.Tests
 			Assert.Equal(_play.Game.Server.Tables.Packages.Count, gm.PackageTableManager._dataTable.Count);
 			Assert.Equal(gm.PackageTableManager.PackageNameList, gm.ProbTableList.Select(p => p.SubName));
 			Assert.True(gm.ProbTableList.All(p => p._dataTable.Count > 0));
+			Assert.Equal(new[] { 1011, 1012, 1013, 0 }, gm.EventTableManager.GetLvThemaKindList("BUS"));
 			Assert.Equal(new[] { "DEAD_DOC", "END_DEAD_DOC", "END_LIVE_DOC", "FIRST_DEAD_DOC", "FIRST_LIVE_DOC", "LIVE_DOC" }, gm.ResultDocManger.Keys.OrderBy(k => k));
 			Assert.False(gm.BgSoundFlag);
 			Assert.Equal(0.1f, gm.TalkSpeed);
