@@ -142,10 +142,7 @@ public class AssetLoadManager
     {
         LoadFromWww(url, Version, onLoading, (w) =>
         {
-            if (w == null)
-                return;
-
-            if (string.IsNullOrEmpty(w.error) == false)
+            if (w == null || string.IsNullOrEmpty(w.error) == false)
             {
                 if (onLoaded != null)
                 {
@@ -181,6 +178,10 @@ public class AssetLoadManager
                 if (assetReq == null || assetReq.asset == null)
                 {
                     Debug.LogError("AssetBundle Load Failed = " + name);
+                    if (onLoaded != null)
+                    {
+                        onLoaded(null);
+                    }
                     return;
                 }
 
@@ -215,6 +216,10 @@ public class AssetLoadManager
                 if (assetReq == null || assetReq.asset == null)
                 {
                     Debug.LogError("AssetBundle Load Failed = " + name);
+                    if (onLoaded != null)
+                    {
+                        onLoaded(null);
+                    }
                     return;
                 }
 
@@ -256,7 +261,8 @@ public class AssetLoadManager
 
         LoadFromWww(url, Version, onLoading, (w) =>
         {
-            if (w != null && w.texture != null)
+            Texture2D tex = w != null ? w.texture : null;
+            if (tex != null)
             {
                 if (string.IsNullOrEmpty(w.error) == false)
                 {
@@ -267,7 +273,6 @@ public class AssetLoadManager
                 }
                 else
                 {
-                    Texture2D tex = w.texture;
                     tex.filterMode = FilterMode.Bilinear;
                     tex.wrapMode = wrapMode;
                     mat.SetTexture("_MainTex", tex);

@@ -191,5 +191,29 @@ namespace Game.Tests
 			// A text with no line in the language, or with no id, is left out.
 			Assert.Equal(new[] { "안녕", null }, new[] { texts.GetText("hello"), texts.GetText("bye") });
 		}
+
+		// A text table missing from its bundle is read from the streaming folder instead; a file missing there is answered with no document.
+		[Fact]
+		public void ATableMissingFromItsBundleIsReadFromTheStreamingFolderAndAMissingFileIsAnsweredWithNoDocument()
+		{
+			string assets = Application.dataPath;
+			Application.dataPath = _play.Dir;
+			Application.persistentDataPath = _play.Dir;
+			try
+			{
+				string folder = Path.Combine(_play.Dir, "StreamingAssets", "Windows");
+				Directory.CreateDirectory(Path.Combine(folder, "Empty.unity3D"));
+				File.WriteAllText(Path.Combine(folder, "TextTable"), "<xml><text id=\"hello\"><kor>안녕</kor></text></xml>");
+				TextContainer texts = new TextContainer();
+				texts.LoadFromXml(AssetBundle.FromFolder(Path.Combine(folder, "Empty.unity3D")), "TextTable", "kor");
+				bool answered = false;
+				GameManager.Instance.AssetLoadManager.LoadXmlFromWww(AssetHelper.GetStreamingAssetPath() + "NoTable", -1, null, doc => answered = doc == null);
+				Player.Run(0.2f);
+
+				Assert.Equal("안녕", texts.GetText("hello"));
+				Assert.True(answered);
+			}
+			finally { Application.dataPath = assets; }
+		}
 	}
 }
