@@ -78,13 +78,13 @@ public class GameSoundManager : Data.DataManager,IAsyncLoader
             return;
         }
         AssetBundle tempbundle = null;
-        // IsLoaded is set false only after the list is not empty, so the early return for an empty
-        // list leaves the old value.
-        IsLoaded = false;
         if (!AssetBundleDataList.TryGetValue(filePath, out tempbundle))
         {
             return;
         }
+        // IsLoaded is set false only once the path is found, so the early returns for an empty
+        // list or an unknown path leave the old value.
+        IsLoaded = false;
 
         if (_SoundSources.Find(find => find.name.Equals(filePath)) != null)
         {
@@ -92,8 +92,7 @@ public class GameSoundManager : Data.DataManager,IAsyncLoader
             return;
         }
 
-        // Loads from AssetBundleData, not from the tempbundle that was looked up.
-        Singleton<GameManager>.Instance.AssetLoadManager.LoadSoundFromAssetBundle(AssetBundleData, filePath,
+        Singleton<GameManager>.Instance.AssetLoadManager.LoadSoundFromAssetBundle(tempbundle, filePath,
              progress =>
              {
                  LoadProgress = progress;
