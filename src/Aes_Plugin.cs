@@ -125,7 +125,7 @@ public class Aes_PlugIn : Singleton<Aes_PlugIn>
 
     public void PlugInOpen( string filePath )
     {
-        string url = AssetHelper.GetStreamingDataPath("Table/TableData");
+        string url = AssetHelper.GetStreamingDataPath(filePath);
 		url = url.Replace( "StreamingAssets", "AssetBundleData" );
         StartCoroutine( Ase_Data_BundleLoad ( url ) );
     }
@@ -157,6 +157,8 @@ public class Aes_PlugIn : Singleton<Aes_PlugIn>
 		if( bundleRequest != null )
 		{
 			AssetBundle StartResource = bundleRequest.assetBundle;
+			if( StartResource != null )
+				StartResource.Unload( false );
 		}
     }
 

@@ -63,11 +63,11 @@ public class AssetHelper
 	{
 
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
-			return ("file://" + Application.dataPath + "/Raw");
+			return ("file://" + Application.dataPath + "/Raw/");
 		} else if (Application.platform == RuntimePlatform.Android) {
 			return "jar:file://" + Application.dataPath + "!/assets/" + GetRuntimePlatformPathName () + "/";
 		} else if (Application.platform == RuntimePlatform.WindowsWebPlayer) {
-			return "file://" + Path.GetFullPath (".") + "AssetBundleData/" + GetRuntimePlatformPathName ();
+			return "file://" + Path.GetFullPath (".") + "/AssetBundleData/" + GetRuntimePlatformPathName () + "/";
 		} else {
 			return ("file://" + Application.streamingAssetsPath + "/" + GetRuntimePlatformPathName () + "/");
 		}
@@ -81,9 +81,9 @@ public class AssetHelper
 	public static string GetAssetbundlePath()
 	{
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
-			return ("file://" + GetDocumentsPath()+"assetbundles/" + GetRuntimePlatformPathName());
+			return ("file://" + GetDocumentsPath()+"/assetbundles/" + GetRuntimePlatformPathName());
 		} else if (Application.platform == RuntimePlatform.Android) {
-			return ("file://" + GetDocumentsPath()+"assetbundles/" + GetRuntimePlatformPathName());
+			return ("file://" + GetDocumentsPath()+"/assetbundles/" + GetRuntimePlatformPathName());
 		} else {
 			return ("file://"+Application.dataPath+"/DownLoads/" + GetRuntimePlatformPathName());
 		}
