@@ -51,10 +51,8 @@ namespace MyDebug
 
         public static void LogException(System.Exception e, Object context)
         {
-            // LogError is used here instead of LogException, so this overload logs the exception
-            // as an error message.
             if (UnityEngine.Debug.isDebugBuild)
-                UnityEngine.Debug.LogError(e, context);
+                UnityEngine.Debug.LogException(e, context);
         }
     }
 }

@@ -4,6 +4,7 @@ namespace Util {
     public class Clock {
         private long _lastCheckedTimeMs = 0;
         private int _randomOffset = 0;
+        private static readonly Random _random = new Random();
 
         public bool Check(long intervalTimeMs, int randomOffset = 0) {
 
@@ -14,7 +15,7 @@ namespace Util {
             long diffTimeMs = currnetTimeMs - (_lastCheckedTimeMs + _randomOffset);
             if ( diffTimeMs >= intervalTimeMs ) {
                 _lastCheckedTimeMs = currnetTimeMs;
-                _randomOffset = (randomOffset > 0) ? new Random((int)DateTime.Now.Ticks).Next(randomOffset) : 0;
+                _randomOffset = (randomOffset > 0) ? _random.Next(randomOffset) : 0;
                 return true;
             }
             return false;
