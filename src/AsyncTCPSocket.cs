@@ -117,7 +117,20 @@ public sealed class AsyncTCPSocket : CSocket
 
 	private void SendCallback(IAsyncResult AsyncResult)
 	{
-  		int bytesSent = m_Socket.EndSend(AsyncResult);
+		Socket AsyncSocket = (Socket)AsyncResult.AsyncState;
+
+		try
+		{
+			int bytesSent = AsyncSocket.EndSend(AsyncResult);
+		}
+		catch (SocketException e)
+		{
+			Debug.Log (e.Message);
+		}
+		catch (ObjectDisposedException e)
+		{
+			Debug.Log (e.Message);
+		}
 	}
 
 	private void ReceiveCallback(IAsyncResult AsyncResult)
@@ -125,9 +138,11 @@ public sealed class AsyncTCPSocket : CSocket
 		try
 		{
 			Socket AsyncSocket = (Socket)AsyncResult.AsyncState;
-			m_ReceivedSize	+= AsyncSocket.EndReceive(AsyncResult);
+			int iReceived = AsyncSocket.EndReceive(AsyncResult);
+			m_ReceivedSize	+= iReceived;
 			
-			if (m_ReceivedSize == 0)
+			// A read of zero bytes is the peer's close, also with part of a packet still buffered.
+			if (iReceived == 0)
 			{
 				Disconnect ();
 				return;	

@@ -98,12 +98,13 @@ public class InGameScene : MonoBehaviour
                 // different bytes and a different userkey on different devices.
                 byte[] bytes1 = System.Text.Encoding.Default.GetBytes(snieks);
                 uint sum = 0;
-                // userkey = sum of (byte + 10^i). Example: bytes 65,66 give 65+1 + 66+10 = 142.
-                // The double is cast to uint each step; once 10^i exceeds the uint range the cast
-                // result is unspecified, so long names do not give a stable value.
+                uint pow = 1;
+                // userkey = sum of (byte + 10^i), wrapping at the uint range. Example: bytes 65,66
+                // give 65+1 + 66+10 = 142.
                 for (int i = 0, iCount = bytes1.Length; i < iCount; i++)
                 {
-                    sum += (uint)(bytes1[i] + System.Math.Pow(10, i));
+                    sum += bytes1[i] + pow;
+                    pow *= 10;
                 }
                 TempPacket.userkey = sum;
                 TempPacket.NickName = NickName;
@@ -118,7 +119,10 @@ public class InGameScene : MonoBehaviour
                 byte[] keyBytes = new byte[4];
                 // Four random bytes become the two key halves, little-endian on the usual
                 // platforms. Bytes 0-1 go to key[0] and bytes 2-3 go to key[1].
-                new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(keyBytes);
+                using (System.Security.Cryptography.RNGCryptoServiceProvider Rng = new System.Security.Cryptography.RNGCryptoServiceProvider())
+                {
+                    Rng.GetBytes(keyBytes);
+                }
                 TeaKey[0] = BitConverter.ToUInt16(keyBytes, 0);
                 TeaKey[1] = BitConverter.ToUInt16(keyBytes, 2);
                 TempPacket.key[0] = TeaKey[0];
@@ -163,8 +167,9 @@ public class InGameScene : MonoBehaviour
         TweenPosition Pos = TempObj.gameObject.GetComponent<TweenPosition>();
         if (Pos != null)
         {
-            // Destroy is deferred to the end of the frame, so the old and new tween both exist for
-            // this frame.
+            // Destroy is deferred to the end of the frame; disabled, the old tween no longer moves
+            // or finishes in this frame.
+            Pos.enabled = false;
             GameObject.Destroy(Pos);
         }
         Pos = TempObj.gameObject.AddComponent<TweenPosition>();
@@ -232,6 +237,7 @@ public class InGameScene : MonoBehaviour
         TweenPosition Pos = TargetSpr.gameObject.GetComponent<TweenPosition>();
         if (Pos != null)
         {
+            Pos.enabled = false;
             GameObject.Destroy(Pos);
         }
 
@@ -274,6 +280,7 @@ public class InGameScene : MonoBehaviour
         TweenPosition Pos = TargetSpr.gameObject.GetComponent<TweenPosition>();
         if (Pos != null)
         {
+            Pos.enabled = false;
             GameObject.Destroy(Pos);
         }
         Pos = TargetSpr.gameObject.AddComponent<TweenPosition>();
@@ -357,6 +364,7 @@ public class InGameScene : MonoBehaviour
         TweenPosition Pos = GroupObj.GetComponent<TweenPosition>();
         if (Pos != null)
         {
+            Pos.enabled = false;
             GameObject.Destroy(Pos);
         }
         Pos = GroupObj.AddComponent<TweenPosition>();

@@ -61,7 +61,7 @@ public class XProtocol
 			
 			Buffer[i] = (byte)(Buffer[i] ^ SCRAMBLE.Data[nTargetIndex & 0xFF]);
 			
-			if (nSum != Buffer[i])
+			if ((byte)nSum != Buffer[i])
 				m_Ok = false;
 			
 		}

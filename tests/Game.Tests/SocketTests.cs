@@ -155,6 +155,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APeerClosingWithPartOfAPacketSentIsADisconnect()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			NetworkSession session = Singleton<NetworkSession>.Instance;
+			session.Initialize(false);
+			session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+			using (TcpClient peer = listener.AcceptTcpClient())
+				peer.GetStream().Write(new byte[] { 10, 0, 1 });   // the first 3 bytes of a 10-byte frame, then the close
+			listener.Stop();
+			WaitFor(() => { lock (_log) return _log.Contains("Disconnected"); });
+		}
+
+		[Fact]
 		public void InGameSceneSendsTheTypedLoginAndWalksItsGroups()
 		{
 			using (Host.Game game = Host.Game.Start("InGameScene", _dir))
@@ -175,6 +189,11 @@ namespace Game.Tests
 				Assert.Equal(Enumerable.Range(0, 32).Select(i => (sbyte)i), login.passcode);
 				Assert.Equal(scene.TeaKey, login.key);
 				Assert.Contains("NickName Input!!", game.LogLines.Select(l => l.Substring(l.IndexOf(' ') + 1)));
+				// Eleven bytes: 10^10 wraps at the uint range like the sum.
+				game.Type("ID_Input", "ABCDEFGHIJK");
+				game.Click("StartBtn");
+				WaitFor(() => game.Server.SocketMessages.Count > 1);
+				Assert.Equal((770 + 11111111111L) % 4294967296L, ((rq_login)game.Server.SocketMessages[1]).userkey);
 
 				// The walk from the intro: DirectionEndEvent, StartPackageEvent and OnChangeSceneDirectionEndEvent have no
 				// caller (a package slot's click goes out as OnDirSelectSlotEvent, which this scene does not take), so the
@@ -211,6 +230,22 @@ namespace Game.Tests
 				Assert.Equal(scene.EndValue.transform.localPosition, scene.TargetSpr.transform.localPosition);
 				Assert.Equal("환승역이 사람으로 가득하다.", game.Label("TopCommentLabel"));
 				Assert.Equal(2, scene.InGameUIGroups.UIEvent_Group.UIGroup.EventList.Count(c => c.gameObject.activeSelf));
+			}
+		}
+
+		[Fact]
+		public void ADirectionStartedAgainFinishesOnlyOnce()
+		{
+			using (Host.Game game = Host.Game.Start("InGameScene", _dir))
+			{
+				WaitFor(() => GameManager.Instance._initialize);
+				InGameScene scene = UnityEngine.Object.FindObjectOfType<InGameScene>();
+				int first = 0, second = 0;
+				scene.DirectionStart(scene.ChangeSceneTargetObj, scene.NextSceneValue.transform, new EventDelegate(() => first++));
+				game.Wait(29f / 30f);   // one frame before the first tween ends
+				scene.DirectionStart(scene.ChangeSceneTargetObj, scene.NextSceneValue.transform, new EventDelegate(() => second++));
+				game.Wait(1.1f);
+				Assert.Equal(new[] { 0, 1 }, new[] { first, second });
 			}
 		}
 
