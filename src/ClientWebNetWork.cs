@@ -17,8 +17,8 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
     public delegate void OnBoolEvent(bool Value);
 
     /// <summary>
-    /// Set while the chain runs and cleared only at the end or on a reported error; a step that
-    /// returns early on empty data leaves it set.
+    /// Set while the chain runs and cleared at the end or when a step gets an error or an empty
+    /// reply; OnInitUserInfoEvent is raised then too.
     /// </summary>
     public bool LockValue = false;
 
@@ -69,7 +69,13 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         LockValue = true;
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("GROUP_INFO", Form, (string Data) => {
             if (Data.Equals(string.Empty))
+            {
+                LockValue = false;
+                if (OnInitUserInfoEvent != null) {
+                    OnInitUserInfoEvent(LockValue);
+                }
                 return ;
+            }
 
             JsonData jsonObject = JsonMapper.ToObject(Data);
             // ERR_INITDATA means the group data does not exist yet; the init request creates it
@@ -82,11 +88,17 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
             }
 
 
-            // Any other non-empty error ends the chain here without clearing LockValue or raising
-            // the init event.
+            // Any other error ends the chain here.
             if (jsonObject["error"].Equals((JsonData)string.Empty))
             {
                 UserDataRequest();
+            }
+            else
+            {
+                LockValue = false;
+                if (OnInitUserInfoEvent != null) {
+                    OnInitUserInfoEvent(LockValue);
+                }
             }
         }));
     }
@@ -98,13 +110,25 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 		LockValue = true;
 		StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("INIT_GROUPDATA", Form, (string Data) => {
 			if (Data.Equals(string.Empty))
+			{
+				LockValue = false;
+				if (OnInitUserInfoEvent != null) {
+					OnInitUserInfoEvent(LockValue);
+				}
 				return ;
+			}
 			
 			JsonData jsonObject = JsonMapper.ToObject(Data);
 			// A repeat ERR_INITDATA is not retried, which keeps this from looping into another
-			// init request.
+			// init request; like any other error it ends the chain.
 			if (jsonObject["error"].Equals((JsonData)"ERR_INITDATA"))
+			{
+				LockValue = false;
+				if (OnInitUserInfoEvent != null) {
+					OnInitUserInfoEvent(LockValue);
+				}
 				return;
+			}
 			
 			if (jsonObject["error"].Equals((JsonData)string.Empty))
 			{
@@ -112,6 +136,10 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 			}
 			else
 			{
+				LockValue = false;
+				if (OnInitUserInfoEvent != null) {
+					OnInitUserInfoEvent(LockValue);
+				}
 				Debug.Log(jsonObject["error"]);
 			}
 		}));
@@ -125,13 +153,22 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         LockValue = true;
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("USER_INFO", Form, (string Data) => {
             if (Data.Equals(string.Empty))
+            {
+                LockValue = false;
+                if (OnInitUserInfoEvent != null) {
+                    OnInitUserInfoEvent(LockValue);
+                }
                 return;
+            }
 
             JsonData jsonObject = JsonMapper.ToObject(Data);
-            // A profile error returns without clearing LockValue or raising OnInitUserInfoEvent,
-            // unlike the later steps.
             if (!jsonObject["error"].Equals((JsonData)string.Empty))
             {
+                LockValue = false;
+                if (OnInitUserInfoEvent != null) {
+                    OnInitUserInfoEvent(LockValue);
+                }
+
                 Debug.Log(jsonObject["error"].ToString());
 
                 return;
@@ -181,6 +218,10 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("QUEST_INFO", Form, (string Data) =>
         {
             if (Data.Equals(string.Empty)) {
+                LockValue = false;
+                if (OnInitUserInfoEvent != null) {
+                    OnInitUserInfoEvent(LockValue);
+                }
                 Debug.Log("NO Data");
                 return;
             }
@@ -243,8 +284,15 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("ITEM_INFO", Form, (string Data) =>
         {
-            // This step does not check for an empty reply before parsing, unlike the earlier
-            // steps.
+            if (Data.Equals(string.Empty)) {
+                LockValue = false;
+                if (OnInitUserInfoEvent != null) {
+                    OnInitUserInfoEvent(LockValue);
+                }
+                Debug.Log("NO Data");
+                return;
+            }
+
             JsonData jsonObject = JsonMapper.ToObject(Data);
             if (!jsonObject["error"].Equals((JsonData)string.Empty))
             {
@@ -293,10 +341,19 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("DIARY_INFO", Form, (string Data) =>
         {
+            if (Data.Equals(string.Empty)) {
+                LockValue = false;
+                if (OnInitUserInfoEvent != null) {
+                    OnInitUserInfoEvent(LockValue);
+                }
+                Debug.Log("NO Data");
+                return;
+            }
+
             JsonData jsonObject = JsonMapper.ToObject(Data);
-            // Only "No DieList" ends the chain early, and it counts as normal completion; other
-            // error strings fall through to reading DATA.
-            if (jsonObject["error"].Equals((JsonData)"No DieList"))
+            // Any error ends the chain early; "No DieList" (no deaths yet) counts as normal
+            // completion.
+            if (!jsonObject["error"].Equals((JsonData)string.Empty))
             {
                 LockValue = false;
                 if (OnInitUserInfoEvent != null) {

@@ -1119,6 +1119,11 @@ public class GameScene : MonoBehaviour
 				Params,
 				(Data) =>
 				{
+					if (Data.Equals(string.Empty))
+					{
+						InGameUIGroups.NetDelaySprShow(false);
+						return;
+					}
 					JsonData jObject = JsonMapper.ToObject(Data);
 					InGameUIGroups.NetDelaySprShow(false);
 					JsonData Install_Data = jObject["DATA"];
@@ -1628,9 +1633,9 @@ public class GameScene : MonoBehaviour
 					if (!jObject["error"].Equals(string.Empty))
 					{
 						Debug.Log(jObject["error"].ToString());
+						InGameUIGroups.NetDelaySprShow(false);
 						if (jObject["error"].Equals("ERR") && jObject["DATA"].Equals("NEED GAME_MONEY"))
 						{
-							InGameUIGroups.NetDelaySprShow(false);
 							InGameUIGroups.UISubMsgBox_Group.SetSubMsgTypeData(SharedData.SUB_MSG_TYPE.ERROR_MSG, -1, (GameManager.Instance.JapanValue) ? "ゲームゴールドが足りません" : "게임 머니가 부족합니다.");
 							InGameUIGroups.UISubMsgBox_Group.SubMsgBoxShow(true);
 							InGameUIGroups.UI_SubPopUp.SetActive(true);
@@ -1728,11 +1733,11 @@ public class GameScene : MonoBehaviour
 					if (!jObject["error"].Equals(string.Empty))
 					{
 						Debug.Log(jObject["error"].ToString());
+						InGameUIGroups.NetDelaySprShow(false);
 						if (jObject["error"].Equals("ERR"))
 						{
 							if (jObject["DATA"].Equals("NEED GAME_MONEY"))
 							{
-								InGameUIGroups.NetDelaySprShow(false);
 								InGameUIGroups.UISubMsgBox_Group.SetSubMsgTypeData(SharedData.SUB_MSG_TYPE.ERROR_MSG, -1, (GameManager.Instance.JapanValue) ? "ゲームゴールドが足りません" : "게임 머니가 부족합니다.");
 								InGameUIGroups.UISubMsgBox_Group.SubMsgBoxShow(true);
 								InGameUIGroups.UI_SubPopUp.SetActive(true);
@@ -1741,7 +1746,6 @@ public class GameScene : MonoBehaviour
 						}
 						if (jObject["error"].Equals("ERR_VALUE"))
 						{
-							InGameUIGroups.NetDelaySprShow(false);
 							InGameUIGroups.UISubMsgBox_Group.SetSubMsgTypeData(SharedData.SUB_MSG_TYPE.ERROR_MSG, -1, "정보가 다릅니다. 정보를 갱신합니다.");
 							InGameUIGroups.UISubMsgBox_Group.SubMsgBoxShow(true);
 							InGameUIGroups.UI_SubPopUp.SetActive(true);
@@ -1971,9 +1975,9 @@ public class GameScene : MonoBehaviour
 					if (!jObject["error"].Equals(string.Empty))
 					{
 						Debug.Log(jObject["error"].ToString());
+						InGameUIGroups.NetDelaySprShow(false);
 						if (jObject["error"].Equals("ERR") && jObject["DATA"].Equals("NEED GAME_MONEY"))
 						{
-							InGameUIGroups.NetDelaySprShow(false);
 							InGameUIGroups.UISubMsgBox_Group.SetSubMsgTypeData(SharedData.SUB_MSG_TYPE.ERROR_MSG, -1, (GameManager.Instance.JapanValue) ? "ゲームゴールドが足りません" : "게임 머니가 부족합니다.");
 							InGameUIGroups.UISubMsgBox_Group.SubMsgBoxShow(true);
 							InGameUIGroups.UI_SubPopUp.SetActive(true);
@@ -2880,10 +2884,6 @@ public class GameScene : MonoBehaviour
 			if (id.Contains("g"))
 			{
 				id = id.Replace("g", string.Empty);
-			}
-			else
-			{
-				return;
 			}
 		}
 		else

@@ -105,8 +105,7 @@ public class WebNetworkClient : Singleton<WebNetworkClient> {
 	//ServerGetまたはServerPostで使用Coroutine 함수
 	public IEnumerator WebPostData( string proc, WWWForm packetdata, RequestDataListener CallBack )
     {
-        // A null form still reaches packetdata.data below when a cookie is set.
-        if ( packetdata == null ) yield return null;
+        if ( packetdata == null ) yield break;
 
         if ( packetdata != null )
             packetdata.AddField( "UUID", SystemInfo.deviceUniqueIdentifier );
@@ -119,29 +118,35 @@ public class WebNetworkClient : Singleton<WebNetworkClient> {
             Table["Cookie"] = Singleton<GameManager>.Instance.Cookie;
             Postwww = new WWW( Singleton<GameManager>.Instance.ServerURL + proc, packetdata.data, Table );
         }
+        // A POST started before this one ends takes over the field, so the reply is read from here.
+        WWW Request = Postwww;
 
         // Lock and callback are set before yielding so Update can time out this request.
         this.LockFlag = true;
 		this.SaveCallBack = CallBack;
 		
-        yield return Postwww;
+        yield return Request;
 		
-		// Cleared right after the reply so the timeout cannot fire the callback a second time.
-		this.LockFlag = false;
-		this.SaveCallBack = null;
+		// Cleared right after the reply so the timeout cannot fire the callback a second time; a
+		// later POST keeps its own.
+		if ( Postwww == Request ) {
+			this.LockFlag = false;
+			this.SaveCallBack = null;
+		}
 		
-        if (Postwww == null) yield return null;
+		// The timeout has already called back and disposed the request.
+        if (Postwww == null) yield break;
 
-        if ( Postwww != null ) {
-			if ( Postwww.isDone && Postwww.error == null ) {
-				if( Singleton<GameManager>.Instance.Cookie == null && Postwww.responseHeaders.ContainsKey( "SET-COOKIE" ) )
-					Singleton<GameManager>.Instance.Cookie = Postwww.responseHeaders["SET-COOKIE"];
+        if ( Request != null ) {
+			if ( Request.isDone && Request.error == null ) {
+				if( Singleton<GameManager>.Instance.Cookie == null && Request.responseHeaders.ContainsKey( "SET-COOKIE" ) )
+					Singleton<GameManager>.Instance.Cookie = Request.responseHeaders["SET-COOKIE"];
 				
 				if( CallBack != null )
-					CallBack( Postwww.text );
+					CallBack( Request.text );
 			}
 			else {
-				Debug.Log( "[POST_ERR] = [PROTOCAL] :" + proc + " [ERROR] :" + Postwww.error );
+				Debug.Log( "[POST_ERR] = [PROTOCAL] :" + proc + " [ERROR] :" + Request.error );
 				if( CallBack != null )
 					CallBack( string.Empty );
 			}

@@ -265,6 +265,36 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void APassTheServerRefusesHidesTheSpinner()
+		{
+			_play.SignInAsGuest();
+			ChoosePackage(1);
+			Tap("UIEvent_Group/PassBtn");
+			Shows("UISubMsgBox_Group/CostValue", "100");
+			_play.ServerPlayer().CurrentEvent = 0;   // the server holds no event to pass
+			Tap("UISubMsgBox_Group/OkBtn");
+			G.Wait(1f);
+			Assert.Contains("\"ERR\"", Sent("EVENT_USE_PASS").Single());
+			Assert.Null(G.Find("NetWorkDelayObj"));
+		}
+
+		[Fact]
+		public void AfterALostConnectionTheReconnectBoxSignsTheGuestBackIn()
+		{
+			_play.SignInAsGuest();
+			Next();
+			string url = Gm.ServerURL;
+			Gm.ServerURL = "http://127.0.0.1:1/";   // nothing listens there
+			Tap("UIPackageUI/Package1");
+			Tap("UISubMsgBox_Group/OkBtn");
+			Shows("UISubMsgBox_Group/MsgLabel", "[000000]서버와 접속이 끊어졌습니다.\n확인 버튼을 누르면 재접속 합니다.");
+			Gm.ServerURL = url;
+			Tap("UISubMsgBox_Group/OkBtn");
+			G.Wait(1f);
+			Assert.Equal(_play.ServerPlayer().Id.ToString(), Last("REFRESH").Fields["USER_KEY"]);
+		}
+
+		[Fact]
 		public void AQuizShowsNoOddsAndAWrongAnswerGetsTheQuizFailBox()
 		{
 			_play.SignInAsGuest();

@@ -86,6 +86,63 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AGuestSignInThatGetsNoReplyHidesTheSpinnerAndCanBeTriedAgain()
+		{
+			_play.Start();
+			string url = GameManager.Instance.ServerURL;
+			GameManager.Instance.ServerURL = "http://127.0.0.1:1/";   // nothing listens there
+			_play.Game.Click("GuestLoginBtn");
+			_play.Game.Wait(0.5f);
+			_play.Game.Click("UISubMsgBox_Group/OkBtn");
+			_play.Game.Wait(1f);
+			Assert.Null(_play.Game.Find("NetWorkDelayObj"));
+			Assert.DoesNotContain(_play.Game.LogLines, l => l.StartsWith("[error]"));
+
+			GameManager.Instance.ServerURL = url;
+			Assert.True(_play.Game.Click("GuestLoginBtn"));
+			_play.Game.Wait(0.5f);
+			_play.Game.Click("UISubMsgBox_Group/OkBtn");
+			_play.Game.Wait(5f);
+			Assert.Contains("오늘도", _play.Game.Label("UITalk_Group/TalkLabel"));
+		}
+
+		[Fact]
+		public void AStartUpStepAnsweredWithAnErrorOrNothingEndsTheChainAndSaysSo()
+		{
+			_play.SignInAsGuest();
+			ClientWebNetWork chain = ClientWebNetWork.Instance;
+			int ended = 0;
+			chain.OnInitUserInfoEvent += v => ended++;
+			GameManager.Instance.Cookie = "SID=999";   // a session the server does not know: ERR_NOLOGIN
+			void Ends(Action step)
+			{
+				chain.LockPacket(true);
+				step();
+				_play.Game.Wait(0.5f);
+				Assert.False(chain.IsLockPacket());
+			}
+			Ends(chain.UserGroupRequest);
+			Ends(chain.UserDataRequest);
+			Ends(chain.UserDiaryDeadData);
+			GameManager.Instance.ServerURL = "http://127.0.0.1:1/";   // no reply at all
+			Ends(chain.UserItemDataRequest);
+			Assert.Equal(4, ended);
+		}
+
+		[Fact]
+		public void TwoPostsAtOnceEachGetTheirOwnReply()
+		{
+			_play.Start();
+			WebNetworkClient web = WebNetworkClient.Instance;
+			string auth = null, group = null;
+			web.StartCoroutine(web.WebPostData("AUTH_CHECKER", new WWWForm(), d => auth = d));
+			web.StartCoroutine(web.WebPostData("GROUP_INFO", new WWWForm(), d => group = d));
+			_play.Game.Wait(0.2f);
+			Assert.Contains(_play.Game.Server.PatchUrl, auth);
+			Assert.Contains("ERR_NOLOGIN", group);
+		}
+
+		[Fact]
 		public void WithNoSavedIdNoGuestLoginIsSent()
 		{
 			_play.Start();
