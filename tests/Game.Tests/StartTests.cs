@@ -130,7 +130,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TwoPostsAtOnceEachGetTheirOwnReply()
+		public void TwoPostsAtOnceEachGetTheirOwnReplyAndANullFormSendsNothing()
 		{
 			_play.Start();
 			WebNetworkClient web = WebNetworkClient.Instance;
@@ -140,6 +140,12 @@ namespace Game.Tests
 			_play.Game.Wait(0.2f);
 			Assert.Contains(_play.Game.Server.PatchUrl, auth);
 			Assert.Contains("ERR_NOLOGIN", group);
+
+			int sent = _play.Requests().Count;
+			web.StartCoroutine(web.WebPostData("GROUP_INFO", null, d => group = d));
+			_play.Game.Wait(0.2f);
+			Assert.Equal(sent, _play.Requests().Count);
+			Assert.DoesNotContain(_play.Game.LogLines, l => l.StartsWith("[error]"));
 		}
 
 		[Fact]
