@@ -265,14 +265,13 @@ public class Dir_Data : MonoBehaviour
         if (CloneStartDirString.Count == 0 && CloneResultDirString.Count == 0)
             return;
 
-        // When both queues hold entries, neither branch runs and Data stays null, so the start
-        // queue must be drained or empty first.
+        // The start queue is drained before the result queue.
         if (CloneStartDirString.Count == 0)
         {
            Data  = CloneResultDirString[0];
            CloneResultDirString.Remove(Data);
         }
-        else if (CloneResultDirString.Count == 0)
+        else
         {
             Data  = CloneStartDirString[0];
             CloneStartDirString.Remove(Data);

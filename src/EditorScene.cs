@@ -100,9 +100,9 @@ public class EditorScene : MonoBehaviour
     {
         LoadCharData();
         LoadNpcData(NpcNumber);
-        // NpcData is dereferenced here, so LoadNpcData must have found or loaded the prefab for
-        // NpcNumber.
-        NpcData.gameObject.SetActive(true);
+        // NpcData stays null when no prefab exists for NpcNumber.
+        if (null != NpcData)
+            NpcData.gameObject.SetActive(true);
 
         SceneDirManager.DirectionStart(1, NpcData, PlayerData);
 

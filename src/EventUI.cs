@@ -355,7 +355,7 @@ public class EventUI : MonoBehaviour
         //--------------------
         // 中央を求める
         //--------------------
-        int Numer = (int)SelectCount / 2 - 1;
+        int Numer = Mathf.Max((int)SelectCount / 2 - 1, 0);
         // The index counts from the start of EventList, so the middle slot is correct only when
         // the active slots come first, as the Refresh methods leave them.
         UIGroup.Center.CenterOn(UIGroup.EventList[Numer].gameObject.transform, false);

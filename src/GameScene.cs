@@ -771,7 +771,7 @@ public class GameScene : MonoBehaviour
 			LoadNpcData(Desc.NpcID);
 		}
 
-		if (NpcData != null)
+		if (Desc != null && NpcData != null)
 		{
 
 			NpcData.NameID = Desc.NpcName;
@@ -781,7 +781,10 @@ public class GameScene : MonoBehaviour
 		SceneDirManager.DirectionStart(1, NpcData, PlayerData);
 		SceneDirManager.DirectionData.EventID = EventID;
 		LoadDir_Data();
-		NpcData.gameObject.SetActive(true);
+		if (NpcData != null)
+		{
+			NpcData.gameObject.SetActive(true);
+		}
 		if (Desc != null)
 		{
 			InGameUIGroups.TitleSprShow(false);
@@ -943,13 +946,11 @@ public class GameScene : MonoBehaviour
 		{
 			LoadNpcData(Desc.NpcID);
 		}
-		if (NpcData != null)
+		if (Desc != null && NpcData != null)
 		{
 			NpcData.NameID = Desc.NpcName;
 			NpcData.NpcName(Desc.NpcName);
 		}
-		NpcData.NameID = Desc.NpcName;
-		NpcData.NpcName(Desc.NpcName);
 
 		SceneDirManager.DirectionData.EventID = (int)Info.EventID;
 		SceneDirManager.DirectionStart(1, NpcData, PlayerData);

@@ -285,8 +285,8 @@ public class InGameUI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The group is deactivated first so the new tween starts from its from value when the
-	/// callbacks reactivate it.
+	/// The group is deactivated first so the new tween starts from its from value when showing
+	/// reactivates it.
 	/// </summary>
 	public void MiddleDirectionShow(bool show=false)
 	{
@@ -312,6 +312,7 @@ public class InGameUI : MonoBehaviour {
 		{
 			Singleton<GameManager>.Instance.GameSoundManager.EffSoundPlay("6", false, 20.0f);
 			UIGroup.TudackGroup.SetActive(false);
+			UIGroup.MiddleDirGroup.gameObject.SetActive(true);
 			FadeInCallback();
 		}
 		else

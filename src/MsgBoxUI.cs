@@ -532,12 +532,18 @@ public class MsgBoxUI : MonoBehaviour
                 UIGroup.SubDieTitle.gameObject.SetActive(false);
             }
 
-            // Unlike the survival branch, Data is not checked for null here.
             if (StringKey != -1)
             {
                 StringTableDesc Data = EndDTManager.GetTextData(StringKey);
 
-                AddScreentData(false, Data.RsID);
+                if (Data == null)
+                {
+                    Debug.Log(StringKey);
+                }
+                else
+                {
+                    AddScreentData(false, Data.RsID);
+                }
             }
 
             AdsBtnShow(true);
@@ -827,9 +833,10 @@ public class MsgBoxUI : MonoBehaviour
             UIGroup.CostObj.SetActive(false);
         }
 
-        // The OK button is blocked until Update finishes the bar animation; it is re-enabled only
-        // if UpdateValue is set.
+        // The OK buttons are blocked until Update finishes the bar animation; they are re-enabled
+        // only if UpdateValue is set.
         UIGroup.OkBtn.enabled = false;
+        UIGroup.LongOKBtn.enabled = false;
     }
 
     public void RevivalCost(int Cost)
@@ -905,6 +912,7 @@ public class MsgBoxUI : MonoBehaviour
             UpdateValue = false;
 
             UIGroup.OkBtn.enabled = true;
+            UIGroup.LongOKBtn.enabled = true;
         }
     }
 

@@ -120,8 +120,7 @@ public class StarGroupUI : MonoBehaviour
         // The sound plays once for each star that finishes its scale tween, including the last.
         Singleton<GameManager>.Instance.GameSoundManager.EffSoundPlay( "star_skull", 0.9f );
     
-        // The end event fires only when every star in StarList is active, so with a Count below
-        // StarList.Count it never fires.
+        // The end event fires once the first LoopCount stars are active.
         if ( IsAllStartEnable() ) 
         {
             if ( OnAllStartDirEndEvent != null ) OnAllStartDirEndEvent();
@@ -142,9 +141,9 @@ public class StarGroupUI : MonoBehaviour
     
     bool IsAllStartEnable() 
     {
-        foreach ( UISprite Spr in StarList ) 
+        for ( int i = 0 ; i < LoopCount ; i ++ ) 
         {
-            if ( !Spr.gameObject.activeSelf ) 
+            if ( !StarList[ i ].gameObject.activeSelf ) 
             {
                 return false;
             }

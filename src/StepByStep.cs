@@ -71,7 +71,7 @@ public class StepByStep : MonoBehaviour {
 		int Index = 0;
 		foreach(StepData _data in StepList)
 		{
-			if( _data.gameObject.activeSelf == false ) {
+			if( _data != null && _data.gameObject.activeSelf == false ) {
 				CurIndex = Index;
 				_data.gameObject.SetActive( true );
 				break;
@@ -93,7 +93,7 @@ public class StepByStep : MonoBehaviour {
 	{
 		foreach(StepData _data in StepList)
 		{
-			if( _data.gameObject.activeSelf == false )
+			if( _data != null && _data.gameObject.activeSelf == false )
 				return false;
 		}
 		

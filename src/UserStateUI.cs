@@ -322,9 +322,9 @@ public class UserStateUI : MonoBehaviour
              GroupUI.ExpValue.fillAmount = 0f;           
             if(LevelCount != 0)
             {
-                // LevelCount is zeroed before it is used, so the label shows the current level and
-                // the event fires on the first wrap.
-                LevelCount = 0;
+                // Each wrap takes one pending level: the label shows the level reached so far and
+                // the event fires on the last wrap.
+                LevelCount--;
                 int Level = (int)Singleton<GameManager>.Instance.PlayerData.Level - LevelCount;     
                 UIHelper.SetLabelText(GroupUI.LVLabel, Level.ToString());
 
@@ -476,8 +476,8 @@ public class UserStateUI : MonoBehaviour
             
     #region user value
     /// <summary>
-    /// Clamps the stored stress to the range 0 to 100 before showing it. Unlike
-    /// SetUserStressValue(long), this fill is not inverted.
+    /// Clamps the stored stress to the range 0 to 100 before showing it. As in
+    /// SetUserStressValue(long), the fill is inverted.
     /// </summary>
     public void SetUserStressValue()
     {
@@ -490,7 +490,7 @@ public class UserStateUI : MonoBehaviour
         {
             Singleton<GameManager>.Instance.PlayerData.StressValue = 0;
         }
-        float StrValue = (float)Singleton<GameManager>.Instance.PlayerData.StressValue / 100f;
+        float StrValue = 1f - ((float)Singleton<GameManager>.Instance.PlayerData.StressValue / 100f);
         GroupUI.StressValue.fillAmount = StrValue;
     }
 

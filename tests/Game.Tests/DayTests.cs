@@ -291,6 +291,59 @@ namespace Game.Tests
 
 		// ---- rules the jobs rest on ----
 
+		// An event id the table lacks, while the last event's NPC is still loaded, still sets up its answers.
+		[Fact]
+		public void AnEventMissingFromTheTableStillSetsUpItsAnswers()
+		{
+			_play.SignInAsGuest();
+			ChoosePackage(1);
+			GameScene scene = UnityEngine.Object.FindObjectOfType<GameScene>();
+			scene.EventInfo(9999, new List<int> { 1012 });
+			Assert.Equal(new object[] { 9999, "문 앞에 선다" }, new object[] { scene.SceneDirManager.DirectionData.EventID, scene.SceneDirManager.DirectionData.SelectDataList[0].SelectString });
+		}
+
+		// A death box whose ending row is missing from the ending table still opens with its revival button.
+		[Fact]
+		public void ADeathWhoseEndingRowIsMissingStillShowsTheDeathBox()
+		{
+			_play.SignInAsGuest();
+			ChoosePackage(1);
+			DocTableManager end = new DocTableManager();
+			System.Xml.XmlDocument empty = new System.Xml.XmlDocument();
+			empty.LoadXml("<xml></xml>");
+			end.LoadFromXml(empty);
+			Gm.ResultDocManger["END_DEAD_DOC"] = end;
+			Answer(3);
+			Until(() => G.Label("UIMsgBox_Group/AdsLabel") == "부활", "death box");
+		}
+
+		// A result that gains two levels fills the bar twice: the top bar shows the level between, and the
+		// level-up box opens at the last level.
+		[Fact]
+		public void TwoLevelsGainedShowTheLevelBetweenAndThenTheLevelUpBox()
+		{
+			_play.SignInAsGuest();
+			GameServer.Player server = _play.ServerPlayer();
+			ChoosePackage(1);
+			server.Exp = 290;   // + 30: level 1 to 3
+			Answer(1);
+			Assert.Equal(3, server.Level);
+			GameObject box = UnityEngine.Object.FindObjectOfType<InGameUI>().UISubMsgBox_Group.gameObject;
+			Until(() => G.Label("UIUserState_Group/LVLabel") == "2", "the level between");
+			Assert.False(box.activeInHierarchy);
+			Until(() => G.Label("UIUserState_Group/LVLabel") == "3" && box.activeInHierarchy, "level-up box");
+		}
+
+		// A choice list with one answer centres on that answer.
+		[Fact]
+		public void AListWithOneChoiceCentresOnIt()
+		{
+			_play.SignInAsGuest();
+			InGameUI ui = UnityEngine.Object.FindObjectOfType<InGameUI>();
+			ui.EventRefreshList(new List<int> { 1 }, true);
+			Assert.Same(ui.UIEvent_Group.UIGroup.EventList[0].gameObject, ui.UIEvent_Group.UIGroup.Center.centeredObject);
+		}
+
 		[Fact]
 		public void APackageDearerThanTheMoneyIsRefusedByTheClient()
 		{

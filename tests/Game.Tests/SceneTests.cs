@@ -32,6 +32,13 @@ namespace Game.Tests
 
 			_play.Game.Wait(1.5f);
 			Assert.Equal(new[] { true, false, false }, Shown(scene.Player.AniList));
+
+			// The middle direction shows its group for a second, then hides it.
+			GameObject middle = scene.InGameUIGroup.UIGroup.MiddleDirGroup;
+			scene.InGameUIGroup.MiddleDirectionShow(true);
+			Assert.True(middle.activeSelf);
+			_play.Game.Wait(1.5f);
+			Assert.False(middle.activeSelf);
 		}
 
 		[Fact]
@@ -94,6 +101,26 @@ namespace Game.Tests
 			SequenceData pose = player.SequnceIDList[result.Pc_AniID];
 			Assert.True(pose.gameObject.activeSelf);
 			Assert.Equal(result.Pc_Emoti, pose.BoneList[(int)SharedData.BONE_TYPE.EMOTI].spriteName);
+
+			// With start and result rows both waiting, a change plays the first start row.
+			dir.CurDirStartStringDataInit(Host.Scenes.EditorDirTableID);
+			dir.CurDirResultStringDataInit(1011);
+			dir.TalkAniChange();
+			Assert.Equal(GameManager.Instance.BalloonManager.GetBalloonDataDesc(GameManager.Instance.DirDataManager.GetDirDataDesc(Host.Scenes.EditorDirTableID).SceneList[1]).Comment,
+				dir.GetStartString().StringValue);
+		}
+
+		// A preview NPC number with no prefab still plays the direction's first line.
+		[Fact]
+		public void EditorSceneWithoutAnNpcPrefabStillPlaysTheDirection()
+		{
+			_play.Start("EditorScene", 0f);
+			EditorScene scene = UnityEngine.Object.FindObjectOfType<EditorScene>();
+			scene.NpcNumber = 9999;
+			_play.Game.Wait(3f);
+			Assert.Empty(scene.ResourcePoolNpcList);
+			Assert.Equal(GameManager.Instance.BalloonManager.GetBalloonDataDesc(GameManager.Instance.DirDataManager.GetDirDataDesc(Host.Scenes.EditorDirTableID).SceneList[0]).Comment,
+				_play.Game.Label("UITalk_Group/TalkLabel"));
 		}
 
 		// The preview keeps one NPC per id: a second load of an id shows the same one at its first pose, another id
