@@ -275,12 +275,13 @@ public class ShopUI_ItemList : MonoBehaviour
             }
 
             ItemDataTableDesc Desc = Singleton<GameManager>.Instance.ItemDataManager.GetItemDataDesc(ItemList[ListCount]);
-            // An id with no table entry uses no slot: ListCount moves on and this slot is cleared
-            // for the next id. The clear reads EventList[Count] before the pool is grown below.
+            // An id with no table entry uses no slot: ListCount moves on and this slot, if the pool
+            // has it yet, is cleared for the next id.
             if (Desc == null)
             {
                 ListCount++;
-                UIGroup.EventList[Count].InitGroupData();
+                if (Count < UIGroup.EventList.Count)
+                    UIGroup.EventList[Count].InitGroupData();
                 continue;
             }
 

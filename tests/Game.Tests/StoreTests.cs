@@ -330,6 +330,19 @@ namespace Game.Tests
 			Assert.Equal("312 3,000 2", Rows()[1]);
 		}
 
+		// An id with no table row takes no slot, also where the slot pool has not grown that far yet.
+		[Fact]
+		public void AnIdWithNoTableRowTakesNoSlotInTheItemList()
+		{
+			SignIn();
+			OpenThemeItems();
+			ShopUI_ItemList list = UnityEngine.Object.FindObjectOfType<ShopUI_ItemList>();
+			list.SetItemList(new List<int> { 331, 332, 333, 334, 999, 341 }, "아침 아이템");
+
+			Assert.Equal(new[] { "331", "332", "333", "334", "341" }, Rows().Select(r => r.Split(' ')[0]));
+			Assert.True(list.UIGroup.DragView.GetComponent<BoxCollider>().enabled);
+		}
+
 		[Fact]
 		public void WhenTheServerRefusesABuyNothingIsSpentOrOwned()
 		{
