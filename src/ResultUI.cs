@@ -85,6 +85,7 @@ public class ResultUI : MonoBehaviour {
         CheckLabel(UIGroup.HPRLabel, List.PastHP, List.HP, true);
         CheckLabel(UIGroup.StressRLabel, List.PastStress, List.Stress);
 
+        GoodClear = Clear;
         if (Clear)
         {
             TweenScale scale = UIGroup.GoodSpr.gameObject.GetComponent<TweenScale>();
@@ -109,7 +110,7 @@ public class ResultUI : MonoBehaviour {
 
             rotation = UIGroup.GoodSpr.gameObject.AddComponent<TweenRotation>();
             rotation.from = new Vector3(0, 0,-350);
-            rotation.to = Vector3.one;
+            rotation.to = Vector3.zero;
             rotation.duration = 0.7f;
             rotation.ignoreTimeScale = false;
 
@@ -117,10 +118,7 @@ public class ResultUI : MonoBehaviour {
             // The sounds play when the rotation tween finishes.
             rotation.onFinished.Add(new EventDelegate(this.FadeOutCallback));
 
-            GoodClear = true;
-
             // The badge is hidden after its tweens are set up, and ExitShow reveals it later.
-            // GoodClear is never reset here once set.
             UIGroup.GoodSpr.gameObject.SetActive(false);
         }
         ResultUIShow(true);

@@ -116,6 +116,26 @@ namespace Game.Tests
 			Assert.NotSame(first, scene.ResourcePoolNpcList[Host.Scenes.EditorNpcNumber + 1]);
 		}
 
+		// The result panel (InGameUI's, which no scene fills yet) shows its badge, upright, only for a cleared stage,
+		// also when it is used again after one.
+		[Fact]
+		public void TheResultBadgeShowsUprightOnlyAfterAClearedStage()
+		{
+			_play.Start();
+			InGameUI ui = UnityEngine.Object.FindObjectOfType<InGameUI>();
+			GameObject badge = ui.UIResult_Group.UIGroup.GoodSpr.gameObject;
+			ui.DirResultUIShow(new Dir_Data.ResultData(), true);
+			ui.UIResult_Group.ExitShow();
+			_play.Game.Wait(1f);
+			Assert.True(badge.activeSelf);
+			Assert.Equal(Vector3.zero, badge.transform.localEulerAngles);
+
+			Assert.True(_play.Game.Click("UIResult_Group/OkBtn"));
+			ui.DirResultUIShow(new Dir_Data.ResultData(), false);
+			ui.UIResult_Group.ExitShow();
+			Assert.False(badge.activeSelf);
+		}
+
 		[Fact]
 		public void PasingDataReadsTypedValuesFromAJsonText()
 		{
