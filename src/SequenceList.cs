@@ -10,7 +10,7 @@ public class SequenceList : MonoBehaviour
     public int AniID;
 
     public UILabel UserNameLabel;
-    protected int CurAniID;
+    protected int CurAniID = -1;
  
     public GameObject EffectParent;
 

@@ -44,6 +44,9 @@ namespace Game.Tests
 			SequenceList npc = scene.GameViewGroups.ViewGroup.NpcGroup.GetComponentInChildren<SequenceList>();
 			Assert.Same(npc, scene.ResourcePoolNpcList[Host.Scenes.EditorNpcNumber]);
 			Assert.True(player.gameObject.activeInHierarchy && npc.gameObject.activeInHierarchy);
+			// Each is loaded showing its pose 0 alone.
+			bool[] firstPose = player.SequnceIDList.Select((p, i) => i == 0).ToArray();
+			Assert.Equal(new[] { firstPose, firstPose }, new[] { Shown(player.SequnceIDList), Shown(npc.SequnceIDList) });
 			Assert.Same(scene.GameViewGroups.ViewGroup.Dir_DataGroup.transform, scene.SceneDirManager.DirectionData.transform.parent);
 
 			List<BalloonDataDesc> lines = gm.DirDataManager.GetDirDataDesc(Host.Scenes.EditorDirTableID).SceneList
