@@ -39,6 +39,7 @@ public class CameraFollow : MonoBehaviour {
             duration = Duration;
         }
 
+        Active = Enable;
         DirTween = camera.gameObject.AddComponent<TweenOrthoSize>();
         DirTween.from = camera.orthographicSize;
         DirTween.to = Active ? OrthSize : 1.0f;
@@ -57,8 +58,6 @@ public class CameraFollow : MonoBehaviour {
         DirPos.to = Active ? new Vector3(0.0f,0.6f,-10.0f) : new Vector3(-0.68f,0.6f,-10.0f);
         DirPos.duration = duration;
         DirPos.ignoreTimeScale = false;
-
-        Active = Enable;
     }
 
     void OnZoomInDirEndEvent()

@@ -32,6 +32,11 @@ namespace Game.Tests
 
 			_play.Game.Wait(1.5f);
 			Assert.Equal(new[] { true, false, false }, Shown(scene.Player.AniList));
+
+			// The fade-out has turned following off; the zoom-in then moves the camera to the following position.
+			GameManager.Instance.CameraFollow.FollowActive(true, 0.2f);
+			_play.Game.Wait(0.5f);
+			Assert.Equal(new Vector3(0f, 0.6f, -10f), GameManager.Instance.GameCamera.transform.localPosition);
 		}
 
 		[Fact]
