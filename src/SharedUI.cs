@@ -118,7 +118,9 @@ public class SharedUI : MonoBehaviour
             UI2DSprite Temp = UIGroup.CaptureSpr;
             if (Temp != null)
             {
+                UnityEngine.Object.Destroy(Temp.sprite2D);
                 Temp.sprite2D = null;
+                UnityEngine.Object.Destroy(CaptireTex);
                 CaptireTex = null;
             }
             TweenScale Scale = this.gameObject.GetComponent<TweenScale>();

@@ -195,6 +195,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ClosingTheShareWindowDestroysItsScreenshot()
+		{
+			Host.Game game = _play.SignInAsGuest();
+			SharedUI share = UnityEngine.Object.FindObjectOfType<GameScene>().FaceBookSharedUIGroup;
+			share.SharedUIShow(true);
+			game.Wait(0.5f);
+			Sprite shot = share.UIGroup.CaptureSpr.sprite2D;
+			Assert.True(shot != null);
+			Assert.True(game.Click("FaceBookSharedUIGroup/OkBtn"));
+			game.Wait(0.1f);
+			Assert.True(shot == null && shot.texture == null);
+		}
+
+		[Fact]
 		public void WhenTheTablesFailToLoadTheReloadBoxShowsAndItsOkReloadsThemAndTheGameGoesOn()
 		{
 			// The host has registered its prefabs; the game then looks for its table bundle in a folder without it.
