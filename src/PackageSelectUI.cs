@@ -164,8 +164,9 @@ public class PackageSelectUI : MonoBehaviour {
     }
     public void ColliderEnable(bool Value)
     {
-        // The last slot is never touched by this loop.
-        for (int iCnt = 0; iCnt < UIGroup.SelectList.Count-1; iCnt++)
+        // The last two slots are never touched by this loop, so the one RefreshDataList leaves
+        // disabled stays disabled.
+        for (int iCnt = 0; iCnt < UIGroup.SelectList.Count-2; iCnt++)
         {
             UIGroup.SelectList[iCnt].Btn.isEnabled = Value;
         }

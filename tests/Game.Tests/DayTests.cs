@@ -94,6 +94,9 @@ namespace Game.Tests
 			Assert.Equal(new[] { "버스 타기", "지하철 타기", "자가용 운전", "여행 떠나기" },
 				Enumerable.Range(1, 4).Select(i => G.Label("UIPackageUI/Package" + i + "/Label")));
 			Assert.Null(G.Find("UIPackageUI/Package5"));
+			// The slot before the last is left disabled, also once the list has faded in.
+			G.Wait(1.5f);
+			Assert.False(G.Click("UIPackageUI/Package4"));
 
 			Tap("UIPackageUI/Package1");
 			Assert.Equal("[000000]버스 타기 테마를\n선택하시겠습니까?", G.Label("UISubMsgBox_Group/MsgLabel"));
