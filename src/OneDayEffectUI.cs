@@ -65,9 +65,9 @@ public class OneDayEffectUI : MonoBehaviour
         }
         
 
-        // A pending skip jumps straight to index 6, so the list needs at least seven entries; the
-        // flag is cleared right after so only one step is skipped.
-        CurSceneNumber = SkipValue==true?6:InitCount;
+        // A pending skip jumps ahead to index 6 (never back from a later scene), so the list needs
+        // at least seven entries; the flag is cleared right after so only one step is skipped.
+        CurSceneNumber = SkipValue==true?Math.Max(6, InitCount):InitCount;
 		SkipValue = false;
         StartCoroutine(ChangeSceneDelay(() =>
         {

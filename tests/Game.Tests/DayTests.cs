@@ -315,5 +315,27 @@ namespace Game.Tests
 			Assert.True(G.Click("UIPackageUI/Package1"));
 			Assert.Equal(80, server.Money);
 		}
+
+		// A skip pressed while a scene past the seventh waits goes on from there, not back to the seventh.
+		[Fact]
+		public void TheOneDayEffectsSkipNeverGoesBack()
+		{
+			_play.Start();
+			OneDayEffectUI effect = UnityEngine.Object.FindObjectOfType<GameScene>().OnDayDirUI;
+			effect.OneDayEffectList[6].EndScene = false;
+			for (int i = 7; i < 9; i++)
+			{
+				SceneEffectData scene = new GameObject("OneDayScene" + i).AddComponent<SceneEffectData>();
+				scene.SoundName = "";
+				effect.OneDayEffectList.Add(scene);
+			}
+			effect.OneDayEffectList[8].EndScene = true;
+			effect.OneDayShow(true);
+			effect.StartOneDayDir(0);
+			Until(() => effect.CurSceneNumber == 7, "the eighth scene waits");
+			Tap("OnDayDirUI/SkipBtn");
+			G.Wait(1f);
+			Assert.Equal(8, effect.CurSceneNumber);
+		}
 	}
 }
