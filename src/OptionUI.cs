@@ -126,7 +126,7 @@ public class OptionUI : MonoBehaviour {
 			UIHelper.SetLabelText(UIGroup.GoogleLabel,"ログアウト");
 			UIHelper.SetLabelText(UIGroup.FaceBookLabel,"ログアウト");
 			UIHelper.SetLabelText(UIGroup.CouponBtnLabel,"確認");
-			UIGroup.Coupon_Label.text="ク-ポン文字を入力してください";
+			UIGroup.Coupon_Label.defaultText="ク-ポン文字を入力してください";
 
 		}
 	}

@@ -98,13 +98,13 @@ public class ShopUI_Sub_List : MonoBehaviour
         // is not subscribed here.
         UIToggleGroup.OnHomeEvent += OnHomGroupEvent;
         
-        // Labels are swapped for Japanese once at Start; the Korean text is whatever the editor
-        // set on the toggle labels.
+        // The diary toggle group's home/store/diary labels are swapped for Japanese once at Start;
+        // the Korean text is whatever the editor set on the toggle labels.
         if ( Singleton<GameManager>.Instance.JapanValue ) 
         {
-            UIHelper.SetLabelText( UIToggleGroup.UIGroup.Toggle_1Label, "家" );
-            UIHelper.SetLabelText( UIToggleGroup.UIGroup.Toggle_2Label, "ストア" );
-            UIHelper.SetLabelText( UIToggleGroup.UIGroup.Toggle_3Label, "日記帳" );
+            UIHelper.SetLabelText( UIDiaryToggleGroup.UIGroup.Toggle_1Label, "家" );
+            UIHelper.SetLabelText( UIDiaryToggleGroup.UIGroup.Toggle_2Label, "ストア" );
+            UIHelper.SetLabelText( UIDiaryToggleGroup.UIGroup.Toggle_3Label, "日記帳" );
         }
     }
     

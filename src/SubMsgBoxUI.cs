@@ -992,7 +992,10 @@ public class SubMsgBoxUI : MonoBehaviour
             {
                 this.UIGroup.CostObj.SetActive(false);
                 string Temp_2 = "[000000]골드 " + CheckItem.Value.ToString() + " 을" + "\n" + CheckItem.Cost + "원에";
-                UIHelper.SetLabelText(this.UIGroup.MsgLabel, Temp_2 + " 구매하시겠습니까?");
+                if(Singleton<GameManager>.Instance.JapanValue == false)
+                    UIHelper.SetLabelText(this.UIGroup.MsgLabel, Temp_2 + " 구매하시겠습니까?");
+                else
+                    UIHelper.SetLabelText(this.UIGroup.MsgLabel, "[000000]ゴールド " + CheckItem.Value.ToString() + " を" + "\n" + CheckItem.Cost + "ウォンで購入しますか?");
 
                 this.UIGroup.OkBtn.isEnabled = true;
                 return;

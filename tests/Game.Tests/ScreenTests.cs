@@ -190,6 +190,18 @@ namespace Game.Tests
 				game.Click("OptionBtn");
 				game.Wait(0.5f);
 				Assert.Equal(new[] { "設定", "普通" }, new[] { game.Label("OptionUIGroups/TitleLabel"), game.Label("SpeedLabel") });
+				// The coupon field's prompt is not its text: confirming it untouched sends no code.
+				Assert.True(game.Click("CouponBtn"));
+				game.Wait(0.5f);
+				Assert.Equal("", game.Server.Requests.Single(r => r.Name == "EVENT_CODE").Fields["CODE"]);
+
+				// The diary's home/store/diary tabs and the in-app gold question are in Japanese too.
+				Assert.True(game.Click("DIARY"));
+				game.Wait(0.5f);
+				Assert.Equal(new[] { "家", "ストア", "日記帳" }, new[] { 1, 2, 3 }.Select(i => game.Label("Sub_List/UIDiaryToggleGroup/Toggle_" + i + "Label")));
+				UnityEngine.Object.FindObjectOfType<InGameUI>().UIGroup.Shop_Groups.OnSelectItemEvent(401);
+				game.Wait(0.5f);
+				Assert.Equal("[000000]ゴールド 10000 を\n1100ウォンで購入しますか?", game.Label("UISubMsgBox_Group/MsgLabel"));
 			}
 			finally { Environment.SetEnvironmentVariable("LANG", lang); }
 		}
