@@ -94,6 +94,9 @@ namespace Game.Tests
 			Assert.Equal(new[] { "버스 타기", "지하철 타기", "자가용 운전", "여행 떠나기" },
 				Enumerable.Range(1, 4).Select(i => G.Label("UIPackageUI/Package" + i + "/Label")));
 			Assert.Null(G.Find("UIPackageUI/Package5"));
+			// The slot before the last is left disabled, also once the list has faded in.
+			G.Wait(1.5f);
+			Assert.False(G.Click("UIPackageUI/Package4"));
 
 			Tap("UIPackageUI/Package1");
 			Assert.Equal("[000000]버스 타기 테마를\n선택하시겠습니까?", G.Label("UISubMsgBox_Group/MsgLabel"));
@@ -394,6 +397,28 @@ namespace Game.Tests
 			Assert.Single(Sent("PACKAGE_SELECT"));
 			Assert.True(G.Click("UIPackageUI/Package1"));
 			Assert.Equal(80, server.Money);
+		}
+
+		// A skip pressed while a scene past the seventh waits goes on from there, not back to the seventh.
+		[Fact]
+		public void TheOneDayEffectsSkipNeverGoesBack()
+		{
+			_play.Start();
+			OneDayEffectUI effect = UnityEngine.Object.FindObjectOfType<GameScene>().OnDayDirUI;
+			effect.OneDayEffectList[6].EndScene = false;
+			for (int i = 7; i < 9; i++)
+			{
+				SceneEffectData scene = new GameObject("OneDayScene" + i).AddComponent<SceneEffectData>();
+				scene.SoundName = "";
+				effect.OneDayEffectList.Add(scene);
+			}
+			effect.OneDayEffectList[8].EndScene = true;
+			effect.OneDayShow(true);
+			effect.StartOneDayDir(0);
+			Until(() => effect.CurSceneNumber == 7, "the eighth scene waits");
+			Tap("OnDayDirUI/SkipBtn");
+			G.Wait(1f);
+			Assert.Equal(8, effect.CurSceneNumber);
 		}
 	}
 }

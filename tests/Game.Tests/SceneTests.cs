@@ -39,6 +39,11 @@ namespace Game.Tests
 			Assert.True(middle.activeSelf);
 			_play.Game.Wait(1.5f);
 			Assert.False(middle.activeSelf);
+
+			// The fade-out has turned following off; the zoom-in then moves the camera to the following position.
+			GameManager.Instance.CameraFollow.FollowActive(true, 0.2f);
+			_play.Game.Wait(0.5f);
+			Assert.Equal(new Vector3(0f, 0.6f, -10f), GameManager.Instance.GameCamera.transform.localPosition);
 		}
 
 		[Fact]
@@ -51,6 +56,9 @@ namespace Game.Tests
 			SequenceList npc = scene.GameViewGroups.ViewGroup.NpcGroup.GetComponentInChildren<SequenceList>();
 			Assert.Same(npc, scene.ResourcePoolNpcList[Host.Scenes.EditorNpcNumber]);
 			Assert.True(player.gameObject.activeInHierarchy && npc.gameObject.activeInHierarchy);
+			// Each is loaded showing its pose 0 alone.
+			bool[] firstPose = player.SequnceIDList.Select((p, i) => i == 0).ToArray();
+			Assert.Equal(new[] { firstPose, firstPose }, new[] { Shown(player.SequnceIDList), Shown(npc.SequnceIDList) });
 			Assert.Same(scene.GameViewGroups.ViewGroup.Dir_DataGroup.transform, scene.SceneDirManager.DirectionData.transform.parent);
 
 			List<BalloonDataDesc> lines = gm.DirDataManager.GetDirDataDesc(Host.Scenes.EditorDirTableID).SceneList
@@ -141,6 +149,26 @@ namespace Game.Tests
 			Assert.Equal(2, scene.ResourcePoolNpcList.Count);
 			Assert.False(first.gameObject.activeSelf);
 			Assert.NotSame(first, scene.ResourcePoolNpcList[Host.Scenes.EditorNpcNumber + 1]);
+		}
+
+		// The result panel (InGameUI's, which no scene fills yet) shows its badge, upright, only for a cleared stage,
+		// also when it is used again after one.
+		[Fact]
+		public void TheResultBadgeShowsUprightOnlyAfterAClearedStage()
+		{
+			_play.Start();
+			InGameUI ui = UnityEngine.Object.FindObjectOfType<InGameUI>();
+			GameObject badge = ui.UIResult_Group.UIGroup.GoodSpr.gameObject;
+			ui.DirResultUIShow(new Dir_Data.ResultData(), true);
+			ui.UIResult_Group.ExitShow();
+			_play.Game.Wait(1f);
+			Assert.True(badge.activeSelf);
+			Assert.Equal(Vector3.zero, badge.transform.localEulerAngles);
+
+			Assert.True(_play.Game.Click("UIResult_Group/OkBtn"));
+			ui.DirResultUIShow(new Dir_Data.ResultData(), false);
+			ui.UIResult_Group.ExitShow();
+			Assert.False(badge.activeSelf);
 		}
 
 		[Fact]
