@@ -30,6 +30,16 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
     {
         LockValue = Value;
     }
+    /// <summary>
+    /// Ends the chain: clears LockValue and raises OnInitUserInfoEvent with it.
+    /// </summary>
+    void EndInitChain()
+    {
+        LockValue = false;
+        if (OnInitUserInfoEvent != null) {
+            OnInitUserInfoEvent(LockValue);
+        }
+    }
     public void NetAuthChecker()
     {
         WWWForm Form = new WWWForm();
@@ -70,10 +80,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("GROUP_INFO", Form, (string Data) => {
             if (Data.Equals(string.Empty))
             {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
                 return ;
             }
 
@@ -95,10 +102,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
             }
             else
             {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
             }
         }));
     }
@@ -111,10 +115,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 		StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("INIT_GROUPDATA", Form, (string Data) => {
 			if (Data.Equals(string.Empty))
 			{
-				LockValue = false;
-				if (OnInitUserInfoEvent != null) {
-					OnInitUserInfoEvent(LockValue);
-				}
+				EndInitChain();
 				return ;
 			}
 			
@@ -123,10 +124,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 			// init request; like any other error it ends the chain.
 			if (jsonObject["error"].Equals((JsonData)"ERR_INITDATA"))
 			{
-				LockValue = false;
-				if (OnInitUserInfoEvent != null) {
-					OnInitUserInfoEvent(LockValue);
-				}
+				EndInitChain();
 				return;
 			}
 			
@@ -136,10 +134,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 			}
 			else
 			{
-				LockValue = false;
-				if (OnInitUserInfoEvent != null) {
-					OnInitUserInfoEvent(LockValue);
-				}
+				EndInitChain();
 				Debug.Log(jsonObject["error"]);
 			}
 		}));
@@ -154,20 +149,14 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("USER_INFO", Form, (string Data) => {
             if (Data.Equals(string.Empty))
             {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
                 return;
             }
 
             JsonData jsonObject = JsonMapper.ToObject(Data);
             if (!jsonObject["error"].Equals((JsonData)string.Empty))
             {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
 
                 Debug.Log(jsonObject["error"].ToString());
 
@@ -218,10 +207,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("QUEST_INFO", Form, (string Data) =>
         {
             if (Data.Equals(string.Empty)) {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
                 Debug.Log("NO Data");
                 return;
             }
@@ -229,12 +215,9 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
             JsonData jsonObject = JsonMapper.ToObject(Data);
             if (!jsonObject["error"].Equals((JsonData)string.Empty))
             {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    // The event gets false on both failure and success, so handlers cannot tell
-                    // the two apart from the argument.
-                    OnInitUserInfoEvent(LockValue);
-                }
+                // The event gets false on both failure and success, so handlers cannot tell
+                // the two apart from the argument.
+                EndInitChain();
                     
                 Debug.Log(jsonObject["error"].ToString());
 
@@ -285,10 +268,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("ITEM_INFO", Form, (string Data) =>
         {
             if (Data.Equals(string.Empty)) {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
                 Debug.Log("NO Data");
                 return;
             }
@@ -296,11 +276,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
             JsonData jsonObject = JsonMapper.ToObject(Data);
             if (!jsonObject["error"].Equals((JsonData)string.Empty))
             {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null)
-                {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
 
                 Debug.Log(jsonObject["error"].ToString());
 
@@ -342,10 +318,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
         StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData("DIARY_INFO", Form, (string Data) =>
         {
             if (Data.Equals(string.Empty)) {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
                 Debug.Log("NO Data");
                 return;
             }
@@ -355,10 +328,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
             // completion.
             if (!jsonObject["error"].Equals((JsonData)string.Empty))
             {
-                LockValue = false;
-                if (OnInitUserInfoEvent != null) {
-                    OnInitUserInfoEvent(LockValue);
-                }
+                EndInitChain();
 
                 Debug.Log(jsonObject["error"].ToString());
 
@@ -379,10 +349,7 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 
             // The lock clears only after the death list is stored, so handlers see the full
             // profile.
-            LockValue = false;
-            if (OnInitUserInfoEvent != null) {
-                OnInitUserInfoEvent(LockValue);
-            }
+            EndInitChain();
 
         }));
     }
