@@ -11,7 +11,7 @@ public class rs_friend_overtakeme : XProtocol
 
 	public rs_friend_overtakeme()
 	{
-		m_Protocol = 23341;
+		m_Protocol = PROTOCOL.RS_FRIEND_OVERTAKEME;
 	}
 
 	public override void Sync()
@@ -31,7 +31,7 @@ public class rs_reovertake_friend : XProtocol
 
 	public rs_reovertake_friend()
 	{
-		m_Protocol = 23342;
+		m_Protocol = PROTOCOL.RS_REOVERTAKE_FRIEND;
 	}
 
 	public override void Sync()
@@ -49,7 +49,7 @@ public class rq_get_nicknameschool : XProtocol
 
 	public rq_get_nicknameschool()
 	{
-		m_Protocol = 23343;
+		m_Protocol = PROTOCOL.RQ_GET_NICKNAMESCHOOL;
 	}
 
 	public override void Sync()
@@ -71,7 +71,7 @@ public class rs_get_nicknameschool : XProtocol
 
 	public rs_get_nicknameschool()
 	{
-		m_Protocol = 23344;
+		m_Protocol = PROTOCOL.RS_GET_NICKNAMESCHOOL;
 	}
 
 	public override void Sync()
@@ -89,7 +89,7 @@ public class rq_use_coupon : XProtocol
 	public string couponcode;
 	public rq_use_coupon()
 	{
-		m_Protocol = 23345;
+		m_Protocol = PROTOCOL.RQ_USE_COUPON;
 	}
 	public override void Sync()
 	{
@@ -108,7 +108,7 @@ public class rs_use_coupon : XProtocol
 	public int gem;
 	public rs_use_coupon()
 	{
-		m_Protocol = 23346;
+		m_Protocol = PROTOCOL.RS_USE_COUPON;
 	}
 	public override void Sync()
 	{
@@ -123,7 +123,7 @@ public class rq_get_inviter_list : XProtocol
 {
 	public rq_get_inviter_list()
 	{
-		m_Protocol = 23347;
+		m_Protocol = PROTOCOL.RQ_GET_INVITER_LIST;
 	}
 	public override void Sync()
 	{
@@ -142,7 +142,7 @@ public class rs_get_inviter_list : XProtocol
 	public List<int> diffsecs;	// 초단위. 서버 현재시간과의 차이값
 	public rs_get_inviter_list()
 	{
-		m_Protocol = 23348;
+		m_Protocol = PROTOCOL.RS_GET_INVITER_LIST;
 	}
 	public override void Sync()
 	{

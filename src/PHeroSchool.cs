@@ -14,7 +14,7 @@ public class rs_school_history : XProtocol
 	{
 		// The code is what pairs this class with its server message; changing it breaks dispatch
 		// even if the fields still match.
-		m_Protocol = 23129;
+		m_Protocol = PROTOCOL.RS_SCHOOL_HISTORY;
 	}
 	public override void Sync()
 	{
@@ -37,7 +37,7 @@ public class rq_use_schoolticket : XProtocol
 
 	public rq_use_schoolticket()
 	{
-		m_Protocol = 23130;
+		m_Protocol = PROTOCOL.RQ_USE_SCHOOLTICKET;
 	}
 	public override void Sync()
 	{
@@ -63,7 +63,7 @@ public class rs_use_schoolticket : XProtocol
 	public byte isrevenge;
 	public rs_use_schoolticket()
 	{
-		m_Protocol = 23131;
+		m_Protocol = PROTOCOL.RS_USE_SCHOOLTICKET;
 	}
 	public override void Sync()
 	{
@@ -90,7 +90,7 @@ public class rs_school_lastday_record : XProtocol
 	
 	public rs_school_lastday_record()
 	{
-		m_Protocol = 23132;
+		m_Protocol = PROTOCOL.RS_SCHOOL_LASTDAY_RECORD;
 	}
 	public override void Sync()
 	{
@@ -115,7 +115,7 @@ public class rs_user_schoolticket : XProtocol
 	
 	public rs_user_schoolticket()
 	{
-		m_Protocol = 23133;
+		m_Protocol = PROTOCOL.RS_USER_SCHOOLTICKET;
 	}
 	public override void Sync()
 	{
@@ -133,7 +133,7 @@ public class rq_school_tier_rank : XProtocol
 {
 	public rq_school_tier_rank()
 	{
-		m_Protocol = 23134;
+		m_Protocol = PROTOCOL.RQ_SCHOOL_TIER_RANK;
 	}
 
 	public override void Sync()
@@ -156,7 +156,7 @@ public class rs_school_tier_rank : XProtocol
 	
 	public rs_school_tier_rank()
 	{
-		m_Protocol = 23135;
+		m_Protocol = PROTOCOL.RS_SCHOOL_TIER_RANK;
 	}
 	public override void Sync()
 	{
@@ -178,7 +178,7 @@ public class rq_revenge_school : XProtocol
 
 	public rq_revenge_school()
 	{
-		m_Protocol = 23136;
+		m_Protocol = PROTOCOL.RQ_REVENGE_SCHOOL;
 	}
 	public override void Sync()
 	{
@@ -201,7 +201,7 @@ public class rs_revenge_school : XProtocol
 
 	public rs_revenge_school()
 	{
-		m_Protocol = 23137;
+		m_Protocol = PROTOCOL.RS_REVENGE_SCHOOL;
 	}
 	public override void Sync()
 	{
@@ -219,7 +219,7 @@ public class rq_lastweek_schoolrank : XProtocol
 
 	public rq_lastweek_schoolrank()
 	{
-		m_Protocol = 23138;
+		m_Protocol = PROTOCOL.RQ_LASTWEEK_SCHOOLRANK;
 	}
 	public override void Sync()
 	{
@@ -249,7 +249,7 @@ public class rs_lastweek_schoolrank : XProtocol
 
 	public rs_lastweek_schoolrank()
 	{
-		m_Protocol = 23139;
+		m_Protocol = PROTOCOL.RS_LASTWEEK_SCHOOLRANK;
 	}
 	public override void Sync()
 	{
@@ -277,7 +277,7 @@ public class rq_confirm_lastweek_schoolrank : XProtocol
 
 	public rq_confirm_lastweek_schoolrank()
 	{
-		m_Protocol = 23140;
+		m_Protocol = PROTOCOL.RQ_CONFIRM_LASTWEEK_SCHOOLRANK;
 	}
 	public override void Sync()
 	{
@@ -301,7 +301,7 @@ public class rs_confirm_lastweek_schoolrank : XProtocol
 	
 	public rs_confirm_lastweek_schoolrank()
 	{
-		m_Protocol = 23141;
+		m_Protocol = PROTOCOL.RS_CONFIRM_LASTWEEK_SCHOOLRANK;
 	}
 	public override void Sync()
 	{
@@ -320,7 +320,7 @@ public class rq_attack_history : XProtocol
 
 	public rq_attack_history()
 	{
-		m_Protocol = 23142;
+		m_Protocol = PROTOCOL.RQ_ATTACK_HISTORY;
 	}
 	public override void Sync()
 	{
@@ -336,7 +336,7 @@ public class rs_attack_history : XProtocol
 	public List<userattacklog> logs;
 	public rs_attack_history()
 	{
-		m_Protocol = 23143;
+		m_Protocol = PROTOCOL.RS_ATTACK_HISTORY;
 	}
 	public override void Sync()
 	{
@@ -354,7 +354,7 @@ public class rq_top_school_rankers : XProtocol
 {
 	public rq_top_school_rankers()
 	{
-		m_Protocol = 23144;
+		m_Protocol = PROTOCOL.RQ_TOP_SCHOOL_RANKERS;
 	}
 	public override void Sync()
 	{
@@ -368,7 +368,7 @@ public class rs_top_school_rankers : XProtocol
 	public List<schoolscorerank> rankers;
 	public rs_top_school_rankers()
 	{
-		m_Protocol = 23145;
+		m_Protocol = PROTOCOL.RS_TOP_SCHOOL_RANKERS;
 	}
 	public override void Sync()
 	{
@@ -384,7 +384,7 @@ public class rs_game_school_result : XProtocol
 	
 	public rs_game_school_result()
 	{
-		m_Protocol = 23146;
+		m_Protocol = PROTOCOL.RS_GAME_SCHOOL_RESULT;
 	}
 	public override void Sync()
 	{
@@ -400,7 +400,7 @@ public class rs_school_tierchange : XProtocol
 
 	public rs_school_tierchange()
 	{
-		m_Protocol = 23147;
+		m_Protocol = PROTOCOL.RS_SCHOOL_TIERCHANGE;
 	}
 
 	public override void Sync()
@@ -422,7 +422,7 @@ public class rs_school_users : XProtocol
 
 	public rs_school_users()
 	{
-		m_Protocol = 23148;
+		m_Protocol = PROTOCOL.RS_SCHOOL_USERS;
 	}
 
 	public override void Sync()
@@ -449,7 +449,7 @@ public class rs_provoke_school : XProtocol
 
 	public rs_provoke_school()
 	{
-		m_Protocol = 23149;
+		m_Protocol = PROTOCOL.RS_PROVOKE_SCHOOL;
 	}
 
 	public override void Sync()
@@ -469,7 +469,7 @@ public class rq_upgradecosts : XProtocol
 
 	public rq_upgradecosts()
 	{
-		m_Protocol = 23150;
+		m_Protocol = PROTOCOL.RQ_UPGRADECOSTS;
 	}
 
 	public override void Sync()
@@ -501,7 +501,7 @@ public class rs_upgradecosts : XProtocol
 
 	public rs_upgradecosts()
 	{
-		m_Protocol = 23151;
+		m_Protocol = PROTOCOL.RS_UPGRADECOSTS;
 	}
 
 	public override void Sync()
@@ -530,7 +530,7 @@ public class rq_game_param : XProtocol
 
 	public rq_game_param()
 	{
-		m_Protocol = 23152;
+		m_Protocol = PROTOCOL.RQ_GAME_PARAM;
 	}
 
 	public override void Sync()
@@ -549,7 +549,7 @@ public class rs_ability_param : XProtocol
 
 	public rs_ability_param()
 	{
-		m_Protocol = 23153;
+		m_Protocol = PROTOCOL.RS_ABILITY_PARAM;
 	}
 
 	public override void Sync()
@@ -569,7 +569,7 @@ public class rq_experience_game_start : XProtocol
 
 	public rq_experience_game_start()
 	{
-		m_Protocol = 23154;
+		m_Protocol = PROTOCOL.RQ_EXPERIENCE_GAME_START;
 	}
 
 	public override void Sync()
@@ -593,7 +593,7 @@ public class rs_misc_param : XProtocol
 
 	public rs_misc_param()
 	{
-		m_Protocol = 23156;
+		m_Protocol = PROTOCOL.RS_MISC_PARAM;
 	}
 
 	public override void Sync()
@@ -625,7 +625,7 @@ public class rs_onetime_discount_event : XProtocol
 
 	public rs_onetime_discount_event()
 	{
-		m_Protocol = 23157;
+		m_Protocol = PROTOCOL.RS_ONETIME_DISCOUNT_EVENT;
 	}
 
 	public override void Sync()
@@ -651,7 +651,7 @@ public class rq_response_onetimesale_event : XProtocol
 
 	public rq_response_onetimesale_event()
 	{
-		m_Protocol = 23158;
+		m_Protocol = PROTOCOL.RQ_RESPONSE_ONETIMESALE_EVENT;
 	}
 
 	public override void Sync()
@@ -671,7 +671,7 @@ public class rs_response_onetimesale_event : XProtocol
 
 	public rs_response_onetimesale_event()
 	{
-		m_Protocol = 23159;
+		m_Protocol = PROTOCOL.RS_RESPONSE_ONETIMESALE_EVENT;
 	}
 
 	public override void Sync()
@@ -690,7 +690,7 @@ public class rq_school_scores2 : XProtocol
 
 	public rq_school_scores2()
 	{
-		m_Protocol = 23160;
+		m_Protocol = PROTOCOL.RQ_SCHOOL_SCORES2;
 	}
 
 	public override void Sync()
@@ -717,7 +717,7 @@ public class rs_school_scores2 : XProtocol
 
 	public rs_school_scores2()
 	{
-		m_Protocol = 23161;
+		m_Protocol = PROTOCOL.RS_SCHOOL_SCORES2;
 	}
 
 	public override void Sync()
@@ -745,7 +745,7 @@ public class rs_user_glove : XProtocol
 
 	public rs_user_glove()
 	{
-		m_Protocol = 23162;
+		m_Protocol = PROTOCOL.RS_USER_GLOVE;
 	}
 
 	public override void Sync()
@@ -762,7 +762,7 @@ public class rq_country_top3rankers: XProtocol
 {
 	public rq_country_top3rankers()
 	{
-		m_Protocol = 23163;
+		m_Protocol = PROTOCOL.RQ_COUNTRY_TOP3RANKERS;
 	}
 
 	public override void Sync()
@@ -778,7 +778,7 @@ public class rs_country_top3rankers : XProtocol
 
 	public rs_country_top3rankers()
 	{
-		m_Protocol = 23164;
+		m_Protocol = PROTOCOL.RS_COUNTRY_TOP3RANKERS;
 	}
 
 	public override void Sync()
@@ -802,7 +802,7 @@ public class rq_get_school_rankers : XProtocol
 
 	public rq_get_school_rankers()
 	{
-		m_Protocol = 23165;
+		m_Protocol = PROTOCOL.RQ_GET_SCHOOL_RANKERS;
 	}
 
 	public override void Sync()
@@ -831,7 +831,7 @@ public class rs_get_school_rankers : XProtocol
 
 	public rs_get_school_rankers()
 	{
-		m_Protocol = 23166;
+		m_Protocol = PROTOCOL.RS_GET_SCHOOL_RANKERS;
 	}
 
 	public override void Sync()
@@ -855,7 +855,7 @@ public class rs_recommend_expr_avatar : XProtocol
 
 	public rs_recommend_expr_avatar()
 	{
-		m_Protocol = 23170;
+		m_Protocol = PROTOCOL.RS_RECOMMEND_EXPR_AVATAR;
 	}
 
 	public override void Sync()
@@ -874,7 +874,7 @@ public class rq_tier_school_scores : XProtocol
 
 	public rq_tier_school_scores()
 	{
-		m_Protocol = 23171;
+		m_Protocol = PROTOCOL.RQ_TIER_SCHOOL_SCORES;
 	}
 
 	public override void Sync()
@@ -900,7 +900,7 @@ public class rs_tier_school_scores : XProtocol
 
 	public rs_tier_school_scores()
 	{
-		m_Protocol = 23172;
+		m_Protocol = PROTOCOL.RS_TIER_SCHOOL_SCORES;
 	}
 
 	public override void Sync()
@@ -922,7 +922,7 @@ public class rs_unreg_school : XProtocol
 
 	public rs_unreg_school()
 	{
-		m_Protocol = 23173;
+		m_Protocol = PROTOCOL.RS_UNREG_SCHOOL;
 	}
 
 	public override void Sync()
@@ -938,7 +938,7 @@ public class rq_send_kingofschool_ladder : XProtocol
 {
 	public rq_send_kingofschool_ladder()
 	{
-		m_Protocol = 23174;
+		m_Protocol = PROTOCOL.RQ_SEND_KINGOFSCHOOL_LADDER;
 	}
 
 	public override void Sync()
@@ -963,7 +963,7 @@ public class rs_send_kingofschool_ladder : XProtocol
 
 	public rs_send_kingofschool_ladder()
 	{
-		m_Protocol = 23175;
+		m_Protocol = PROTOCOL.RS_SEND_KINGOFSCHOOL_LADDER;
 	}
 
 	public override void Sync()
@@ -985,7 +985,7 @@ public class rq_vote_kingofschool : XProtocol
 
 	public rq_vote_kingofschool()
 	{
-		m_Protocol = 23176;
+		m_Protocol = PROTOCOL.RQ_VOTE_KINGOFSCHOOL;
 	}
 
 	public override void Sync()
@@ -1000,7 +1000,7 @@ public class rq_school_bingo_rank : XProtocol
 {
 	public rq_school_bingo_rank()
 	{
-		m_Protocol = 23177;
+		m_Protocol = PROTOCOL.RQ_SCHOOL_BINGO_RANK;
 	}
 
 	public override void Sync()
@@ -1017,7 +1017,7 @@ public class rs_school_bingo_rank : XProtocol
 
 	public rs_school_bingo_rank()
 	{
-		m_Protocol = 23178;
+		m_Protocol = PROTOCOL.RS_SCHOOL_BINGO_RANK;
 	}
 
 	public override void Sync()
@@ -1039,7 +1039,7 @@ public class rs_vote_kingofschool : XProtocol
 
 	public rs_vote_kingofschool()
 	{
-		m_Protocol = 23179;
+		m_Protocol = PROTOCOL.RS_VOTE_KINGOFSCHOOL;
 	}
 
 	public override void Sync()

@@ -9,7 +9,7 @@ public class rs_user_stage_info : XProtocol
 
 	public rs_user_stage_info()
 	{
-		m_Protocol = 23190;
+		m_Protocol = PROTOCOL.RS_USER_STAGE_INFO;
 	}
 
 	public override void Sync()
@@ -26,7 +26,7 @@ public class rq_result_end : XProtocol
 
 	public rq_result_end()
 	{
-		m_Protocol = 23191;
+		m_Protocol = PROTOCOL.RQ_RESULT_END;
 	}
 
 	public override void Sync()
@@ -49,7 +49,7 @@ public class rq_select_event : XProtocol
 
 	public rq_select_event()
 	{
-		m_Protocol = 23192;
+		m_Protocol = PROTOCOL.RQ_SELECT_EVENT;
 	}
 
 	public override void Sync()
@@ -72,7 +72,7 @@ public class rs_event_info : XProtocol
 
 	public rs_event_info()
 	{
-		m_Protocol = 23193;
+		m_Protocol = PROTOCOL.RS_EVENT_INFO;
 	}
 
 	public override void Sync()
@@ -107,7 +107,7 @@ public class rs_event_result : XProtocol
 
 	public rs_event_result()
 	{
-		m_Protocol = 23194;
+		m_Protocol = PROTOCOL.RS_EVENT_RESULT;
 	}
 
 	public override void Sync()
@@ -134,7 +134,7 @@ public class rq_select_package : XProtocol
 
 	public rq_select_package()
 	{
-		m_Protocol = 23195;
+		m_Protocol = PROTOCOL.RQ_SELECT_PACKAGE;
 	}
 
 	public override void Sync()
@@ -156,7 +156,7 @@ public class rs_select_package : XProtocol
 
 	public rs_select_package()
 	{
-		m_Protocol = 23196;
+		m_Protocol = PROTOCOL.RS_SELECT_PACKAGE;
 	}
 
 	public override void Sync()
@@ -177,7 +177,7 @@ public class rq_select_stone : XProtocol
 
 	public rq_select_stone()
 	{
-		m_Protocol = 23197;
+		m_Protocol = PROTOCOL.RQ_SELECT_STONE;
 	}
 
 	public override void Sync()
@@ -199,7 +199,7 @@ public class rs_select_stone : XProtocol
 
 	public rs_select_stone()
 	{
-		m_Protocol = 23198;
+		m_Protocol = PROTOCOL.RS_SELECT_STONE;
 	}
 
 	public override void Sync()
@@ -220,7 +220,7 @@ public class rq_stage_result : XProtocol
 
 	public rq_stage_result()
 	{
-		m_Protocol = 23199;
+		m_Protocol = PROTOCOL.RQ_STAGE_RESULT;
 	}
 
 	public override void Sync()
@@ -243,7 +243,7 @@ public class rs_stage_result : XProtocol
 
 	public rs_stage_result()
 	{
-		m_Protocol = 23200;
+		m_Protocol = PROTOCOL.RS_STAGE_RESULT;
 	}
 
 	public override void Sync()
@@ -266,7 +266,7 @@ public class rs_user_level_update : XProtocol
 
 	public rs_user_level_update()
 	{
-		m_Protocol = 23201;
+		m_Protocol = PROTOCOL.RS_USER_LEVEL_UPDATE;
 	}
 
 	public override void Sync()
@@ -285,7 +285,7 @@ public class rs_user_exp_update : XProtocol
 
 	public rs_user_exp_update()
 	{
-		m_Protocol = 23202;
+		m_Protocol = PROTOCOL.RS_USER_EXP_UPDATE;
 	}
 
 	public override void Sync()
@@ -304,7 +304,7 @@ public class rq_stone_upgrade : XProtocol
 
 	public rq_stone_upgrade()
 	{
-		m_Protocol = 23203;
+		m_Protocol = PROTOCOL.RQ_STONE_UPGRADE;
 	}
 
 	public override void Sync()
@@ -328,7 +328,7 @@ public class rs_stone_upragde : XProtocol
 
 	public rs_stone_upragde()
 	{
-		m_Protocol = 23204;
+		m_Protocol = PROTOCOL.RS_STONE_UPRAGDE;
 	}
 
 	public override void Sync()

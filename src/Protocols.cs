@@ -8,7 +8,7 @@ public class rq_invitee_select_friend : XProtocol {
   public long inviter;
 
   public rq_invitee_select_friend() {
-    m_Protocol = 23349;
+    m_Protocol = PROTOCOL.RQ_INVITEE_SELECT_FRIEND;
   }
 
   public override void Sync() {
@@ -22,7 +22,7 @@ public class rq_free_gem : XProtocol {
   public long userid;
 
   public rq_free_gem() {
-    m_Protocol = 23351;
+    m_Protocol = PROTOCOL.RQ_FREE_GEM;
   }
 
   public override void Sync() {
@@ -34,7 +34,7 @@ public class rq_free_gem : XProtocol {
 
 public class rq_free_gem_all : XProtocol {
   public rq_free_gem_all() {
-    m_Protocol = 23352;
+    m_Protocol = PROTOCOL.RQ_FREE_GEM_ALL;
   }
 
   public override void Sync() {
@@ -52,7 +52,7 @@ public class rs_free_gem : XProtocol {
   public int gem;
 
   public rs_free_gem() {
-    m_Protocol = 23353;
+    m_Protocol = PROTOCOL.RS_FREE_GEM;
   }
 
   public override void Sync() {
@@ -68,7 +68,7 @@ public class rq_event_counter : XProtocol {
   public sbyte eventtype;
 
   public rq_event_counter() {
-    m_Protocol = 23354;
+    m_Protocol = PROTOCOL.RQ_EVENT_COUNTER;
   }
 
   public override void Sync() {
@@ -84,7 +84,7 @@ public class rs_event_counter : XProtocol {
   public int counter;
 
   public rs_event_counter() {
-    m_Protocol = 23355;
+    m_Protocol = PROTOCOL.RS_EVENT_COUNTER;
   }
 
   public override void Sync() {
@@ -97,7 +97,7 @@ public class rs_event_counter : XProtocol {
 
 public class rq_bingo_status : XProtocol {
   public rq_bingo_status() {
-    m_Protocol = 23356;
+    m_Protocol = PROTOCOL.RQ_BINGO_STATUS;
   }
 
   public override void Sync() {
@@ -119,7 +119,7 @@ public class rs_bingo_status : XProtocol {
   public int[] bingomask = new int[4];
 
   public rs_bingo_status() {
-    m_Protocol = 23357;
+    m_Protocol = PROTOCOL.RS_BINGO_STATUS;
   }
 
   public override void Sync() {
@@ -141,7 +141,7 @@ public class rs_bingo_card_status : XProtocol {
   public short[] cardcount = new short[2];
 
   public rs_bingo_card_status() {
-    m_Protocol = 23358;
+    m_Protocol = PROTOCOL.RS_BINGO_CARD_STATUS;
   }
 
   public override void Sync() {
@@ -157,7 +157,7 @@ public class rq_bingo_collect_result : XProtocol {
   public sbyte index;
 
   public rq_bingo_collect_result() {
-    m_Protocol = 23359;
+    m_Protocol = PROTOCOL.RQ_BINGO_COLLECT_RESULT;
   }
 
   public override void Sync() {
@@ -175,7 +175,7 @@ public class rs_bingo_collect_result : XProtocol {
   public short boardindex;
 
   public rs_bingo_collect_result() {
-    m_Protocol = 23360;
+    m_Protocol = PROTOCOL.RS_BINGO_COLLECT_RESULT;
   }
 
   public override void Sync() {
@@ -191,7 +191,7 @@ public class rq_bingo_open_card : XProtocol {
   public sbyte ispremium;
 
   public rq_bingo_open_card() {
-    m_Protocol = 23361;
+    m_Protocol = PROTOCOL.RQ_BINGO_OPEN_CARD;
   }
 
   public override void Sync() {
@@ -209,7 +209,7 @@ public class rs_bingo_open_card : XProtocol {
   public short bingono;
 
   public rs_bingo_open_card() {
-    m_Protocol = 23362;
+    m_Protocol = PROTOCOL.RS_BINGO_OPEN_CARD;
   }
 
   public override void Sync() {
@@ -223,7 +223,7 @@ public class rs_bingo_open_card : XProtocol {
 
 public class rq_papercard_status : XProtocol {
   public rq_papercard_status() {
-    m_Protocol = 23366;
+    m_Protocol = PROTOCOL.RQ_PAPERCARD_STATUS;
   }
 
   public override void Sync() {
@@ -243,7 +243,7 @@ public class rs_papercard_status : XProtocol {
   public uint[] slots = new uint[3];
 
   public rs_papercard_status() {
-    m_Protocol = 23367;
+    m_Protocol = PROTOCOL.RS_PAPERCARD_STATUS;
   }
 
   public override void Sync() {
@@ -266,7 +266,7 @@ public class rs_papercard_list : XProtocol {
   public List<papercarddata> cardlist;
 
   public rs_papercard_list() {
-    m_Protocol = 23368;
+    m_Protocol = PROTOCOL.RS_PAPERCARD_LIST;
   }
 
   public override void Sync() {
@@ -280,7 +280,7 @@ public class rq_papercard_open : XProtocol {
   public sbyte ispremium;
 
   public rq_papercard_open() {
-    m_Protocol = 23369;
+    m_Protocol = PROTOCOL.RQ_PAPERCARD_OPEN;
   }
 
   public override void Sync() {
@@ -300,7 +300,7 @@ public class rs_papercard_open : XProtocol {
   public uint seqno;
 
   public rs_papercard_open() {
-    m_Protocol = 23370;
+    m_Protocol = PROTOCOL.RS_PAPERCARD_OPEN;
   }
 
   public override void Sync() {
@@ -322,7 +322,7 @@ public class rq_papercard_equip : XProtocol {
   public sbyte slot;
 
   public rq_papercard_equip() {
-    m_Protocol = 23371;
+    m_Protocol = PROTOCOL.RQ_PAPERCARD_EQUIP;
   }
 
   public override void Sync() {
@@ -341,7 +341,7 @@ public class rs_papercard_equip : XProtocol {
   public uint[] slots = new uint[3];
 
   public rs_papercard_equip() {
-    m_Protocol = 23372;
+    m_Protocol = PROTOCOL.RS_PAPERCARD_EQUIP;
   }
 
   public override void Sync() {
@@ -359,7 +359,7 @@ public class rq_papercard_sell : XProtocol {
   public ushort index;
 
   public rq_papercard_sell() {
-    m_Protocol = 23373;
+    m_Protocol = PROTOCOL.RQ_PAPERCARD_SELL;
   }
 
   public override void Sync() {
@@ -380,7 +380,7 @@ public class rs_papercard_sell : XProtocol {
   public int gamemoney;
 
   public rs_papercard_sell() {
-    m_Protocol = 23374;
+    m_Protocol = PROTOCOL.RS_PAPERCARD_SELL;
   }
 
   public override void Sync() {
@@ -397,7 +397,7 @@ public class rq_extbill_gem : XProtocol {
   public long userid;
 
   public rq_extbill_gem() {
-    m_Protocol = 23376;
+    m_Protocol = PROTOCOL.RQ_EXTBILL_GEM;
   }
 
   public override void Sync() {
@@ -409,7 +409,7 @@ public class rq_extbill_gem : XProtocol {
 
 public class rq_extbill_gem_all : XProtocol {
   public rq_extbill_gem_all() {
-    m_Protocol = 23377;
+    m_Protocol = PROTOCOL.RQ_EXTBILL_GEM_ALL;
   }
 
   public override void Sync() {
@@ -427,7 +427,7 @@ public class rs_extbill_gem : XProtocol {
   public int gem;
 
   public rs_extbill_gem() {
-    m_Protocol = 23378;
+    m_Protocol = PROTOCOL.RS_EXTBILL_GEM;
   }
 
   public override void Sync() {
@@ -450,7 +450,7 @@ public class rq_papercard_merge : XProtocol {
   public uint[] cardseq;
 
   public rq_papercard_merge() {
-    m_Protocol = 23379;
+    m_Protocol = PROTOCOL.RQ_PAPERCARD_MERGE;
   }
 
   public override void Sync() {
@@ -480,7 +480,7 @@ public class rs_papercard_merge : XProtocol {
   public uint[] incardseq = new uint[3];
 
   public rs_papercard_merge() {
-    m_Protocol = 23380;
+    m_Protocol = PROTOCOL.RS_PAPERCARD_MERGE;
   }
 
   public override void Sync() {
@@ -503,7 +503,7 @@ public class rq_dormant_select_friend : XProtocol {
   public long friendid;
 
   public rq_dormant_select_friend() {
-    m_Protocol = 23381;
+    m_Protocol = PROTOCOL.RQ_DORMANT_SELECT_FRIEND;
   }
 
   public override void Sync() {
@@ -515,7 +515,7 @@ public class rq_dormant_select_friend : XProtocol {
 
 public class rs_dormant_select_friend : XProtocol {
   public rs_dormant_select_friend() {
-    m_Protocol = 23382;
+    m_Protocol = PROTOCOL.RS_DORMANT_SELECT_FRIEND;
   }
 
   public override void Sync() {
@@ -531,7 +531,7 @@ public class rs_papercard_add : XProtocol {
   public uint seqno;
 
   public rs_papercard_add() {
-    m_Protocol = 23383;
+    m_Protocol = PROTOCOL.RS_PAPERCARD_ADD;
   }
 
   public override void Sync() {
@@ -548,7 +548,7 @@ public class rq_enter_foreground : XProtocol {
 
   public rq_enter_foreground() {
     // These ids start a separate 25348 range, apart from the 233xx game messages.
-    m_Protocol = 25348;
+    m_Protocol = PROTOCOL.RQ_ENTER_FOREGROUND;
   }
 
   public override void Sync() {
@@ -563,7 +563,7 @@ public class rq_enter_background : XProtocol {
   public int param;
 
   public rq_enter_background() {
-    m_Protocol = 25349;
+    m_Protocol = PROTOCOL.RQ_ENTER_BACKGROUND;
   }
 
   public override void Sync() {
@@ -583,7 +583,7 @@ public class dp_save_gamemoney : XProtocol {
   public dp_save_gamemoney() {
     // The db_ and dp_ messages use the 256xx range, numbered in order except where ids are
     // skipped.
-    m_Protocol = 25601;
+    m_Protocol = PROTOCOL.DP_SAVE_GAMEMONEY;
   }
 
   public override void Sync() {
@@ -604,7 +604,7 @@ public class db_update_coin : XProtocol {
   public int remainsec;
 
   public db_update_coin() {
-    m_Protocol = 25602;
+    m_Protocol = PROTOCOL.DB_UPDATE_COIN;
   }
 
   public override void Sync() {
@@ -618,7 +618,7 @@ public class db_update_coin : XProtocol {
 
 public class db_reload_announce : XProtocol {
   public db_reload_announce() {
-    m_Protocol = 25603;
+    m_Protocol = PROTOCOL.DB_RELOAD_ANNOUNCE;
   }
 
   public override void Sync() {
@@ -630,7 +630,7 @@ public class db_reload_announce : XProtocol {
 public class db_load_school_ladder : XProtocol {
 
   public db_load_school_ladder() {
-    m_Protocol = 25604;
+    m_Protocol = PROTOCOL.DB_LOAD_SCHOOL_LADDER;
   }
 
   public override void Sync() {
@@ -646,7 +646,7 @@ public class db_change_school_tier : XProtocol {
   public sbyte newtier;
 
   public db_change_school_tier() {
-    m_Protocol = 25605;
+    m_Protocol = PROTOCOL.DB_CHANGE_SCHOOL_TIER;
   }
 
   public override void Sync() {
@@ -660,7 +660,7 @@ public class db_change_school_tier : XProtocol {
 public class db_load_school_ladder_complete : XProtocol {
 
   public db_load_school_ladder_complete() {
-    m_Protocol = 25606;
+    m_Protocol = PROTOCOL.DB_LOAD_SCHOOL_LADDER_COMPLETE;
   }
 
   public override void Sync() {
@@ -672,7 +672,7 @@ public class db_load_school_ladder_complete : XProtocol {
 public class db_reload_level_table : XProtocol {
 
   public db_reload_level_table() {
-    m_Protocol = 25607;
+    m_Protocol = PROTOCOL.DB_RELOAD_LEVEL_TABLE;
   }
 
   public override void Sync() {
@@ -684,7 +684,7 @@ public class db_reload_level_table : XProtocol {
 public class db_reset_ladder : XProtocol {
 
   public db_reset_ladder() {
-    m_Protocol = 25608;
+    m_Protocol = PROTOCOL.DB_RESET_LADDER;
   }
 
   public override void Sync() {
@@ -695,7 +695,7 @@ public class db_reset_ladder : XProtocol {
 
 public class db_reset_school_ladder_complete : XProtocol {
   public db_reset_school_ladder_complete() {
-    m_Protocol = 25609;
+    m_Protocol = PROTOCOL.DB_RESET_SCHOOL_LADDER_COMPLETE;
   }
 
   public override void Sync() {
@@ -707,7 +707,7 @@ public class db_reset_school_ladder_complete : XProtocol {
 public class db_school_ladder_sort : XProtocol {
 
   public db_school_ladder_sort() {
-    m_Protocol = 25610;
+    m_Protocol = PROTOCOL.DB_SCHOOL_LADDER_SORT;
   }
 
   public override void Sync() {
@@ -719,7 +719,7 @@ public class db_school_ladder_sort : XProtocol {
 public class db_reload_config : XProtocol {
 
   public db_reload_config() {
-    m_Protocol = 25611;
+    m_Protocol = PROTOCOL.DB_RELOAD_CONFIG;
   }
 
   public override void Sync() {
@@ -731,7 +731,7 @@ public class db_reload_config : XProtocol {
 public class db_reload_all : XProtocol {
 
   public db_reload_all() {
-    m_Protocol = 25612;
+    m_Protocol = PROTOCOL.DB_RELOAD_ALL;
   }
 
   public override void Sync() {
@@ -745,7 +745,7 @@ public class db_close_session : XProtocol {
   public long sessionkey;
 
   public db_close_session() {
-    m_Protocol = 25613;
+    m_Protocol = PROTOCOL.DB_CLOSE_SESSION;
   }
 
   public override void Sync() {
@@ -762,7 +762,7 @@ public class db_update_ladder_score : XProtocol {
   public uint score;
 
   public db_update_ladder_score() {
-    m_Protocol = 25614;
+    m_Protocol = PROTOCOL.DB_UPDATE_LADDER_SCORE;
   }
 
   public override void Sync() {
@@ -775,7 +775,7 @@ public class db_update_ladder_score : XProtocol {
 
 public class db_shutdown : XProtocol {
   public db_shutdown() {
-    m_Protocol = 25615;
+    m_Protocol = PROTOCOL.DB_SHUTDOWN;
   }
 
   public override void Sync() {
@@ -788,7 +788,7 @@ public class db_save_play_history : XProtocol {
   public long userkey;
 
   public db_save_play_history() {
-    m_Protocol = 25616;
+    m_Protocol = PROTOCOL.DB_SAVE_PLAY_HISTORY;
   }
 
   public override void Sync() {
@@ -804,7 +804,7 @@ public class db_remove_user_school : XProtocol {
   public List<int> users;
 
   public db_remove_user_school() {
-    m_Protocol = 25617;
+    m_Protocol = PROTOCOL.DB_REMOVE_USER_SCHOOL;
   }
 
   public override void Sync() {
@@ -818,7 +818,7 @@ public class db_remove_user_school : XProtocol {
 public class db_reload_schoollist : XProtocol {
 
   public db_reload_schoollist() {
-    m_Protocol = 25618;
+    m_Protocol = PROTOCOL.DB_RELOAD_SCHOOLLIST;
   }
 
   public override void Sync() {
@@ -829,7 +829,7 @@ public class db_reload_schoollist : XProtocol {
 
 public class db_start_new_schoolmatch : XProtocol {
   public db_start_new_schoolmatch() {
-    m_Protocol = 25619;
+    m_Protocol = PROTOCOL.DB_START_NEW_SCHOOLMATCH;
   }
 
   public override void Sync() {
@@ -851,7 +851,7 @@ public class db_save_school_score : XProtocol {
   public db_save_school_score() {
     // The id jumps from 25619 to 25623; the gap is unassigned here and the numbers must not be
     // reused casually.
-    m_Protocol = 25623;
+    m_Protocol = PROTOCOL.DB_SAVE_SCHOOL_SCORE;
   }
 
   public override void Sync() {
@@ -885,7 +885,7 @@ public class db_save_school_user_score : XProtocol {
   public byte charid;
 
   public db_save_school_user_score() {
-    m_Protocol = 25624;
+    m_Protocol = PROTOCOL.DB_SAVE_SCHOOL_USER_SCORE;
   }
 
   public override void Sync() {
@@ -907,7 +907,7 @@ public class db_user_school_login : XProtocol {
   public long userid;
 
   public db_user_school_login() {
-    m_Protocol = 25625;
+    m_Protocol = PROTOCOL.DB_USER_SCHOOL_LOGIN;
   }
 
   public override void Sync() {
@@ -932,7 +932,7 @@ public class db_save_school_attack_log : XProtocol {
   public int regdate;
 
   public db_save_school_attack_log() {
-    m_Protocol = 25626;
+    m_Protocol = PROTOCOL.DB_SAVE_SCHOOL_ATTACK_LOG;
   }
 
   public override void Sync() {
@@ -960,7 +960,7 @@ public class db_save_school_last_week_rank : XProtocol {
   public uint playcount;
 
   public db_save_school_last_week_rank() {
-    m_Protocol = 25627;
+    m_Protocol = PROTOCOL.DB_SAVE_SCHOOL_LAST_WEEK_RANK;
   }
 
   public override void Sync() {
@@ -982,7 +982,7 @@ public class db_save_school_user_vote_count : XProtocol {
   public int votecount;
 
   public db_save_school_user_vote_count() {
-    m_Protocol = 25628;
+    m_Protocol = PROTOCOL.DB_SAVE_SCHOOL_USER_VOTE_COUNT;
   }
 
   public override void Sync() {
@@ -1007,7 +1007,7 @@ public class db_load_user_school_score : XProtocol {
   public int playcount;
 
   public db_load_user_school_score() {
-    m_Protocol = 25629;
+    m_Protocol = PROTOCOL.DB_LOAD_USER_SCHOOL_SCORE;
   }
 
   public override void Sync() {
@@ -1032,7 +1032,7 @@ public class db_user_cache : XProtocol {
   public int val2;
 
   public db_user_cache() {
-    m_Protocol = 25630;
+    m_Protocol = PROTOCOL.DB_USER_CACHE;
   }
 
   public override void Sync() {
@@ -1047,7 +1047,7 @@ public class db_user_cache : XProtocol {
 
 public class db_user_cache_loaded : XProtocol {
   public db_user_cache_loaded() {
-    m_Protocol = 25631;
+    m_Protocol = PROTOCOL.DB_USER_CACHE_LOADED;
   }
 
   public override void Sync() {
@@ -1069,7 +1069,7 @@ public class db_rq_command : XProtocol {
   public long param2;
 
   public db_rq_command() {
-    m_Protocol = 25632;
+    m_Protocol = PROTOCOL.DB_RQ_COMMAND;
   }
 
   public override void Sync() {
@@ -1090,7 +1090,7 @@ public class db_rs_command : XProtocol {
   public long param2;
 
   public db_rs_command() {
-    m_Protocol = 25633;
+    m_Protocol = PROTOCOL.DB_RS_COMMAND;
   }
 
   public override void Sync() {
@@ -1110,7 +1110,7 @@ public class db_save_school_bingo : XProtocol {
   public int bingocount;
 
   public db_save_school_bingo() {
-    m_Protocol = 25634;
+    m_Protocol = PROTOCOL.DB_SAVE_SCHOOL_BINGO;
   }
 
   public override void Sync() {
@@ -1140,7 +1140,7 @@ public class db_save_kingofschool_ladder : XProtocol {
   public sbyte eliminated;
 
   public db_save_kingofschool_ladder() {
-    m_Protocol = 25635;
+    m_Protocol = PROTOCOL.DB_SAVE_KINGOFSCHOOL_LADDER;
   }
 
   public override void Sync() {
@@ -1166,7 +1166,7 @@ public class db_load_user_kingofschool_vote : XProtocol {
   public byte eventend;
 
   public db_load_user_kingofschool_vote() {
-    m_Protocol = 25636;
+    m_Protocol = PROTOCOL.DB_LOAD_USER_KINGOFSCHOOL_VOTE;
   }
 
   public override void Sync() {
@@ -1188,7 +1188,7 @@ public class db_add_user_kingofschool_score : XProtocol {
   public int score;
 
   public db_add_user_kingofschool_score() {
-    m_Protocol = 25637;
+    m_Protocol = PROTOCOL.DB_ADD_USER_KINGOFSCHOOL_SCORE;
   }
 
   public override void Sync() {
@@ -1207,7 +1207,7 @@ public class db_end_kingofschool_ladder : XProtocol {
   public byte maxround;
 
   public db_end_kingofschool_ladder() {
-    m_Protocol = 25638;
+    m_Protocol = PROTOCOL.DB_END_KINGOFSCHOOL_LADDER;
   }
 
   public override void Sync() {
@@ -1222,7 +1222,7 @@ public class db_user_school_enterlobby : XProtocol {
   public long userid;
 
   public db_user_school_enterlobby() {
-    m_Protocol = 25639;
+    m_Protocol = PROTOCOL.DB_USER_SCHOOL_ENTERLOBBY;
   }
 
   public override void Sync() {

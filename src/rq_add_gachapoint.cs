@@ -9,7 +9,7 @@ public class rq_add_gachapoint : XProtocol
 
     public rq_add_gachapoint()
     {
-		m_Protocol = 23096;		
+		m_Protocol = PROTOCOL.RQ_ADD_GACHAPOINT;		
     }
 
     public override void Sync()

@@ -5,7 +5,7 @@ public class rq_admin_command : XProtocol {
 	public string	command;
 
 	public rq_admin_command() {
-		m_Protocol	= -14335;
+		m_Protocol	= PROTOCOL.RQ_ADMIN_COMMAND;
 	}
 	public override void Sync()
 	{

@@ -4,7 +4,7 @@
 public class rq_announce_popup : XProtocol
 {
     public rq_announce_popup() { 
-		m_Protocol = 19715;		
+		m_Protocol = PROTOCOL.RQ_ANNOUNCE_POPUP;		
     }
 
     public override void Sync()

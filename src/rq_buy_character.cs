@@ -8,7 +8,7 @@ public class rq_buy_character : XProtocol
 
     public rq_buy_character()
     { 
-		m_Protocol = 23074;		
+		m_Protocol = PROTOCOL.RQ_BUY_CHARACTER;		
     }
 
     public override void Sync()

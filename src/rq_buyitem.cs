@@ -2,7 +2,7 @@ public class rq_buyitem : XProtocol {
 	public Buy_ItemData		BuyItemData;
 
 	public rq_buyitem() {
-		m_Protocol	= -20194;
+		m_Protocol	= PROTOCOL.RQ_BUYITEM;
 	}
 	/// <summary>
 	/// The whole item record is serialized through the generic Sync overload.

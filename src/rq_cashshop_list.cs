@@ -10,7 +10,7 @@ public class rq_cashshop_list : XProtocol
 
     public rq_cashshop_list()
     {
-		m_Protocol = 23103;		
+		m_Protocol = PROTOCOL.RQ_CASHSHOP_LIST;		
     }
 
     public override void Sync()

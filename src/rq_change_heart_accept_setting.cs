@@ -5,7 +5,7 @@ public class rq_change_heart_accept_setting : XProtocol {
 	public sbyte isacceptcoin;
 
 	public rq_change_heart_accept_setting() {
-		m_Protocol	= 18212;
+		m_Protocol	= PROTOCOL.RQ_CHANGE_HEART_ACCEPT_SETTING;
 	}
 	public override void Sync()
 	{

@@ -9,7 +9,7 @@ public class rq_check_invite_count : XProtocol
 
     public rq_check_invite_count()
     {
-		m_Protocol = 23098;		
+		m_Protocol = PROTOCOL.RQ_CHECK_INVITE_COUNT;		
     }
 
     public override void Sync()

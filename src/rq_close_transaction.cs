@@ -3,7 +3,7 @@ public class rq_close_transaction : XProtocol {
 	public sbyte	resultcode;
 
 	public rq_close_transaction() {
-		m_Protocol	= -20212;
+		m_Protocol	= PROTOCOL.RQ_CLOSE_TRANSACTION;
 	}
 	/// <summary>
 	/// tranid must be the value returned by rs_open_transaction for this purchase.

@@ -5,7 +5,7 @@ public class rq_confirm_heart : XProtocol {
 	public ulong	msgid;
 
 	public rq_confirm_heart() {
-		m_Protocol	= 18210;
+		m_Protocol	= PROTOCOL.RQ_CONFIRM_HEART;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rq_confirm_inapp_google : XProtocol {
 	public string	signature;
 
 	public rq_confirm_inapp_google() {
-		m_Protocol	= -20201;
+		m_Protocol	= PROTOCOL.RQ_CONFIRM_INAPP_GOOGLE;
 	}
 	/// <summary>
 	/// receipt and signature are strings here, unlike the byte list used by the iOS request.

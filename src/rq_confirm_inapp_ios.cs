@@ -9,7 +9,7 @@ public class rq_confirm_inapp_ios : XProtocol {
 	public List<byte>	receipt;
 
 	public rq_confirm_inapp_ios() {
-		m_Protocol	= -20200;
+		m_Protocol	= PROTOCOL.RQ_CONFIRM_INAPP_IOS;
 	}
 	/// <summary>
 	/// receipt must be set before Sync when sending; order is marketpid, tranid, receipt.

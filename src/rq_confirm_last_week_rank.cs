@@ -4,7 +4,7 @@
 public class rq_confirm_last_week_rank : XProtocol
 {
     public rq_confirm_last_week_rank() { 
-		m_Protocol = 23051;		
+		m_Protocol = PROTOCOL.RQ_CONFIRM_LAST_WEEK_RANK;		
     }
 
     public override void Sync()

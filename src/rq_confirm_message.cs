@@ -6,7 +6,7 @@ public class rq_confirm_message : XProtocol
 	public uint	msgid;
 
     public rq_confirm_message() { 
-		m_Protocol = 18439;		
+		m_Protocol = PROTOCOL.RQ_CONFIRM_MESSAGE;		
     }
 
     public override void Sync()

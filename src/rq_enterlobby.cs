@@ -3,7 +3,7 @@
 /// </summary>
 public class rq_enterlobby : XProtocol {
 	public rq_enterlobby() {
-		m_Protocol	= 16441;
+		m_Protocol	= PROTOCOL.RQ_ENTERLOBBY;
 	}
 	public override void Sync()
 	{

@@ -7,7 +7,7 @@ public class rq_evolve_pet : XProtocol
 
     public rq_evolve_pet()
     { 
-		m_Protocol = 23082;		
+		m_Protocol = PROTOCOL.RQ_EVOLVE_PET;		
     }
 
     public override void Sync()

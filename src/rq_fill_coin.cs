@@ -9,7 +9,7 @@ public class rq_fill_coin : XProtocol
 
     public rq_fill_coin()
     {
-		m_Protocol = 23094;		
+		m_Protocol = PROTOCOL.RQ_FILL_COIN;		
     }
 
     public override void Sync()

@@ -9,7 +9,7 @@ public class rq_friends_status : XProtocol
 	public List<long> friends;
 
     public rq_friends_status() { 
-		m_Protocol = 23059;		
+		m_Protocol = PROTOCOL.RQ_FRIENDS_STATUS;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rq_friends_updated_status : XProtocol
 	public uint lasttick;
 
     public rq_friends_updated_status() { 
-		m_Protocol = 23056;		
+		m_Protocol = PROTOCOL.RQ_FRIENDS_UPDATED_STATUS;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rq_game_restart : XProtocol {
 	public int		EventID;
 	
 	public rq_game_restart() {
-		m_Protocol	= 18433;
+		m_Protocol	= PROTOCOL.RQ_GAME_RESTART;
 	}
 	public override void Sync()
 	{

@@ -37,7 +37,7 @@ public class rq_game_result : XProtocol
 	public int revengeid;
 
     public rq_game_result() { 
-		m_Protocol = 23047;		
+		m_Protocol = PROTOCOL.RQ_GAME_RESULT;		
     }
 
     public override void Sync()

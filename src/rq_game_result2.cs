@@ -46,7 +46,7 @@ public class rq_game_result2 : XProtocol
 	public sbyte[] reserved;
 
     public rq_game_result2() { 
-		m_Protocol = 23041;		
+		m_Protocol = PROTOCOL.RQ_GAME_RESULT2;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rq_game_start : XProtocol
 	public uint SelectStageID;
 
     public rq_game_start() { 
-		m_Protocol = 23045;		
+		m_Protocol = PROTOCOL.RQ_GAME_START;		
     }
 
     public override void Sync()

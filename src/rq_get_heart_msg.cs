@@ -5,7 +5,7 @@ public class rq_get_heart_msg : XProtocol {
 	public ulong	lastMsgId;
 	
 	public rq_get_heart_msg() {
-		m_Protocol	= 18205;
+		m_Protocol	= PROTOCOL.RQ_GET_HEART_MSG;
 	}
 	public override void Sync()
 	{

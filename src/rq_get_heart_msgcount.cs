@@ -3,7 +3,7 @@
 /// </summary>
 public class rq_get_heart_msgcount : XProtocol {
 	public rq_get_heart_msgcount() {
-		m_Protocol	= 18203;
+		m_Protocol	= PROTOCOL.RQ_GET_HEART_MSGCOUNT;
 	}
 	public override void Sync()
 	{

@@ -5,7 +5,7 @@ public class rq_get_msg_list : XProtocol {
 	public uint	lastMsgId;
 
 	public rq_get_msg_list() {
-		m_Protocol	= 18435;
+		m_Protocol	= PROTOCOL.RQ_GET_MSG_LIST;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rq_get_msg_text : XProtocol
 	public uint	msgid;
 
     public rq_get_msg_text() { 
-		m_Protocol = 18437;		
+		m_Protocol = PROTOCOL.RQ_GET_MSG_TEXT;		
     }
 
     public override void Sync()

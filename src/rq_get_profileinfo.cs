@@ -6,7 +6,7 @@ public class rq_get_profileinfo : XProtocol {
 	public byte isfriend;
 
 	public rq_get_profileinfo() {
-		m_Protocol	= 16445;
+		m_Protocol	= PROTOCOL.RQ_GET_PROFILEINFO;
 	}
 	public override void Sync()
 	{

@@ -4,7 +4,7 @@
 public class rq_get_relaycost : XProtocol
 {
     public rq_get_relaycost() { 
-		m_Protocol = 23061;		
+		m_Protocol = PROTOCOL.RQ_GET_RELAYCOST;		
     }
 
     public override void Sync()

@@ -3,7 +3,7 @@
 /// </summary>
 public class rq_get_total_msgcount : XProtocol {
 	public rq_get_total_msgcount() {
-		m_Protocol	= 18201;
+		m_Protocol	= PROTOCOL.RQ_GET_TOTAL_MSGCOUNT;
 	}
 	public override void Sync()
 	{

@@ -8,7 +8,7 @@ public class rq_invite_list : XProtocol
 
     public rq_invite_list()
     {
-		m_Protocol = 23090;		
+		m_Protocol = PROTOCOL.RQ_INVITE_LIST;		
     }
 
     public override void Sync()

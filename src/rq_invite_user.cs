@@ -11,7 +11,7 @@ public class rq_invite_user : XProtocol
 
     public rq_invite_user()
     { 
-		m_Protocol = 23092;		
+		m_Protocol = PROTOCOL.RQ_INVITE_USER;		
     }
 
     public override void Sync()

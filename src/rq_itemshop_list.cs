@@ -9,7 +9,7 @@ public class rq_itemshop_list : XProtocol
 
     public rq_itemshop_list()
     {
-		m_Protocol = 23099;		
+		m_Protocol = PROTOCOL.RQ_ITEMSHOP_LIST;		
     }
 
     public override void Sync()

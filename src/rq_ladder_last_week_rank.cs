@@ -4,7 +4,7 @@
 public class rq_ladder_last_week_rank : XProtocol
 {
     public rq_ladder_last_week_rank() { 
-		m_Protocol = 23060;		
+		m_Protocol = PROTOCOL.RQ_LADDER_LAST_WEEK_RANK;		
     }
 
     public override void Sync()

@@ -9,7 +9,7 @@ public class rq_ladder_param_table : XProtocol
 
     public rq_ladder_param_table()
     {
-		m_Protocol = 23118;		
+		m_Protocol = PROTOCOL.RQ_LADDER_PARAM_TABLE;		
     }
 
     public override void Sync()

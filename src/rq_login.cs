@@ -5,7 +5,7 @@ public class rq_login : XProtocol {
 	public ushort[]	key;
 
 	public rq_login() {
-		m_Protocol	= 16436;
+		m_Protocol	= PROTOCOL.RQ_LOGIN;
 	}
 	/// <summary>
 	/// passcode and key must be allocated before Sync; neither carries a length.

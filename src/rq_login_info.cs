@@ -4,7 +4,7 @@ public class rq_login_info : XProtocol {
 	public string	nickname;
 
 	public rq_login_info() {
-		m_Protocol	= 16414;
+		m_Protocol	= PROTOCOL.RQ_LOGIN_INFO;
 	}
 	/// <summary>
 	/// key must be non-null; with no count sent, both sides must share its length.

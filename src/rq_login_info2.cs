@@ -5,7 +5,7 @@ public class rq_login_info2 : XProtocol {
 	public string	hashkey;
 
 	public rq_login_info2() {
-		m_Protocol	= 16413;
+		m_Protocol	= PROTOCOL.RQ_LOGIN_INFO2;
 	}
 	/// <summary>
 	/// key must be allocated by the caller; its length sets how many values are sent.

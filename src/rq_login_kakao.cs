@@ -6,7 +6,7 @@ public class rq_login_kakao : XProtocol {
 	public sbyte	pushenabled;
 
 	public rq_login_kakao() {
-		m_Protocol	= 16440;
+		m_Protocol	= PROTOCOL.RQ_LOGIN_KAKAO;
 	}
 	/// <summary>
 	/// passcode has no length prefix and sits between userkey and access_token.

@@ -11,7 +11,7 @@ public class rq_notify_eventcomplete : XProtocol
 
     public rq_notify_eventcomplete()
     {
-		m_Protocol = 23115;		
+		m_Protocol = PROTOCOL.RQ_NOTIFY_EVENTCOMPLETE;		
     }
 
     public override void Sync()

@@ -4,7 +4,7 @@
 public class rq_open_mileage_gachabox : XProtocol
 {
     public rq_open_mileage_gachabox() { 
-		m_Protocol = 23088;		
+		m_Protocol = PROTOCOL.RQ_OPEN_MILEAGE_GACHABOX;		
     }
 
     public override void Sync()

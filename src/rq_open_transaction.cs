@@ -3,7 +3,7 @@ public class rq_open_transaction : XProtocol {
 	public string	itemcode;
 
 	public rq_open_transaction() {
-		m_Protocol	= -20214;
+		m_Protocol	= PROTOCOL.RQ_OPEN_TRANSACTION;
 	}
 	/// <summary>
 	/// Field order is the wire order; market must precede itemcode.

@@ -5,7 +5,7 @@ public class rq_open_transaction2 : XProtocol {
 	public long		receiverid;
 
 	public rq_open_transaction2() {
-		m_Protocol	= -20211;
+		m_Protocol	= PROTOCOL.RQ_OPEN_TRANSACTION2;
 	}
 	public override void Sync()
 	{

@@ -4,7 +4,7 @@
 public class rq_play_history : XProtocol
 {
     public rq_play_history() { 
-		m_Protocol = 23063;		
+		m_Protocol = PROTOCOL.RQ_PLAY_HISTORY;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rq_ready_login : XProtocol {
 	public byte reqfullinfo;
 
 	public rq_ready_login() {
-		m_Protocol	= 16434;
+		m_Protocol	= PROTOCOL.RQ_READY_LOGIN;
 	}
 	public override void Sync()
 	{

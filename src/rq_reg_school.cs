@@ -7,7 +7,7 @@ public class rq_reg_school : XProtocol
 
     public rq_reg_school()
     {
-		m_Protocol = 23124;		
+		m_Protocol = PROTOCOL.RQ_REG_SCHOOL;		
     }
 
     public override void Sync()

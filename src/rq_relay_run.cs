@@ -7,7 +7,7 @@ public class rq_relay_run : XProtocol
 
     public rq_relay_run()
     {
-		m_Protocol = 23084;		
+		m_Protocol = PROTOCOL.RQ_RELAY_RUN;		
     }
 
     public override void Sync()

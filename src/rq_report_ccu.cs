@@ -5,7 +5,7 @@ public class rq_report_ccu : XProtocol {
 	public uint	ccu;
 
 	public rq_report_ccu() {
-		m_Protocol	= 514;
+		m_Protocol	= PROTOCOL.RQ_REPORT_CCU;
 	}
 	public override void Sync()
 	{

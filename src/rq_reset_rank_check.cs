@@ -3,7 +3,7 @@
 /// </summary>
 public class rq_reset_rank_check : XProtocol {
 	public rq_reset_rank_check() {
-		m_Protocol	= -32765;
+		m_Protocol	= PROTOCOL.RQ_RESET_RANK_CHECK;
 	}
 	public override void Sync()
 	{

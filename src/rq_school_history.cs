@@ -9,7 +9,7 @@ public class rq_school_history : XProtocol
 
     public rq_school_history()
     {
-		m_Protocol = 23128;		
+		m_Protocol = PROTOCOL.RQ_SCHOOL_HISTORY;		
     }
 
     public override void Sync()

@@ -10,7 +10,7 @@ public class rq_school_scores : XProtocol
 
     public rq_school_scores()
     {
-		m_Protocol = 23120;		
+		m_Protocol = PROTOCOL.RQ_SCHOOL_SCORES;		
     }
 
     public override void Sync()

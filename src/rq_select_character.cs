@@ -6,7 +6,7 @@ public class rq_select_character : XProtocol
     public uint id;
 
     public rq_select_character() { 
-		m_Protocol = 23076;		
+		m_Protocol = PROTOCOL.RQ_SELECT_CHARACTER;		
     }
 
     public override void Sync()

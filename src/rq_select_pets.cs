@@ -8,7 +8,7 @@ public class rq_select_pets : XProtocol
    
 
     public rq_select_pets() { 
-		m_Protocol = 23078;		
+		m_Protocol = PROTOCOL.RQ_SELECT_PETS;		
     }
 
     public override void Sync()

@@ -5,7 +5,7 @@ public class rq_send_heart : XProtocol {
 	public long	receiverid;
 
 	public rq_send_heart() {
-		m_Protocol	= 18207;
+		m_Protocol	= PROTOCOL.RQ_SEND_HEART;
 	}
 	public override void Sync()
 	{

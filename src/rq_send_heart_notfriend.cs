@@ -6,7 +6,7 @@ public class rq_send_heart_notfriend : XProtocol {
 	public byte schooltype;
 	
 	public rq_send_heart_notfriend() {
-		m_Protocol	= 18209;
+		m_Protocol	= PROTOCOL.RQ_SEND_HEART_NOTFRIEND;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rq_send_message : XProtocol {
 	public string message;
 	
 	public rq_send_message() {
-		m_Protocol	= 18218;
+		m_Protocol	= PROTOCOL.RQ_SEND_MESSAGE;
 	}
 	public override void Sync()
 	{

@@ -3,7 +3,7 @@
 /// </summary>
 public class rq_sent_heart_list : XProtocol {
 	public rq_sent_heart_list() {
-		m_Protocol	= 18214;
+		m_Protocol	= PROTOCOL.RQ_SENT_HEART_LIST;
 	}
 	public override void Sync()
 	{

@@ -5,7 +5,7 @@ public class rq_server_open : XProtocol {
 	public uint		maxuser;
 
 	public rq_server_open() {
-		m_Protocol	= 513;
+		m_Protocol	= PROTOCOL.RQ_SERVER_OPEN;
 	}
 	/// <summary>
 	/// ip is a 32-bit unsigned value and port 16-bit; widths are fixed by the declared types.

@@ -6,7 +6,7 @@ public class rq_set_profileinfo : XProtocol {
 	public string intromsg;
 
 	public rq_set_profileinfo() {
-		m_Protocol	= 16444;
+		m_Protocol	= PROTOCOL.RQ_SET_PROFILEINFO;
 	}
 	public override void Sync()
 	{

@@ -5,7 +5,7 @@ public class rq_set_profileurl : XProtocol {
 	public string profileurl;
 
 	public rq_set_profileurl() {
-		m_Protocol	= 16442;
+		m_Protocol	= PROTOCOL.RQ_SET_PROFILEURL;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rq_set_userinfo : XProtocol {
 	public string email;
 	
 	public rq_set_userinfo() {
-		m_Protocol	= 16443;
+		m_Protocol	= PROTOCOL.RQ_SET_USERINFO;
 	}
 	public override void Sync()
 	{

@@ -5,7 +5,7 @@ public class rq_shop_event_list : XProtocol
 {
     public rq_shop_event_list()
     {
-		m_Protocol = 23107;		
+		m_Protocol = PROTOCOL.RQ_SHOP_EVENT_LIST;		
     }
 
     public override void Sync()

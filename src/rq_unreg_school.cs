@@ -7,7 +7,7 @@ public class rq_unreg_school : XProtocol
 
     public rq_unreg_school()
     {
-		m_Protocol = 23126;		
+		m_Protocol = PROTOCOL.RQ_UNREG_SCHOOL;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rq_update_coin : XProtocol {
 	public int remainsec;
 
 	public rq_update_coin() {
-		m_Protocol	= 18181;
+		m_Protocol	= PROTOCOL.RQ_UPDATE_COIN;
 	}
 	public override void Sync()
 	{

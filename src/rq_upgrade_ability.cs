@@ -7,7 +7,7 @@ public class rq_upgrade_ability : XProtocol
 
     public rq_upgrade_ability()
     {
-		m_Protocol = 23109;		
+		m_Protocol = PROTOCOL.RQ_UPGRADE_ABILITY;		
     }
 
     public override void Sync()

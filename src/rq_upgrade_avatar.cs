@@ -6,7 +6,7 @@ public class rq_upgrade_avatar : XProtocol
 	public byte index;
 
     public rq_upgrade_avatar() { 
-		m_Protocol = 23080;		
+		m_Protocol = PROTOCOL.RQ_UPGRADE_AVATAR;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rq_upgrade_pet : XProtocol
 	public byte index;
 
     public rq_upgrade_pet() { 
-		m_Protocol = 23071;		
+		m_Protocol = PROTOCOL.RQ_UPGRADE_PET;		
     }
 
     public override void Sync()

@@ -5,7 +5,7 @@ public class rq_use_craftpoint : XProtocol {
 	public int amount;
 
 	public rq_use_craftpoint() {
-		m_Protocol	= 18224;
+		m_Protocol	= PROTOCOL.RQ_USE_CRAFTPOINT;
 	}
 	public override void Sync()
 	{

@@ -5,7 +5,7 @@ public class rq_use_gamemoney : XProtocol {
 	public int	amount;
 
 	public rq_use_gamemoney() {
-		m_Protocol	= 18189;
+		m_Protocol	= PROTOCOL.RQ_USE_GAMEMONEY;
 	}
 	public override void Sync()
 	{

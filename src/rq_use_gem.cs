@@ -5,7 +5,7 @@ public class rq_use_gem : XProtocol {
 	public int amount;
 
 	public rq_use_gem() {
-		m_Protocol	= 18186;
+		m_Protocol	= PROTOCOL.RQ_USE_GEM;
 	}
 	public override void Sync()
 	{

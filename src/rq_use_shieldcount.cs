@@ -5,7 +5,7 @@ public class rq_use_shieldcount : XProtocol {
 	public int	amount;
 
 	public rq_use_shieldcount() {
-		m_Protocol	= 18195;
+		m_Protocol	= PROTOCOL.RQ_USE_SHIELDCOUNT;
 	}
 	public override void Sync()
 	{

@@ -5,7 +5,7 @@ public class rq_use_starcount : XProtocol {
 	public int	amount;
 
 	public rq_use_starcount() {
-		m_Protocol	= 18197;
+		m_Protocol	= PROTOCOL.RQ_USE_STARCOUNT;
 	}
 	public override void Sync()
 	{

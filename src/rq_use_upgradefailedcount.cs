@@ -5,7 +5,7 @@ public class rq_use_upgradefailedcount : XProtocol {
 	public int	amount;
 
 	public rq_use_upgradefailedcount() {
-		m_Protocol	= 18220;
+		m_Protocol	= PROTOCOL.RQ_USE_UPGRADEFAILEDCOUNT;
 	}
 	public override void Sync()
 	{

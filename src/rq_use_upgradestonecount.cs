@@ -5,7 +5,7 @@ public class rq_use_upgradestonecount : XProtocol {
 	public int	amount;
 
 	public rq_use_upgradestonecount() {
-		m_Protocol	= 18193;
+		m_Protocol	= PROTOCOL.RQ_USE_UPGRADESTONECOUNT;
 	}
 	public override void Sync()
 	{

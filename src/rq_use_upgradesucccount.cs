@@ -5,7 +5,7 @@ public class rq_use_upgradesucccount : XProtocol {
 	public int	amount;
 
 	public rq_use_upgradesucccount() {
-		m_Protocol	= 18222;
+		m_Protocol	= PROTOCOL.RQ_USE_UPGRADESUCCCOUNT;
 	}
 	public override void Sync()
 	{

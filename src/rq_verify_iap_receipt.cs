@@ -5,7 +5,7 @@ public class rq_verify_iap_receipt : XProtocol {
 	public long		receiverid;
 
 	public rq_verify_iap_receipt() {
-		m_Protocol	= -20196;
+		m_Protocol	= PROTOCOL.RQ_VERIFY_IAP_RECEIPT;
 	}
 	/// <summary>
 	/// receiverid comes last, after the receipt string, so the layout matches the reply's tail.

@@ -6,7 +6,7 @@ public class rq_welcome : XProtocol {
 	public byte[]	countryCode;
 
 	public rq_welcome() {
-		m_Protocol	= 16395;
+		m_Protocol	= PROTOCOL.RQ_WELCOME;
 	}
 	/// <summary>
 	/// passcode and countryCode must be allocated to the agreed size; they have no length prefix.

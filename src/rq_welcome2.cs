@@ -6,7 +6,7 @@ public class rq_welcome2 : XProtocol {
 	public uint apkxorcrc;
 
 	public rq_welcome2() {
-		m_Protocol	= 16455;
+		m_Protocol	= PROTOCOL.RQ_WELCOME2;
 	}
 	public override void Sync()
 	{

@@ -14,7 +14,7 @@ public class rq_welcome3 : XProtocol {
 	public string	imei;
 
 	public rq_welcome3() {
-		m_Protocol	= 16387;
+		m_Protocol	= PROTOCOL.RQ_WELCOME3;
 	}
 	/// <summary>
 	/// passcode and countryCode must be non-null before Sync; their lengths decide the bytes

@@ -7,7 +7,7 @@ public class rq_welcome_lite : XProtocol {
 	public byte minor;
 
 	public rq_welcome_lite() {
-		m_Protocol	= 16392;
+		m_Protocol	= PROTOCOL.RQ_WELCOME_LITE;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rs_add_avatar : XProtocol
     public CharInfo CharData;
 
     public rs_add_avatar() { 
-		m_Protocol = 23112;		
+		m_Protocol = PROTOCOL.RS_ADD_AVATAR;		
     }
 
     public override void Sync()

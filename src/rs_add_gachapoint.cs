@@ -11,7 +11,7 @@ public class rs_add_gachapoint : XProtocol
 
     public rs_add_gachapoint()
     {
-		m_Protocol = 23097;		
+		m_Protocol = PROTOCOL.RS_ADD_GACHAPOINT;		
     }
 
     public override void Sync()

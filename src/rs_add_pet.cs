@@ -8,7 +8,7 @@ public class rs_add_pet : XProtocol
 
     public rs_add_pet()
     {
-		m_Protocol = 23111;		
+		m_Protocol = PROTOCOL.RS_ADD_PET;		
     }
 
     public override void Sync()

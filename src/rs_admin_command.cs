@@ -5,7 +5,7 @@ public class rs_admin_command : XProtocol {
 	public string	response;
 
 	public rs_admin_command() {
-		m_Protocol	= -14334;
+		m_Protocol	= PROTOCOL.RS_ADMIN_COMMAND;
 	}
 	public override void Sync()
 	{

@@ -7,7 +7,7 @@ public class rs_announce : XProtocol
 	public string msg;
 
     public rs_announce() { 
-		m_Protocol = 19713;		
+		m_Protocol = PROTOCOL.RS_ANNOUNCE;		
     }
 
     public override void Sync()

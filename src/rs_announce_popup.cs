@@ -9,7 +9,7 @@ public class rs_announce_popup : XProtocol
 	public string[]	msg = new string[4];		
 
     public rs_announce_popup() { 
-		m_Protocol = 19716;		
+		m_Protocol = PROTOCOL.RS_ANNOUNCE_POPUP;		
     }
 
     public override void Sync()

@@ -7,7 +7,7 @@ public class rs_authorized : XProtocol {
 	public string	PatchUrl;
 
 	public rs_authorized() {
-		m_Protocol	= 16396;
+		m_Protocol	= PROTOCOL.RS_AUTHORIZED;
 	}
 	/// <summary>
 	/// major and minor sit between homeurl and imageurl on the wire.

@@ -7,7 +7,7 @@ public class rs_authorized_failed : XProtocol {
 	public string	url;
 
 	public rs_authorized_failed() {
-		m_Protocol	= 16397;
+		m_Protocol	= PROTOCOL.RS_AUTHORIZED_FAILED;
 	}
 	public override void Sync()
 	{

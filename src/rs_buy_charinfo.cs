@@ -7,7 +7,7 @@ public class rs_buy_charinfo : XProtocol
     public CharInfo CharData;
 
     public rs_buy_charinfo() { 
-		m_Protocol = 23075;		
+		m_Protocol = PROTOCOL.RS_BUY_CHARINFO;		
     }
 
     public override void Sync()

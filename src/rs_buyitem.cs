@@ -9,7 +9,7 @@ public class rs_buyitem : XProtocol {
 	public int		gamemoney;
 
 	public rs_buyitem() {
-		m_Protocol	= -20193;
+		m_Protocol	= PROTOCOL.RS_BUYITEM;
 	}
 	/// <summary>
 	/// itemcode is written before result, the reverse of most replies here.

@@ -13,7 +13,7 @@ public class rs_cashshop_list : XProtocol
 
     public rs_cashshop_list()
     {
-		m_Protocol = 23104;		
+		m_Protocol = PROTOCOL.RS_CASHSHOP_LIST;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rs_change_heart_accept_setting : XProtocol {
 	public sbyte isacceptcoin;
 
 	public rs_change_heart_accept_setting() {
-		m_Protocol	= 18213;
+		m_Protocol	= PROTOCOL.RS_CHANGE_HEART_ACCEPT_SETTING;
 	}
 	public override void Sync()
 	{

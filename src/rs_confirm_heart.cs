@@ -7,7 +7,7 @@ public class rs_confirm_heart : XProtocol {
 	public ushort	count;
 
 	public rs_confirm_heart() {
-		m_Protocol	= 18211;
+		m_Protocol	= PROTOCOL.RS_CONFIRM_HEART;
 	}
 	public override void Sync()
 	{

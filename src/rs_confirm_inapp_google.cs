@@ -6,7 +6,7 @@ public class rs_confirm_inapp_google : XProtocol {
 	public string	signeddata;
 
 	public rs_confirm_inapp_google() {
-		m_Protocol	= -20189;
+		m_Protocol	= PROTOCOL.RS_CONFIRM_INAPP_GOOGLE;
 	}
 	public override void Sync()
 	{

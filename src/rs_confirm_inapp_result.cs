@@ -8,7 +8,7 @@ public class rs_confirm_inapp_result : XProtocol {
 	public float	price;
 
 	public rs_confirm_inapp_result() {
-		m_Protocol	= -20203;
+		m_Protocol	= PROTOCOL.RS_CONFIRM_INAPP_RESULT;
 	}
 	/// <summary>
 	/// Seven fields in fixed order; price is written as a float through the generic overload.

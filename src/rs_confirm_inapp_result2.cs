@@ -6,7 +6,7 @@ public class rs_confirm_inapp_result2 : XProtocol {
 	public string	nickname;
 
 	public rs_confirm_inapp_result2() {
-		m_Protocol	= -20202;
+		m_Protocol	= PROTOCOL.RS_CONFIRM_INAPP_RESULT2;
 	}
 	public override void Sync()
 	{

@@ -8,7 +8,7 @@ public class rs_confirm_message : XProtocol
 	public uint totalamount;
 
     public rs_confirm_message() { 
-		m_Protocol = 18440;		
+		m_Protocol = PROTOCOL.RS_CONFIRM_MESSAGE;		
     }
 
     public override void Sync()

@@ -8,7 +8,7 @@ public class rs_decline_gift_friends_ex : XProtocol
 	public List<long> declinedFriends;
 	public List<long> exceededFriends;
 	public rs_decline_gift_friends_ex() { 
-		m_Protocol = 23053;		
+		m_Protocol = PROTOCOL.RS_DECLINE_GIFT_FRIENDS_EX;		
     }
 
     public override void Sync()

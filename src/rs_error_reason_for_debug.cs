@@ -4,7 +4,7 @@ public class rs_error_reason_for_debug : XProtocol {
 	public string	reason;
 
 	public rs_error_reason_for_debug() {
-		m_Protocol	= 11265;
+		m_Protocol	= PROTOCOL.RS_ERROR_REASON_FOR_DEBUG;
 	}
 	/// <summary>
 	/// Fields go file, line, reason; line is an unsigned 32-bit value.

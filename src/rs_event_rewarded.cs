@@ -13,7 +13,7 @@ public class rs_event_rewarded : XProtocol
 
     public rs_event_rewarded()
     {
-		m_Protocol = 23116;		
+		m_Protocol = PROTOCOL.RS_EVENT_REWARDED;		
     }
 
     public override void Sync()

@@ -10,7 +10,7 @@ public class rs_evolve_pet : XProtocol
 
     public rs_evolve_pet()
     {
-		m_Protocol = 23083;		
+		m_Protocol = PROTOCOL.RS_EVOLVE_PET;		
     }
 
     public override void Sync()

@@ -12,7 +12,7 @@ public class rs_fill_coin : XProtocol
 
     public rs_fill_coin()
     {
-		m_Protocol = 23095;		
+		m_Protocol = PROTOCOL.RS_FILL_COIN;		
     }
 
     public override void Sync()

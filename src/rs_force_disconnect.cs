@@ -5,7 +5,7 @@ public class rs_force_disconnect : XProtocol {
 	public byte	reason;
 
 	public rs_force_disconnect() {
-		m_Protocol	= 16386;
+		m_Protocol	= PROTOCOL.RS_FORCE_DISCONNECT;
 	}
 	public override void Sync()
 	{

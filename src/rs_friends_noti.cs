@@ -8,7 +8,7 @@ public class rs_friends_noti : XProtocol
 	public string msg;
 
     public rs_friends_noti() { 
-		m_Protocol = 19714;		
+		m_Protocol = PROTOCOL.RS_FRIENDS_NOTI;		
     }
 
     public override void Sync()

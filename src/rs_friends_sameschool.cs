@@ -8,7 +8,7 @@ public class rs_friends_sameschool : XProtocol
 	public List<long> friends;
 
     public rs_friends_sameschool() { 
-		m_Protocol = 23044;		
+		m_Protocol = PROTOCOL.RS_FRIENDS_SAMESCHOOL;		
     }
 
     public override void Sync()

@@ -9,7 +9,7 @@ public class rs_friends_status : XProtocol
 	public List<int> schools;
 
     public rs_friends_status() { 
-		m_Protocol = 23042;		
+		m_Protocol = PROTOCOL.RS_FRIENDS_STATUS;		
     }
 
     public override void Sync()

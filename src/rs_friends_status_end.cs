@@ -6,7 +6,7 @@ public class rs_friends_status_end : XProtocol
 	public uint lasttick;
 
     public rs_friends_status_end() { 
-		m_Protocol = 23054;		
+		m_Protocol = PROTOCOL.RS_FRIENDS_STATUS_END;		
     }
 
     public override void Sync()

@@ -10,7 +10,7 @@ public class rs_friends_updated_status : XProtocol
 	public List<int> schools;
 
     public rs_friends_updated_status() { 
-		m_Protocol = 23057;		
+		m_Protocol = PROTOCOL.RS_FRIENDS_UPDATED_STATUS;		
     }
 
     public override void Sync()

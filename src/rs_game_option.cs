@@ -9,7 +9,7 @@ public class rs_game_option : XProtocol
 	public sbyte reserved2;
 
     public rs_game_option() { 
-		m_Protocol = 20737;		
+		m_Protocol = PROTOCOL.RS_GAME_OPTION;		
     }
 
     public override void Sync()

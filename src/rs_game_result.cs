@@ -12,7 +12,7 @@ public class rs_game_result : XProtocol
 	public sbyte boostvalue;
 
     public rs_game_result() { 
-		m_Protocol = 23048;		
+		m_Protocol = PROTOCOL.RS_GAME_RESULT;		
     }
 
     public override void Sync()

@@ -19,7 +19,7 @@ public class rs_game_start : XProtocol
 	public byte State;
 
     public rs_game_start() { 
-		m_Protocol = 23046;		
+		m_Protocol = PROTOCOL.RS_GAME_START;		
     }
 
     public override void Sync()

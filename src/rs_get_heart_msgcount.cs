@@ -5,7 +5,7 @@ public class rs_get_heart_msgcount : XProtocol {
 	public ushort	count;
 
 	public rs_get_heart_msgcount() {
-		m_Protocol	= 18204;
+		m_Protocol	= PROTOCOL.RS_GET_HEART_MSGCOUNT;
 	}
 	public override void Sync()
 	{

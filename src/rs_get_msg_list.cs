@@ -14,7 +14,7 @@ public class rs_get_msg_list : XProtocol
     /// Identifier 18436 must match the peer's value for this message.
     /// </summary>
     public rs_get_msg_list() { 
-		m_Protocol = 18436;		
+		m_Protocol = PROTOCOL.RS_GET_MSG_LIST;		
     }
 
     public override void Sync()

@@ -7,7 +7,7 @@ public class rs_get_msg_text : XProtocol
 	public string msgtext;
 
     public rs_get_msg_text() { 
-		m_Protocol = 18438;		
+		m_Protocol = PROTOCOL.RS_GET_MSG_TEXT;		
     }
 
     public override void Sync()

@@ -7,7 +7,7 @@ public class rs_get_profileinfo : XProtocol {
 	public string intromsg;
 
 	public rs_get_profileinfo() {
-		m_Protocol	= 16446;
+		m_Protocol	= PROTOCOL.RS_GET_PROFILEINFO;
 	}
 	public override void Sync()
 	{

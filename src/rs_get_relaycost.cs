@@ -9,7 +9,7 @@ public class rs_get_relaycost : XProtocol
     public List<sbyte> chars;
 
     public rs_get_relaycost() { 
-		m_Protocol = 23062;		
+		m_Protocol = PROTOCOL.RS_GET_RELAYCOST;		
     }
 
     public override void Sync()

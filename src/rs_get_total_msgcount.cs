@@ -6,7 +6,7 @@ public class rs_get_total_msgcount : XProtocol {
 	public ushort	msgcount;
 
 	public rs_get_total_msgcount() {
-		m_Protocol	= 18202;
+		m_Protocol	= PROTOCOL.RS_GET_TOTAL_MSGCOUNT;
 	}
 	public override void Sync()
 	{

@@ -7,7 +7,7 @@ public class rs_heart_msg_list : XProtocol {
 	public List<string>		messages;
 
 	public rs_heart_msg_list() {
-		m_Protocol	= 18206;
+		m_Protocol	= PROTOCOL.RS_HEART_MSG_LIST;
 	}
 	/// <summary>
 	/// Three lists sent one after another; entries at the same index describe one message.

@@ -5,7 +5,7 @@ public class rs_inappcode : XProtocol {
 	public string	inappcode;
 
 	public rs_inappcode() {
-		m_Protocol	= -20219;
+		m_Protocol	= PROTOCOL.RS_INAPPCODE;
 	}
 	public override void Sync()
 	{

@@ -8,7 +8,7 @@ public class rs_ingame_start : XProtocol {
 	public uint		LiveDay;
 
 	public rs_ingame_start() {
-		m_Protocol	= 18434;
+		m_Protocol	= PROTOCOL.RS_INGAME_START;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rs_internal_error : XProtocol {
 	public short	param;
 
 	public rs_internal_error() {
-		m_Protocol	= 11266;
+		m_Protocol	= PROTOCOL.RS_INTERNAL_ERROR;
 	}
 	public override void Sync()
 	{

@@ -14,7 +14,7 @@ public class rs_invite_list : XProtocol
 
     public rs_invite_list()
     {
-		m_Protocol = 23091;		
+		m_Protocol = PROTOCOL.RS_INVITE_LIST;		
     }
 
     public override void Sync()

@@ -11,7 +11,7 @@ public class rs_invite_user : XProtocol
 
     public rs_invite_user()
     {
-		m_Protocol = 23093;		
+		m_Protocol = PROTOCOL.RS_INVITE_USER;		
     }
 
     public override void Sync()

@@ -13,7 +13,7 @@ public class rs_itemshop_list : XProtocol
 
     public rs_itemshop_list()
     {
-		m_Protocol = 23100;		
+		m_Protocol = PROTOCOL.RS_ITEMSHOP_LIST;		
     }
 
     public override void Sync()

@@ -8,7 +8,7 @@ public class rs_ladder_last_week_rank : XProtocol
 	public List<userrankscore> scores;
 
     public rs_ladder_last_week_rank() { 
-		m_Protocol = 23049;		
+		m_Protocol = PROTOCOL.RS_LADDER_LAST_WEEK_RANK;		
     }
 
     public override void Sync()

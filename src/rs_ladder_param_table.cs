@@ -10,7 +10,7 @@ public class rs_ladder_param_table : XProtocol
 
     public rs_ladder_param_table()
     {
-		m_Protocol = 23119;		
+		m_Protocol = PROTOCOL.RS_LADDER_PARAM_TABLE;		
     }
 
     public override void Sync()

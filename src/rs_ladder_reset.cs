@@ -4,7 +4,7 @@
 public class rs_ladder_reset : XProtocol
 {
     public rs_ladder_reset() { 
-		m_Protocol = 23055;		
+		m_Protocol = PROTOCOL.RS_LADDER_RESET;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rs_ladder_reset_remain_sec : XProtocol
 	public int remainsec;
 
     public rs_ladder_reset_remain_sec() { 
-		m_Protocol = 23052;		
+		m_Protocol = PROTOCOL.RS_LADDER_RESET_REMAIN_SEC;		
     }
 
     public override void Sync()

@@ -7,7 +7,7 @@ public class rs_latest_appversion : XProtocol {
 	public sbyte	buildno;
 
 	public rs_latest_appversion() {
-		m_Protocol	= 16398;
+		m_Protocol	= PROTOCOL.RS_LATEST_APPVERSION;
 	}
 	public override void Sync()
 	{

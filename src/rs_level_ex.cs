@@ -9,7 +9,7 @@ public class rs_level_ex : XProtocol {
 	public int highestScore;
 
 	public rs_level_ex() {
-		m_Protocol	= 16454;
+		m_Protocol	= PROTOCOL.RS_LEVEL_EX;
 	}
 	public override void Sync()
 	{

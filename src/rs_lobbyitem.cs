@@ -8,7 +8,7 @@ public class rs_lobbyitem : XProtocol
 
     public rs_lobbyitem()
     {
-		m_Protocol = 23086;		
+		m_Protocol = PROTOCOL.RS_LOBBYITEM;		
     }
 
     public override void Sync()

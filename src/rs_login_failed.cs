@@ -5,7 +5,7 @@ public class rs_login_failed : XProtocol {
 	public sbyte	reason;
 
 	public rs_login_failed() {
-		m_Protocol	= 16438;
+		m_Protocol	= PROTOCOL.RS_LOGIN_FAILED;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rs_login_forward : XProtocol {
 	public ushort	port;
 
 	public rs_login_forward() {
-		m_Protocol	= 16417;
+		m_Protocol	= PROTOCOL.RS_LOGIN_FORWARD;
 	}
 	public override void Sync()
 	{

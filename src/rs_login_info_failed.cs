@@ -5,7 +5,7 @@ public class rs_login_info_failed : XProtocol {
 	public sbyte	result;
 
 	public rs_login_info_failed() {
-		m_Protocol	= 16416;
+		m_Protocol	= PROTOCOL.RS_LOGIN_INFO_FAILED;
 	}
 	public override void Sync()
 	{

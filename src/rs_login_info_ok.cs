@@ -6,7 +6,7 @@ public class rs_login_info_ok : XProtocol {
 	public sbyte[]	passcode = new sbyte[32];
 
 	public rs_login_info_ok() {
-		m_Protocol	= 16415;
+		m_Protocol	= PROTOCOL.RS_LOGIN_INFO_OK;
 	}
 	public override void Sync()
 	{

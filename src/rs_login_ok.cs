@@ -26,7 +26,7 @@ public class rs_login_ok : XProtocol {
 	public byte[]			abilityLevel = new byte[3];
 
 	public rs_login_ok() {
-		m_Protocol	= 16433;
+		m_Protocol	= PROTOCOL.RS_LOGIN_OK;
 	}
 	public override void Sync()
 	{

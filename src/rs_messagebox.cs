@@ -13,7 +13,7 @@ public class rs_messagebox : XProtocol
 
 	public rs_messagebox()
 	{
-		m_Protocol = 23240;
+		m_Protocol = PROTOCOL.RS_MESSAGEBOX;
 	}
 
 	public override void Sync()
@@ -35,7 +35,7 @@ public class rs_messagetoast : XProtocol
 
 	public rs_messagetoast()
 	{
-		m_Protocol = 23241;
+		m_Protocol = PROTOCOL.RS_MESSAGETOAST;
 	}
 
 	public override void Sync()

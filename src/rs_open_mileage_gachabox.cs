@@ -12,7 +12,7 @@ public class rs_open_mileage_gachabox : XProtocol
 
     public rs_open_mileage_gachabox()
     {
-		m_Protocol = 23089;		
+		m_Protocol = PROTOCOL.RS_OPEN_MILEAGE_GACHABOX;		
     }
 
     public override void Sync()

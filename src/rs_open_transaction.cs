@@ -8,7 +8,7 @@ public class rs_open_transaction : XProtocol {
 	public string	marketpid;
 
 	public rs_open_transaction() {
-		m_Protocol	= -20213;
+		m_Protocol	= PROTOCOL.RS_OPEN_TRANSACTION;
 	}
 	/// <summary>
 	/// Reordering or retyping any field desynchronises every following read on the peer.

@@ -5,7 +5,7 @@ public class rs_open_transaction2 : XProtocol {
 	public long		receiverid;
 
 	public rs_open_transaction2() {
-		m_Protocol	= -20210;
+		m_Protocol	= PROTOCOL.RS_OPEN_TRANSACTION2;
 	}
 	public override void Sync()
 	{

@@ -11,7 +11,7 @@ public class rs_package_refresh : XProtocol
     
 
     public rs_package_refresh() { 
-		m_Protocol = 23077;		
+		m_Protocol = PROTOCOL.RS_PACKAGE_REFRESH;		
     }
 
     public override void Sync()

@@ -7,7 +7,7 @@ public class rs_petcoupon : XProtocol
 	public ushort count2;
 
     public rs_petcoupon() { 
-		m_Protocol = 23113;		
+		m_Protocol = PROTOCOL.RS_PETCOUPON;		
     }
 
     public override void Sync()

@@ -21,7 +21,7 @@ public class rs_play_history : XProtocol
 
     public rs_play_history()
     { 
-		m_Protocol = 23064;		
+		m_Protocol = PROTOCOL.RS_PLAY_HISTORY;		
     }
 
     public override void Sync()

@@ -6,7 +6,7 @@ public class rs_ready_login : XProtocol {
 	public ushort[]		key = new ushort[2];
 
 	public rs_ready_login() {
-		m_Protocol	= 16435;
+		m_Protocol	= PROTOCOL.RS_READY_LOGIN;
 	}
 	public override void Sync()
 	{

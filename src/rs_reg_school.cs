@@ -8,7 +8,7 @@ public class rs_reg_school : XProtocol
 
     public rs_reg_school()
     {
-		m_Protocol = 23125;		
+		m_Protocol = PROTOCOL.RS_REG_SCHOOL;		
     }
 
     public override void Sync()

@@ -15,7 +15,7 @@ public class rq_register_push : XProtocol
 	public rq_register_push()
 	{
 		// Register and unregister sit at codes 23297 to 23300; 23301 is not used here.
-		m_Protocol = 23297;
+		m_Protocol = PROTOCOL.RQ_REGISTER_PUSH;
 	}
 
 	public override void Sync()
@@ -33,7 +33,7 @@ public class rs_register_push : XProtocol
 
 	public rs_register_push()
 	{
-		m_Protocol = 23298;
+		m_Protocol = PROTOCOL.RS_REGISTER_PUSH;
 	}
 
 	public override void Sync()
@@ -48,7 +48,7 @@ public class rq_unregister_push : XProtocol
 {
 	public rq_unregister_push()
 	{
-		m_Protocol = 23299;
+		m_Protocol = PROTOCOL.RQ_UNREGISTER_PUSH;
 	}
 
 	public override void Sync()
@@ -64,7 +64,7 @@ public class rs_unregister_push : XProtocol
 
 	public rs_unregister_push()
 	{
-		m_Protocol = 23300;
+		m_Protocol = PROTOCOL.RS_UNREGISTER_PUSH;
 	}
 
 	public override void Sync()
@@ -89,7 +89,7 @@ public class rq_send_push : XProtocol
 
 	public rq_send_push()
 	{
-		m_Protocol = 23302;
+		m_Protocol = PROTOCOL.RQ_SEND_PUSH;
 	}
 
 	public override void Sync()
@@ -112,7 +112,7 @@ public class rq_register_push_group : XProtocol
 
 	public rq_register_push_group()
 	{
-		m_Protocol = 23303;
+		m_Protocol = PROTOCOL.RQ_REGISTER_PUSH_GROUP;
 	}
 
 	public override void Sync()
@@ -131,7 +131,7 @@ public class rq_unregister_push_group : XProtocol
 
 	public rq_unregister_push_group()
 	{
-		m_Protocol = 23304;
+		m_Protocol = PROTOCOL.RQ_UNREGISTER_PUSH_GROUP;
 	}
 
 	public override void Sync()

@@ -5,7 +5,7 @@ public class rs_regular_inspection : XProtocol {
 	public string	line3;
 
 	public rs_regular_inspection() {
-		m_Protocol	= 16385;
+		m_Protocol	= PROTOCOL.RS_REGULAR_INSPECTION;
 	}
 	/// <summary>
 	/// Four strings in fixed order: a tag and three text lines.

@@ -8,7 +8,7 @@ public class rs_relay_run : XProtocol
 
     public rs_relay_run()
     {
-		m_Protocol = 23085;		
+		m_Protocol = PROTOCOL.RS_RELAY_RUN;		
     }
 
     public override void Sync()

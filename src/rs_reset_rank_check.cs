@@ -5,7 +5,7 @@ public class rs_reset_rank_check : XProtocol {
 	public sbyte result;
 
 	public rs_reset_rank_check() {
-		m_Protocol	= -32764;
+		m_Protocol	= PROTOCOL.RS_RESET_RANK_CHECK;
 	}
 	public override void Sync()
 	{

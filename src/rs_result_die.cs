@@ -7,7 +7,7 @@ public class rs_result_die : XProtocol {
 	public int		EventID;
 
 	public rs_result_die() {
-		m_Protocol	= 18219;
+		m_Protocol	= PROTOCOL.RS_RESULT_DIE;
 	}
 	public override void Sync()
 	{

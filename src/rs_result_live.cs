@@ -7,7 +7,7 @@ public class rs_result_live : XProtocol {
 	public int		NextGroupID;
 
 	public rs_result_live() {
-		m_Protocol	= 18221;
+		m_Protocol	= PROTOCOL.RS_RESULT_LIVE;
 	}
 	public override void Sync()
 	{

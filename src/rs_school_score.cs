@@ -10,7 +10,7 @@ public class rs_school_score : XProtocol
 
     public rs_school_score()
     {
-		m_Protocol = 23122;		
+		m_Protocol = PROTOCOL.RS_SCHOOL_SCORE;		
     }
 
     public override void Sync()

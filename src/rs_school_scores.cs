@@ -20,7 +20,7 @@ public class rs_school_scores : XProtocol
 
 
     public rs_school_scores() { 
-		m_Protocol = 23121;		
+		m_Protocol = PROTOCOL.RS_SCHOOL_SCORES;		
     }
 
     public override void Sync()

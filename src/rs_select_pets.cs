@@ -9,7 +9,7 @@ public class rs_select_pets : XProtocol
    
 
     public rs_select_pets() { 
-		m_Protocol = 23079;		
+		m_Protocol = PROTOCOL.RS_SELECT_PETS;		
     }
 
     public override void Sync()

@@ -9,7 +9,7 @@ public class rs_send_gift_list : XProtocol
 	public List<int> remainSec;
 
     public rs_send_gift_list() { 
-		m_Protocol = 23043;		
+		m_Protocol = PROTOCOL.RS_SEND_GIFT_LIST;		
     }
 
     public override void Sync()

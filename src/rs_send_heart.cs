@@ -6,7 +6,7 @@ public class rs_send_heart : XProtocol {
 	public long		receiverid;
 
 	public rs_send_heart() {
-		m_Protocol	= 18208;
+		m_Protocol	= PROTOCOL.RS_SEND_HEART;
 	}
 	public override void Sync()
 	{

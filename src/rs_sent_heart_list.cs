@@ -8,7 +8,7 @@ public class rs_sent_heart_list : XProtocol {
 	public List<int> remainsec;
 
 	public rs_sent_heart_list() {
-		m_Protocol	= 18216;
+		m_Protocol	= PROTOCOL.RS_SENT_HEART_LIST;
 	}
 	public override void Sync()
 	{

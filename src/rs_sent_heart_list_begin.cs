@@ -4,7 +4,7 @@
 public class rs_sent_heart_list_begin : XProtocol {
 	
 	public rs_sent_heart_list_begin() {
-		m_Protocol	= 18215;
+		m_Protocol	= PROTOCOL.RS_SENT_HEART_LIST_BEGIN;
 	}
 	public override void Sync()
 	{

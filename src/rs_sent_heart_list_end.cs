@@ -4,7 +4,7 @@
 public class rs_sent_heart_list_end : XProtocol {
 	
 	public rs_sent_heart_list_end() {
-		m_Protocol	= 18217;
+		m_Protocol	= PROTOCOL.RS_SENT_HEART_LIST_END;
 	}
 	public override void Sync()
 	{

@@ -10,7 +10,7 @@ public class rs_shop_event_list : XProtocol
 
     public rs_shop_event_list()
     {
-		m_Protocol = 23108;		
+		m_Protocol = PROTOCOL.RS_SHOP_EVENT_LIST;		
     }
 
     public override void Sync()

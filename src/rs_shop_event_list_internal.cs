@@ -13,7 +13,7 @@ public class rs_shop_event_list_internal : XProtocol
 
     public rs_shop_event_list_internal()
     {
-		m_Protocol = 23117;		
+		m_Protocol = PROTOCOL.RS_SHOP_EVENT_LIST_INTERNAL;		
     }
 
     public override void Sync()

@@ -5,7 +5,7 @@ public class rs_update_coin : XProtocol {
 	public int coin;
 
 	public rs_update_coin() {
-		m_Protocol	= 18182;
+		m_Protocol	= PROTOCOL.RS_UPDATE_COIN;
 	}
 	public override void Sync()
 	{

@@ -7,7 +7,7 @@ public class rs_update_gamefactor : XProtocol {
 	public int		Lucky;
 
 	public rs_update_gamefactor() {
-		m_Protocol	= 18198;
+		m_Protocol	= PROTOCOL.RS_UPDATE_GAMEFACTOR;
 	}
 	/// <summary>
 	/// ok then five ints; the order of HP, Stress and Lucky is part of the layout.

@@ -6,7 +6,7 @@ public class rs_update_gem : XProtocol {
 	public int		gem;
 
 	public rs_update_gem() {
-		m_Protocol	= 18187;
+		m_Protocol	= PROTOCOL.RS_UPDATE_GEM;
 	}
 	public override void Sync()
 	{

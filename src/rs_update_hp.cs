@@ -6,7 +6,7 @@ public class rs_update_hp : XProtocol {
 	public int		HP;
 
 	public rs_update_hp() {
-		m_Protocol	= 18223;
+		m_Protocol	= PROTOCOL.RS_UPDATE_HP;
 	}
 	public override void Sync()
 	{

@@ -6,7 +6,7 @@ public class rs_update_lucky : XProtocol {
 	public int		lucky;
 
 	public rs_update_lucky() {
-		m_Protocol	= 18196;
+		m_Protocol	= PROTOCOL.RS_UPDATE_LUCKY;
 	}
 	public override void Sync()
 	{

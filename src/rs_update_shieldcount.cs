@@ -7,7 +7,7 @@ public class rs_update_shieldcount : XProtocol {
 	public long		rechargeTime;
 
 	public rs_update_shieldcount() {
-		m_Protocol	= 18194;
+		m_Protocol	= PROTOCOL.RS_UPDATE_SHIELDCOUNT;
 	}
 	public override void Sync()
 	{

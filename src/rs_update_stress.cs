@@ -6,7 +6,7 @@ public class rs_update_stress : XProtocol {
 	public int		stress;
 
 	public rs_update_stress() {
-		m_Protocol	= 18192;
+		m_Protocol	= PROTOCOL.RS_UPDATE_STRESS;
 	}
 	public override void Sync()
 	{

@@ -9,7 +9,7 @@ public class rs_upgrade_ability : XProtocol
 
     public rs_upgrade_ability()
     {
-		m_Protocol = 23110;		
+		m_Protocol = PROTOCOL.RS_UPGRADE_ABILITY;		
     }
 
     public override void Sync()

@@ -8,7 +8,7 @@ public class rs_upgrade_avatar : XProtocol
 	public byte newlevel;
 
     public rs_upgrade_avatar() { 
-		m_Protocol = 23081;		
+		m_Protocol = PROTOCOL.RS_UPGRADE_AVATAR;		
     }
 
     public override void Sync()

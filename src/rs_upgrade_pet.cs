@@ -8,7 +8,7 @@ public class rs_upgrade_pet : XProtocol
 	public byte newlevel;
 
     public rs_upgrade_pet() { 
-		m_Protocol = 23072;		
+		m_Protocol = PROTOCOL.RS_UPGRADE_PET;		
     }
 
     public override void Sync()

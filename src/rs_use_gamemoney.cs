@@ -6,7 +6,7 @@ public class rs_use_gamemoney : XProtocol {
 	public int		gamemoney;
 
 	public rs_use_gamemoney() {
-		m_Protocol	= 18190;
+		m_Protocol	= PROTOCOL.RS_USE_GAMEMONEY;
 	}
 	public override void Sync()
 	{

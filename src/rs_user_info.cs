@@ -23,7 +23,7 @@ public class rs_user_info : XProtocol
 
     public rs_user_info()
     { 
-		m_Protocol = 23073;		
+		m_Protocol = PROTOCOL.RS_USER_INFO;		
     }
 
     public override void Sync()

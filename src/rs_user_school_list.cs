@@ -12,7 +12,7 @@ public class rs_user_school_list : XProtocol
 
     public rs_user_school_list()
     {
-		m_Protocol = 23127;		
+		m_Protocol = PROTOCOL.RS_USER_SCHOOL_LIST;		
     }
 
     public override void Sync()

@@ -8,7 +8,7 @@ public class rs_verify_iap_receipt : XProtocol {
 	public long		receiverid;
 
 	public rs_verify_iap_receipt() {
-		m_Protocol	= -20195;
+		m_Protocol	= PROTOCOL.RS_VERIFY_IAP_RECEIPT;
 	}
 	/// <summary>
 	/// result is a full int here, not a byte like the other purchase replies.

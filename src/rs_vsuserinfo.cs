@@ -7,7 +7,7 @@ public class rq_get_nickname : XProtocol
 
 	public rq_get_nickname()
 	{
-		m_Protocol = 23326;
+		m_Protocol = PROTOCOL.RQ_GET_NICKNAME;
 	}
 
 	public override void Sync()
@@ -29,7 +29,7 @@ public class rs_get_nickname : XProtocol
 
 	public rs_get_nickname()
 	{
-		m_Protocol = 23327;
+		m_Protocol = PROTOCOL.RS_GET_NICKNAME;
 	}
 
 	public override void Sync()
@@ -47,7 +47,7 @@ public class rq_get_profileurls : XProtocol
 
 	public rq_get_profileurls()
 	{
-		m_Protocol = 23328;
+		m_Protocol = PROTOCOL.RQ_GET_PROFILEURLS;
 	}
 
 	public override void Sync()
@@ -69,7 +69,7 @@ public class rs_get_profileurls : XProtocol
 
 	public rs_get_profileurls()
 	{
-		m_Protocol = 23329;
+		m_Protocol = PROTOCOL.RS_GET_PROFILEURLS;
 	}
 
 	public override void Sync()
@@ -90,7 +90,7 @@ public class rq_select_side_confirm : XProtocol
 
 	public rq_select_side_confirm()
 	{
-		m_Protocol = 23330;
+		m_Protocol = PROTOCOL.RQ_SELECT_SIDE_CONFIRM;
 	}
 
 	public override void Sync()
@@ -110,7 +110,7 @@ public class rq_select_side : XProtocol
 
 	public rq_select_side()
 	{
-		m_Protocol = 23331;
+		m_Protocol = PROTOCOL.RQ_SELECT_SIDE;
 	}
 
 	public override void Sync()
@@ -131,7 +131,7 @@ public class rs_select_side : XProtocol
 
 	public rs_select_side()
 	{
-		m_Protocol = 23332;
+		m_Protocol = PROTOCOL.RS_SELECT_SIDE;
 	}
 
 	public override void Sync()
@@ -157,7 +157,7 @@ public class rs_side_score : XProtocol
 
 	public rs_side_score()
 	{
-		m_Protocol = 23333;
+		m_Protocol = PROTOCOL.RS_SIDE_SCORE;
 	}
 
 	public override void Sync()
@@ -176,7 +176,7 @@ public class rq_confirm_centurybattle : XProtocol
 {
 	public rq_confirm_centurybattle()
 	{
-		m_Protocol = 23334;
+		m_Protocol = PROTOCOL.RQ_CONFIRM_CENTURYBATTLE;
 	}
 
 	public override void Sync()
@@ -192,7 +192,7 @@ public class rq_change_openinfotopublic : XProtocol
 
 	public rq_change_openinfotopublic()
 	{
-		m_Protocol = 23335;
+		m_Protocol = PROTOCOL.RQ_CHANGE_OPENINFOTOPUBLIC;
 	}
 
 	public override void Sync()

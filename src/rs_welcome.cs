@@ -6,7 +6,7 @@ public class rs_welcome : XProtocol {
 	public ushort[]	key = new ushort[2];
 
 	public rs_welcome() {
-		m_Protocol	= 16394;
+		m_Protocol	= PROTOCOL.RS_WELCOME;
 	}
 	public override void Sync()
 	{

@@ -3,7 +3,7 @@
 /// </summary>
 public class viking_server_1_0 : XProtocol {
 	public viking_server_1_0() {
-		m_Protocol	= 256;
+		m_Protocol	= PROTOCOL.VIKING_SERVER_1_0;
 	}
 	public override void Sync()
 	{
