@@ -157,7 +157,7 @@ public sealed class AsyncTCPSocket : CSocket
 					int iPacketSize = m_Buffer[m_FinalOffset] | m_Buffer[m_FinalOffset + 1] << 8;
 
 					// Every packet carries a size and a protocol header and must fit into the receive buffer.
-					if(iPacketSize < 4 || iPacketSize > m_Buffer.Length)
+					if(iPacketSize < MDPacket.HeaderSize || iPacketSize > m_Buffer.Length)
 					{
 						m_ReceivedSize = 0;
 						m_FinalOffset = 0;

@@ -50,7 +50,7 @@ public class XProtocol
 			int nSize = m_Packet.Size;
 			
 			Int16 nSum = 0;
-			int i = 4;
+			int i = MDPacket.HeaderSize;
 			int nTargetIndex = m_Protocol;
 			
 			for(; i < nSize - 1; ++i)
@@ -81,7 +81,7 @@ public class XProtocol
 			int nSize = m_Packet.Size;
 			
 			Int16 nSum = 0;
-			int i = 4;
+			int i = MDPacket.HeaderSize;
 			int nTargetIndex = m_Protocol;
 			
 			for(; i < nSize; ++i)
