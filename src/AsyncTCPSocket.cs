@@ -121,7 +121,7 @@ public sealed class AsyncTCPSocket : CSocket
 
 		try
 		{
-			int bytesSent = AsyncSocket.EndSend(AsyncResult);
+			AsyncSocket.EndSend(AsyncResult);
 		}
 		catch (SocketException e)
 		{

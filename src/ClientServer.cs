@@ -34,8 +34,7 @@ public class ClientServer : Singleton<ClientServer> {
 			return null;	
 		}
 		
-		string[] _temp = Body.Split( '&' );
-		return _temp;
+		return Body.Split( '&' );
 	}
 	
 	/// <summary>

@@ -503,7 +503,6 @@ public class XProtocol
 			SyncFunction(SizeArray);
 		
 			nSize = BitConverter.ToInt16(SizeArray, 0);
-			int nCount = nSize / sizeof(ulong);
 			
 			for (int i=0; i<nSize; ++i)
 			{
