@@ -150,9 +150,9 @@ public sealed class AsyncTCPSocket : CSocket
 
 			if(m_ReceivedSize > 2)
 			{
-				bool bFlag = true;
+				bool bContinue = true;
 
-				while(bFlag == true && (m_ReceivedSize - m_FinalOffset) >= 2)
+				while(bContinue == true && (m_ReceivedSize - m_FinalOffset) >= 2)
 				{
 					int iPacketSize = m_Buffer[m_FinalOffset] | m_Buffer[m_FinalOffset + 1] << 8;
 
@@ -174,7 +174,7 @@ public sealed class AsyncTCPSocket : CSocket
 
 						if(m_FinalOffset == m_ReceivedSize)
 						{
-							bFlag = false;
+							bContinue = false;
 							m_ReceivedSize = 0;
 							m_FinalOffset = 0;
 							Array.Clear(m_Buffer, m_FinalOffset, iPacketSize);
@@ -186,7 +186,7 @@ public sealed class AsyncTCPSocket : CSocket
 					}
 					else
 					{
-						bFlag = false;
+						bContinue = false;
 					}
 				}
 

@@ -288,13 +288,13 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
 
             for (int i = 0; i < UserHaveItemCount; i++)
             {
-                JsonData ItemData = PlayerItemArray[i];
+                JsonData ItemEntry = PlayerItemArray[i];
 
-                global::ItemData SaveData;
+                ItemData SaveData;
 
                 // Each DATA element is one item index, not an object; it is parsed as an int and
                 // cast to uint.
-                SaveData.ItemIndex = (uint)Convert.ToInt32(ItemData.ToString());
+                SaveData.ItemIndex = (uint)Convert.ToInt32(ItemEntry.ToString());
 
                 ClientItemData ItemDataResult = new ClientItemData(SaveData);
 
@@ -335,14 +335,14 @@ public class ClientWebNetWork : Singleton<ClientWebNetWork>
                 return;
             }
 
-            JsonData PlayerItemArray = jsonObject["DATA"];
-            int UserHaveItemCount = PlayerItemArray.Count;
+            JsonData DeadListArray = jsonObject["DATA"];
+            int DeadListCount = DeadListArray.Count;
 
-            for (int i = 0; i < UserHaveItemCount; i++)
+            for (int i = 0; i < DeadListCount; i++)
             {
-                JsonData ItemData = PlayerItemArray[i];
+                JsonData DeadEntry = DeadListArray[i];
 
-                int ID = Convert.ToInt32(ItemData.ToString());
+                int ID = Convert.ToInt32(DeadEntry.ToString());
 
                 Singleton<GameManager>.Instance.PlayerData.UserDeadList.Add(ID);
             }

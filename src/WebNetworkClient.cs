@@ -72,26 +72,26 @@ public class WebNetworkClient : Singleton<WebNetworkClient> {
         Hashtable Table = new Hashtable();
         Table["Cookie"] = Singleton<GameManager>.Instance.Cookie;
         
-        // This local hides the Postwww field, so the timeout in Update never sees GET requests.
-        WWW Postwww = new WWW(Singleton<GameManager>.Instance.ServerURL + proc);
+        // A local, not the Postwww field, so the timeout in Update never sees GET requests.
+        WWW Getwww = new WWW(Singleton<GameManager>.Instance.ServerURL + proc);
 
-        yield return Postwww;
+        yield return Getwww;
 
-        if (Postwww == null) yield return null;
+        if (Getwww == null) yield return null;
 
-        if ( Postwww != null ) {
-			if ( Postwww.isDone && Postwww.error == null )
+        if ( Getwww != null ) {
+			if ( Getwww.isDone && Getwww.error == null )
             {
 				// The cookie is kept only from the first reply that sets one; later Set-Cookie
 				// headers are ignored.
-				if( Singleton<GameManager>.Instance.Cookie == null && Postwww.responseHeaders.ContainsKey( "SET-COOKIE" ) )
-					Singleton<GameManager>.Instance.Cookie = Postwww.responseHeaders["SET-COOKIE"];
+				if( Singleton<GameManager>.Instance.Cookie == null && Getwww.responseHeaders.ContainsKey( "SET-COOKIE" ) )
+					Singleton<GameManager>.Instance.Cookie = Getwww.responseHeaders["SET-COOKIE"];
 				
 				if( CallBack != null )
-					CallBack( Postwww.text );
+					CallBack( Getwww.text );
 			}
 			else {
-				Debug.Log( "[POST_ERR] = [PROTOCAL] :" + proc + " [ERROR] :" + Postwww.error );
+				Debug.Log( "[POST_ERR] = [PROTOCAL] :" + proc + " [ERROR] :" + Getwww.error );
 				if( CallBack != null )
 					CallBack( string.Empty );
 			}
