@@ -121,7 +121,7 @@ public sealed class AsyncTCPSocket : CSocket
 
 		try
 		{
-			int bytesSent = AsyncSocket.EndSend(AsyncResult);
+			AsyncSocket.EndSend(AsyncResult);
 		}
 		catch (SocketException e)
 		{
@@ -150,14 +150,14 @@ public sealed class AsyncTCPSocket : CSocket
 
 			if(m_ReceivedSize > 2)
 			{
-				bool bFlag = true;
+				bool bContinue = true;
 
-				while(bFlag == true && (m_ReceivedSize - m_FinalOffset) >= 2)
+				while(bContinue == true && (m_ReceivedSize - m_FinalOffset) >= 2)
 				{
 					int iPacketSize = m_Buffer[m_FinalOffset] | m_Buffer[m_FinalOffset + 1] << 8;
 
 					// Every packet carries a size and a protocol header and must fit into the receive buffer.
-					if(iPacketSize < 4 || iPacketSize > m_Buffer.Length)
+					if(iPacketSize < MDPacket.HeaderSize || iPacketSize > m_Buffer.Length)
 					{
 						m_ReceivedSize = 0;
 						m_FinalOffset = 0;
@@ -174,7 +174,7 @@ public sealed class AsyncTCPSocket : CSocket
 
 						if(m_FinalOffset == m_ReceivedSize)
 						{
-							bFlag = false;
+							bContinue = false;
 							m_ReceivedSize = 0;
 							m_FinalOffset = 0;
 							Array.Clear(m_Buffer, m_FinalOffset, iPacketSize);
@@ -186,7 +186,7 @@ public sealed class AsyncTCPSocket : CSocket
 					}
 					else
 					{
-						bFlag = false;
+						bContinue = false;
 					}
 				}
 
