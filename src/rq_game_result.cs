@@ -57,8 +57,6 @@ public class rq_game_result : XProtocol
 		Sync(ref playtime);
 		Sync(ref giveup);
 		Sync(ref relaycharid);
-		// Sent after relaycharid and before distance, unlike the order in which the fields are
-		// declared.
 		Sync(ref itemusemask);
 		Sync(ref distance);
 		Sync(ref maxcombo);
