@@ -121,11 +121,11 @@ public class Dir_Data : MonoBehaviour
         CloneResultDirString.Clear();
         CloneStartDirString.Clear();
 
-        foreach (DirStringData DLL in StartDirString)
-            CloneStartDirString.Add(DLL);
+        foreach (DirStringData StringData in StartDirString)
+            CloneStartDirString.Add(StringData);
 
-        foreach (DirStringData DLL in ResultDirString)
-            CloneResultDirString.Add(DLL);
+        foreach (DirStringData StringData in ResultDirString)
+            CloneResultDirString.Add(StringData);
 
         bStart = false;
 
@@ -171,8 +171,8 @@ public class Dir_Data : MonoBehaviour
             StartDirString.Add(DirSTR);
         }
 
-        foreach (DirStringData DLL in StartDirString)
-            CloneStartDirString.Add(DLL);
+        foreach (DirStringData StringData in StartDirString)
+            CloneStartDirString.Add(StringData);
 
         bStart = false;
 
@@ -214,8 +214,8 @@ public class Dir_Data : MonoBehaviour
             ResultDirString.Add(DirSTR);
         }
 
-        foreach (DirStringData DLL in ResultDirString)
-            CloneResultDirString.Add(DLL);
+        foreach (DirStringData StringData in ResultDirString)
+            CloneResultDirString.Add(StringData);
 
     }
 
@@ -376,9 +376,7 @@ public class Dir_Data : MonoBehaviour
         if (CloneStartDirString.Count == 0)
             return null;
 
-        DirStringData DLL = CloneStartDirString[0];
-
-        return DLL;
+        return CloneStartDirString[0];
     }
 
     public DirStringData GetCurResultDirString()
@@ -386,9 +384,7 @@ public class Dir_Data : MonoBehaviour
         if (CloneResultDirString.Count == 0)
             return null;
 
-        DirStringData DLL = CloneResultDirString[0];
-
-        return DLL;
+        return CloneResultDirString[0];
     }
 
     // Update is called once per frame

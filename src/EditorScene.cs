@@ -146,12 +146,12 @@ public class EditorScene : MonoBehaviour
         Object TempObject = Resources.Load("PrefabData/[CHAR_DATA]/[CHAR_RANK_" + Rank + "]") as GameObject;
         if (null != TempObject)
         {
-            GameObject CalObject = Instantiate(TempObject) as GameObject;
-            CalObject.transform.localScale = Vector3.one;
-            CalObject.transform.localPosition = Vector3.zero;
+            GameObject CloneObj = Instantiate(TempObject) as GameObject;
+            CloneObj.transform.localScale = Vector3.one;
+            CloneObj.transform.localPosition = Vector3.zero;
 
-            GameViewGroups.AddPlayerGroup(CalObject);
-            PlayerData = CalObject.GetComponent<SequenceList>();
+            GameViewGroups.AddPlayerGroup(CloneObj);
+            PlayerData = CloneObj.GetComponent<SequenceList>();
 
             if (null == PlayerData)
                 Debug.Log("Player No AniList !!");
@@ -188,14 +188,14 @@ public class EditorScene : MonoBehaviour
         Object TempObject = Resources.Load("PrefabData/[CHAR_DATA]/[NPC_" + npcid + "]") as GameObject;
         if (null != TempObject)
         {
-            GameObject CalObject = Instantiate(TempObject) as GameObject;
-            CalObject.transform.localScale = Vector3.one;
-            CalObject.transform.localPosition = Vector3.zero;
+            GameObject CloneObj = Instantiate(TempObject) as GameObject;
+            CloneObj.transform.localScale = Vector3.one;
+            CloneObj.transform.localPosition = Vector3.zero;
             // Rotated 180 degrees on Y so the NPC faces the other way from the player.
-            CalObject.transform.localEulerAngles = new Vector3(0, 180, 0);
+            CloneObj.transform.localEulerAngles = new Vector3(0, 180, 0);
 
-            GameViewGroups.AddNpcGroup(CalObject);
-            NpcData = CalObject.GetComponent<SequenceList>();
+            GameViewGroups.AddNpcGroup(CloneObj);
+            NpcData = CloneObj.GetComponent<SequenceList>();
             if (null == NpcData)
                 Debug.Log("NPC No AniList !!");
 

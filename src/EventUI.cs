@@ -355,10 +355,10 @@ public class EventUI : MonoBehaviour
         //--------------------
         // 中央を求める
         //--------------------
-        int Numer = Mathf.Max((int)SelectCount / 2 - 1, 0);
+        int CenterIndex = Mathf.Max(SelectCount / 2 - 1, 0);
         // The index counts from the start of EventList, so the middle slot is correct only when
         // the active slots come first, as the Refresh methods leave them.
-        UIGroup.Center.CenterOn(UIGroup.EventList[Numer].gameObject.transform, false);
+        UIGroup.Center.CenterOn(UIGroup.EventList[CenterIndex].gameObject.transform, false);
     }
 
 
@@ -387,11 +387,11 @@ public class EventUI : MonoBehaviour
     //------------------
     public void RegisterEventListEvent()
     {
-        foreach (SelectComp Btns in UIGroup.EventList)
+        foreach (SelectComp Comp in UIGroup.EventList)
         {
             // Registration covers only the slots that exist at call time, so call this again after
             // the refresh methods have added slots.
-            UIHelper.RegisterUIButtonHandler((MonoBehaviour)Btns.Button, gameObject, new UiButtonHandlerWithSender(OnSelectEvent), UIButtonMessage.Trigger.OnClick);
+            UIHelper.RegisterUIButtonHandler(Comp.Button, gameObject, new UiButtonHandlerWithSender(OnSelectEvent), UIButtonMessage.Trigger.OnClick);
         }
     }
 

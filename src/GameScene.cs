@@ -2076,11 +2076,11 @@ public class GameScene : MonoBehaviour
 	}
 
 	/// 게임 재시작
-	public void RestartEvent(int DummyID, int DummyParam)
+	public void RestartEvent(int DieID, int EventID)
 	{
 		WWWForm Params = new WWWForm();
-		Params.AddField("DIE_ID", DummyID);
-		Params.AddField("EVENTID", DummyParam);
+		Params.AddField("DIE_ID", DieID);
+		Params.AddField("EVENTID", EventID);
 		InGameUIGroups.NetDelaySprShow(true);
 		StartCoroutine(
 			Singleton<WebNetworkClient>.Instance.WebPostData(
@@ -2091,7 +2091,7 @@ public class GameScene : MonoBehaviour
 					if (Data.Equals(string.Empty))
 					{
 						InGameUIGroups.NetDelaySprShow(false);
-						if (DummyID == -1 && DummyParam == -1)
+						if (DieID == -1 && EventID == -1)
 						{
 							ReConnectSend(false, true);
 						}
@@ -2817,11 +2817,8 @@ public class GameScene : MonoBehaviour
 				));
 	}
 
-	void NetSitePackage(JsonData Header, JsonData Data, int PackageID)
+	void NetSitePackage(JsonData jObject, JsonData Install_Data, int PackageID)
 	{
-		JsonData jObject = Header;
-
-		JsonData Install_Data = Data;
 		JsonData KindList = Install_Data["KIND_LIST"];
 		int EventID = Convert.ToInt32(jObject["EVENT_ID"].ToString());
 		int MONEY = Convert.ToInt32(jObject["MONEY"].ToString());
@@ -3382,18 +3379,18 @@ public class GameScene : MonoBehaviour
         }
 		if (DB_Data != null && DB_Data.State == (int)SharedData.DIE_STATE.INGAME_SAVE)
 		{
-                WWWForm Data = new WWWForm();
+                WWWForm Params = new WWWForm();
                 int PackageID = (int)SharedData.CONNECT_PACKAGE_ID.SITE_IN_PACKAGE;
-				Data.AddField("SITE", PackageID);
+				Params.AddField("SITE", PackageID);
 				InGameUIGroups.NetDelaySprShow(true);
 
 				StartCoroutine(
 				Singleton<WebNetworkClient>.Instance.WebPostData(
 					"SITE_EVENT",
-					Data,
-					(Date) =>
+					Params,
+					(Data) =>
 					{
-						if (Date.Equals(string.Empty))
+						if (Data.Equals(string.Empty))
 						{
 							InGameUIGroups.NetDelaySprShow(false);
 							ReConnectSend(true);
@@ -3401,7 +3398,7 @@ public class GameScene : MonoBehaviour
 						else
 						{
 							InGameUIGroups.NetDelaySprShow(false);
-							JsonData jObject = LitJson.JsonMapper.ToObject(Date);
+							JsonData jObject = LitJson.JsonMapper.ToObject(Data);
 							if (!jObject["error"].Equals(string.Empty))
 							{
 								Debug.Log(jObject["error"].ToString());
@@ -3417,25 +3414,25 @@ public class GameScene : MonoBehaviour
             }
             else
             {
-                WWWForm Data = new WWWForm();
-                Data.AddField("GameStart", 0);
+                WWWForm Params = new WWWForm();
+                Params.AddField("GameStart", 0);
                 InGameUIGroups.NetDelaySprShow(true);
 
 
                 StartCoroutine(
                 Singleton<WebNetworkClient>.Instance.WebPostData(
                     "GAME_START",
-                    Data,
-                    (Date) =>
+                    Params,
+                    (Data) =>
                     {
-                        if (Date.Equals(string.Empty))
+                        if (Data.Equals(string.Empty))
                         {
                             ReConnectSend(true);
                         }
                         else
                         {
                             InGameUIGroups.NetDelaySprShow(false);
-                            JsonData jObject = LitJson.JsonMapper.ToObject(Date);
+                            JsonData jObject = LitJson.JsonMapper.ToObject(Data);
                             if (!jObject["error"].Equals(string.Empty))
                             {
                                 Debug.Log(jObject["error"].ToString());
@@ -3461,8 +3458,8 @@ public class GameScene : MonoBehaviour
                                 Info.PackageID = (uint)desc.PackageList[i];
                                 Info.Cost = (uint)Convert.ToInt32(PackageData["COST"].ToString());
 
-                                ClientThemaData Temp1 = GameManager.Instance.PlayerData.UserThemaList.Find((ClientThemaData Temp) => { return Temp.PackageID == (long)Info.PackageID; });
-                                Info.Level = (uint)((Temp1 == null) ? 1 : Temp1.Level);
+                                ClientThemaData UserThemaDataFind = GameManager.Instance.PlayerData.UserThemaList.Find((ClientThemaData Temp) => { return Temp.PackageID == (long)Info.PackageID; });
+                                Info.Level = (uint)((UserThemaDataFind == null) ? 1 : UserThemaDataFind.Level);
 
                                 Info.ActiveValue = byte.Parse(PackageData["ACTIVE"].ToString());
                                 Info.Item_Check1 = (uint)Convert.ToInt32(PackageData["ITEM_1"].ToString());
@@ -3900,8 +3897,8 @@ public class GameScene : MonoBehaviour
                         InGameUIGroups.UI_SubPopUp.SetActive(true);
                         return;
                     }
-                    JsonData Test = LitJson.JsonMapper.ToObject(Data);
-                    if (Test["error"].Equals("Err"))
+                    JsonData jObject = LitJson.JsonMapper.ToObject(Data);
+                    if (jObject["error"].Equals("Err"))
                     {
                         InGameUIGroups.StartGroupShow(false);
 						InGameUIGroups.UISubMsgBox_Group.SetSubMsgTypeData(SharedData.SUB_MSG_TYPE.GOOGLE_LINK_MSG, -1, "로그인을 위해 구글플레이게임 앱이 필요합니다. \n게임플레이를 위해 확인 부탁드립니다.");

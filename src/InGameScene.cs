@@ -91,19 +91,18 @@ public class InGameScene : MonoBehaviour
         // If packet creation fails, nothing is sent and no key is generated.
         if (Singleton<NetworkSession>.Instance.OnRQ_PacketCreate<rq_login>(out TempPacket, out MdPacket))
         {
-            String snieks = NickName;
             if (!string.IsNullOrEmpty(NickName))
             {
                 // Encoding.Default depends on the platform, so the same nickname can give
                 // different bytes and a different userkey on different devices.
-                byte[] bytes1 = System.Text.Encoding.Default.GetBytes(snieks);
+                byte[] nameBytes = System.Text.Encoding.Default.GetBytes(NickName);
                 uint sum = 0;
                 uint pow = 1;
                 // userkey = sum of (byte + 10^i), wrapping at the uint range. Example: bytes 65,66
                 // give 65+1 + 66+10 = 142.
-                for (int i = 0, iCount = bytes1.Length; i < iCount; i++)
+                for (int i = 0, iCount = nameBytes.Length; i < iCount; i++)
                 {
-                    sum += bytes1[i] + pow;
+                    sum += nameBytes[i] + pow;
                     pow *= 10;
                 }
                 TempPacket.userkey = sum;

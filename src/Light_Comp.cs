@@ -41,9 +41,9 @@ public class Light_Comp : MonoBehaviour
 
         // Rate is the remaining gap over 0.3, multiplied by growing elapsed time, so the light
         // speeds up as it goes.
-        float Time = (Dis/0.3f);
+        float Rate = (Dis/0.3f);
 
-        Intensity += Time * (UpdateTime += UnityEngine.Time.deltaTime);
+        Intensity += Rate * (UpdateTime += Time.deltaTime);
 
         // Overshoot is clamped by snapping to the target and stopping.
         if ((Dis > 0 &&  Intensity >= FinishIntensity)||(Dis  < 0 && Intensity <= FinishIntensity))

@@ -19,9 +19,9 @@ public class StarGroupUI : MonoBehaviour
     /// </summary>
     public int LoopCount;
     /// <summary>
-    /// Despite the name, IsLive stores the Die flag passed to StartStartEffect.
+    /// Keeps the Die flag passed to StartStartEffect.
     /// </summary>
-    protected bool IsLive;
+    protected bool IsDie;
     
     public delegate void OnVoidEvent();
     public event OnVoidEvent OnAllStartDirEndEvent;
@@ -51,7 +51,7 @@ public class StarGroupUI : MonoBehaviour
     {        
         // Sprite names are numbered from 1, so the first star uses "die_01" or "Live_01".
         int num = 1;
-        IsLive = Die;
+        IsDie = Die;
         LoopCount = Count;
                 
         foreach ( UISprite Spr in StarList ) 
