@@ -13,7 +13,7 @@ public class AtlasSprTest : MonoBehaviour {
      
 
 
-        SpriteData = Sprite.Create(((Texture2D)Atlas.texture), new Rect(0, 0, (int)SprData.width, (int)SprData.height), Vector2.zero);
+        SpriteData = Sprite.Create(((Texture2D)Atlas.texture), new Rect(0, 0, SprData.width, SprData.height), Vector2.zero);
 
         GetComponent<SpriteRenderer>().sprite = SpriteData;
 

@@ -77,7 +77,7 @@ public class DirManager : MonoBehaviour
             GameObject TempObj = Resources.Load("PrefabData/[DIR_DATA_GROUP]/" + DirName) as GameObject;
             if (TempObj != null)
             {
-                GameObject NewDir = GameObject.Instantiate(TempObj) as GameObject;
+                GameObject NewDir = GameObject.Instantiate(TempObj);
 
                 Dir_Data DirData = NewDir.GetComponent<Dir_Data>();
                 DirectionData = DirData;

@@ -178,7 +178,7 @@ public class EventUI : MonoBehaviour
                         float InputMax = 1000000;
 
                         // その割合を計算
-                        float Percent = (float)(iPer / InputMax) * 100;
+                        float Percent = (iPer / InputMax) * 100;
 
                         // 最終の計算式はプレイヤーレベル * 0.02
                         Percent -= CurLevel * 0.02f;

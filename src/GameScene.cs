@@ -2295,7 +2295,7 @@ public class GameScene : MonoBehaviour
 			if (GameManager.Instance.CurInGameState.Equals(SharedData.INGAME_STATE.LIVE_TYPE))
 			{
 				InGameUIGroups.MsgBoxSetData(true, -1, 0, -1, 0, DB_Data.Event_ID, -1);
-				InGameUIGroups.UIMsgBox_Group.OneDayData((int)DB_Data.LiveGrade, DB_Data.RewardMoney, PlayerData);
+				InGameUIGroups.UIMsgBox_Group.OneDayData(DB_Data.LiveGrade, DB_Data.RewardMoney, PlayerData);
 
 				GroupDataDesc Temp = GameManager.Instance.GroupTableManager.GetGroupDataDesc((int)GameManager.Instance.PlayerData.SelectCharID);
 				if (Temp == null)
@@ -2473,18 +2473,18 @@ public class GameScene : MonoBehaviour
         {
             return;
         }
-        if (GameManager.Instance.PlayerData.AddCharEffectValue != (int)ItemID)
+        if (GameManager.Instance.PlayerData.AddCharEffectValue != ItemID)
         {
             if (GameManager.Instance.PlayerData.AddCharEffectValue == -1)
             {
-                GameManager.Instance.PlayerData.AddCharEffectValue = (int)ItemID;
+                GameManager.Instance.PlayerData.AddCharEffectValue = ItemID;
                 PlayerData.AddCharEffect("[" + Item.TypeAttr + "]");
                 InGameUIGroups.UIGroup.Shop_Groups.UIGroup.Item_List.RefreshItemGroup(ItemID);
             }
             else
             {
                 int PastItemID = GameManager.Instance.PlayerData.AddCharEffectValue;
-                GameManager.Instance.PlayerData.AddCharEffectValue = (int)ItemID;
+                GameManager.Instance.PlayerData.AddCharEffectValue = ItemID;
                 InGameUIGroups.UIGroup.Shop_Groups.UIGroup.Item_List.RefreshItemGroup(PastItemID);
                 PlayerData.AddCharEffect("[" + Item.TypeAttr + "]");
                 InGameUIGroups.UIGroup.Shop_Groups.UIGroup.Item_List.RefreshItemGroup(ItemID);
@@ -3079,7 +3079,7 @@ public class GameScene : MonoBehaviour
 		DB_Data.Stress_Value = Convert.ToInt32(Data["STRESS_VALUE"].ToString());
 		DB_Data.Prob_Value = Convert.ToInt32(Data["PROB_VALUE"].ToString());
 	
-		DB_Data.NextGroupID = (int)Convert.ToInt32(Header["NEXT_GROUPID"].ToString());
+		DB_Data.NextGroupID = Convert.ToInt32(Header["NEXT_GROUPID"].ToString());
 		DB_Data.State = Convert.ToInt32(Header["STATE"].ToString());
 		DB_Data.RewardMoney = Convert.ToInt32(Data["REWARD"].ToString());
 		DB_Data.LiveGrade = Convert.ToInt32(Install_Data["LIVEGRADE"].ToString());
@@ -3160,7 +3160,7 @@ public class GameScene : MonoBehaviour
 		/// 레벨의 변경된 폭만큼 넘겨준다.
 		DirLvCount = DB_Data.LV - (int)GameManager.Instance.PlayerData.Level;
 		GameManager.Instance.PlayerData.Level = (uint)DB_Data.LV; /// 레벨 갱신
-		InGameUIGroups.UIUserState_Group.SetUserExpPersent(DirLvCount, (int)DB_Data.EXP_PER);
+		InGameUIGroups.UIUserState_Group.SetUserExpPersent(DirLvCount, DB_Data.EXP_PER);
 		InGameUIGroups.UIUserState_Group.ExpUpdateValue = true;
 	}
 

@@ -37,7 +37,7 @@ public class OneDayEffectUI : MonoBehaviour
 
     public void Start()
     {
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)SkipBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(SkipBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnSkipButton),UIButtonMessage.Trigger.OnClick);
 
 	}

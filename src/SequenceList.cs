@@ -37,7 +37,7 @@ public class SequenceList : MonoBehaviour
 
         if (Find_Obj != null)
         {
-            GameObject Clone_Obj = Instantiate(Find_Obj) as GameObject;
+            GameObject Clone_Obj = Instantiate(Find_Obj);
             Clone_Obj.transform.localScale = Vector3.one;
             Clone_Obj.transform.localPosition = Vector3.zero;
 

@@ -46,7 +46,7 @@ public class SprManager : DataManager, IAsyncLoader
             return null;
         // The sprite rect starts at the texture origin and is only sized; the shader moves to the
         // real atlas spot via _SubTexU and _SubTexV.
-        Spr = Sprite.Create(((Texture2D)Data.Atlas.texture), new Rect(0, 0, (int)SprData.width, (int)SprData.height), Vector2.zero);
+        Spr = Sprite.Create(((Texture2D)Data.Atlas.texture), new Rect(0, 0, SprData.width, SprData.height), Vector2.zero);
 
         if (Spr == null)
             return null;
@@ -57,7 +57,7 @@ public class SprManager : DataManager, IAsyncLoader
                                         (float)(Data.Atlas.texture.height - SprData.y - SprData.height) / (float)Data.Atlas.texture.height);
 
         Render.sprite = Spr;
-        Render.material.mainTexture = ((Texture2D)Data.Atlas.texture);
+        Render.material.mainTexture = Data.Atlas.texture;
         Render.material.SetFloat("_SubTexU", SprOffset.x);
         Render.material.SetFloat("_SubTexV", SprOffset.y);
 
