@@ -157,7 +157,7 @@ public class EditorScene : MonoBehaviour
                 Debug.Log("Player No AniList !!");
 
             // Runs even when PlayerData is null after the log above.
-            PlayerData.SetSequenceAni(0);
+            PlayerData.SetSequenceAni(SharedData.ANISTATE.IDLE);
         }
     }
 
@@ -181,7 +181,7 @@ public class EditorScene : MonoBehaviour
         // is missing it stays null.
         if (ResourcePoolNpcList.TryGetValue(npcid, out NpcData))
         {
-            NpcData.SetSequenceAni(0);
+            NpcData.SetSequenceAni(SharedData.ANISTATE.IDLE);
             return;
         }
         
@@ -199,7 +199,7 @@ public class EditorScene : MonoBehaviour
             if (null == NpcData)
                 Debug.Log("NPC No AniList !!");
 
-            NpcData.SetSequenceAni(0);
+            NpcData.SetSequenceAni(SharedData.ANISTATE.IDLE);
             // Add throws on a duplicate key; the TryGetValue return above keeps an id from being
             // added twice.
             ResourcePoolNpcList.Add(npcid, NpcData);

@@ -1670,7 +1670,7 @@ public class GameScene : MonoBehaviour
 					DB_Data.OneDayValue = OnDayLive;
 					InGameUIGroups.UIUserState_Group.UpdateValue = false;
 					InGameUIGroups.UIUserState_Group.SetUserMoenyValue(MONEY);
-					if (OnDayLive == 1)
+					if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 					{
 						GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 						if (GameManager.CheckQuestList(GameManager.Instance.PlayerData.UserQuestList))
@@ -1783,7 +1783,7 @@ public class GameScene : MonoBehaviour
 					DB_Data.OneDayValue = OnDayLive;
 					InGameUIGroups.UIUserState_Group.UpdateValue = false;
 					InGameUIGroups.UIUserState_Group.SetUserMoenyValue(MONEY);
-					if (OnDayLive == 1)
+					if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 					{
 						GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 						if (GameManager.CheckQuestList(GameManager.Instance.PlayerData.UserQuestList))
@@ -2010,7 +2010,7 @@ public class GameScene : MonoBehaviour
 					InGameUIGroups.UIMsgBox_Group.EventType = false;
 					InGameUIGroups.UIUserState_Group.UpdateValue = false;
 					InGameUIGroups.UIUserState_Group.SetUserMoenyValue(MONEY);
-					if (OnDayLive == 1)
+					if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 					{
 						GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 						if (GameManager.CheckQuestList(GameManager.Instance.PlayerData.UserQuestList))
@@ -2181,7 +2181,7 @@ public class GameScene : MonoBehaviour
 	private void Rs_Result_Live(int OnDayLive, int NextGroupID)
 	{
 		GameManager.Instance.PlayerData.SelectCharID = (uint)NextGroupID; /// 캐릭터가 다음에 나타나는 GroupID.
-		if (OnDayLive == 1)
+		if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 		{
 			GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 		}

@@ -56,7 +56,7 @@ public class OneDayEffectUI : MonoBehaviour
 	}
     public void StartOneDayDir(int InitCount)
     {
-        if(InitCount ==0)
+        if(InitCount ==(int)SharedData.ONE_HOME_DIR_STATE.DIR_START)
         {
             foreach (SceneEffectData Data in OneDayEffectList)
             {

@@ -105,7 +105,7 @@ public class SequenceList : MonoBehaviour
         if (EmotiHide)
         {
             // Bone 4 is the emotion slot hidden when EmotiHide is set.
-            Data.BoneList[4].gameObject.SetActive(false);
+            Data.BoneList[(int)SharedData.BONE_TYPE.EMOTI].gameObject.SetActive(false);
         }
 
         CurAniID = index;
