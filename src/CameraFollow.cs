@@ -126,8 +126,6 @@ public class CameraFollow : MonoBehaviour {
 
     public bool IsCameraMoveEnd(bool startvalue)
     {
-        Vector2 camerapos = new Vector2 (transform.position.x , transform.position.y);
-
         if (!CheckXMargin(startvalue) && !CheckYMargin(startvalue))
         {
             return true;
@@ -140,7 +138,6 @@ public class CameraFollow : MonoBehaviour {
     {
 		if(player == null) return;
 
-		Vector3 targetPos = transform.position;
         float targetPosX = transform.position.x;
         float targetPosY = transform.position.y;
 

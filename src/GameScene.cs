@@ -2413,7 +2413,6 @@ public class GameScene : MonoBehaviour
         }
         List<ClientActiveItemData> FindList = new List<ClientActiveItemData>();
             
-        List<int> FindID = new List<int>();
         if (Temp != null)
         {
             GameManager.Instance.PlayerData.UserActiveItemList.Remove(Temp);
@@ -3319,8 +3318,6 @@ public class GameScene : MonoBehaviour
 		}
 		else
 		{
-			List<ClientThemaData> ThemaDataList = new List<ClientThemaData>();
-			int TableCount = GameManager.Instance.GroupTableManager._dataTable.Count;
 			foreach (DictionaryEntry Temp in GameManager.Instance.GroupTableManager._dataTable)
 			{
 				GroupDataDesc groupDesc = Temp.Value as GroupDataDesc;
@@ -3960,8 +3957,6 @@ public class GameScene : MonoBehaviour
 	public void OnGameStartEvent(string NickName)
 	{
 
-		string XNickName = NickName;
-
 		string Login = string.Empty;
 
 		if (Application.platform != RuntimePlatform.WindowsEditor)
@@ -3988,14 +3983,6 @@ public class GameScene : MonoBehaviour
 		Params.AddField("USER_KEY", Login);
 		Params.AddField("NICKNAME", NickName);
 		Params.AddField("CONNECT_MODEL", SystemInfo.deviceUniqueIdentifier);
-		string MsgString = Encoding.UTF8.GetString(Params.data);
-		/// 문자열을 분리..
-		string[] BodyList = MsgString.Split('&');
-
-		string call1 = GetBody("USER_KEY", BodyList);
-		string call2 = GetBody("NICKNAME", BodyList);
-		string call3 = GetBody("CONNECT_MODEL", BodyList);
-
 		InGameUIGroups.NetDelaySprShow(true);
 		StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData(
 			"GUEST_LOGIN",
