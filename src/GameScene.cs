@@ -1670,7 +1670,7 @@ public class GameScene : MonoBehaviour
 					DB_Data.OneDayValue = OnDayLive;
 					InGameUIGroups.UIUserState_Group.UpdateValue = false;
 					InGameUIGroups.UIUserState_Group.SetUserMoenyValue(MONEY);
-					if (OnDayLive == 1)
+					if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 					{
 						GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 						if (GameManager.CheckQuestList(GameManager.Instance.PlayerData.UserQuestList))
@@ -1783,7 +1783,7 @@ public class GameScene : MonoBehaviour
 					DB_Data.OneDayValue = OnDayLive;
 					InGameUIGroups.UIUserState_Group.UpdateValue = false;
 					InGameUIGroups.UIUserState_Group.SetUserMoenyValue(MONEY);
-					if (OnDayLive == 1)
+					if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 					{
 						GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 						if (GameManager.CheckQuestList(GameManager.Instance.PlayerData.UserQuestList))
@@ -2010,7 +2010,7 @@ public class GameScene : MonoBehaviour
 					InGameUIGroups.UIMsgBox_Group.EventType = false;
 					InGameUIGroups.UIUserState_Group.UpdateValue = false;
 					InGameUIGroups.UIUserState_Group.SetUserMoenyValue(MONEY);
-					if (OnDayLive == 1)
+					if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 					{
 						GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 						if (GameManager.CheckQuestList(GameManager.Instance.PlayerData.UserQuestList))
@@ -2076,11 +2076,11 @@ public class GameScene : MonoBehaviour
 	}
 
 	/// 게임 재시작
-	public void RestartEvent(int DummyID, int DummyParam)
+	public void RestartEvent(int DieID, int EventID)
 	{
 		WWWForm Params = new WWWForm();
-		Params.AddField("DIE_ID", DummyID);
-		Params.AddField("EVENTID", DummyParam);
+		Params.AddField("DIE_ID", DieID);
+		Params.AddField("EVENTID", EventID);
 		InGameUIGroups.NetDelaySprShow(true);
 		StartCoroutine(
 			Singleton<WebNetworkClient>.Instance.WebPostData(
@@ -2091,7 +2091,7 @@ public class GameScene : MonoBehaviour
 					if (Data.Equals(string.Empty))
 					{
 						InGameUIGroups.NetDelaySprShow(false);
-						if (DummyID == -1 && DummyParam == -1)
+						if (DieID == -1 && EventID == -1)
 						{
 							ReConnectSend(false, true);
 						}
@@ -2181,7 +2181,7 @@ public class GameScene : MonoBehaviour
 	private void Rs_Result_Live(int OnDayLive, int NextGroupID)
 	{
 		GameManager.Instance.PlayerData.SelectCharID = (uint)NextGroupID; /// 캐릭터가 다음에 나타나는 GroupID.
-		if (OnDayLive == 1)
+		if (OnDayLive == (int)SharedData.RESULT_STATE.LIVE)
 		{
 			GameManager.Instance.CurInGameState = SharedData.INGAME_STATE.LIVE_TYPE;
 		}
@@ -2295,7 +2295,7 @@ public class GameScene : MonoBehaviour
 			if (GameManager.Instance.CurInGameState.Equals(SharedData.INGAME_STATE.LIVE_TYPE))
 			{
 				InGameUIGroups.MsgBoxSetData(true, -1, 0, -1, 0, DB_Data.Event_ID, -1);
-				InGameUIGroups.UIMsgBox_Group.OneDayData((int)DB_Data.LiveGrade, DB_Data.RewardMoney, PlayerData);
+				InGameUIGroups.UIMsgBox_Group.OneDayData(DB_Data.LiveGrade, DB_Data.RewardMoney, PlayerData);
 
 				GroupDataDesc Temp = GameManager.Instance.GroupTableManager.GetGroupDataDesc((int)GameManager.Instance.PlayerData.SelectCharID);
 				if (Temp == null)
@@ -2413,7 +2413,6 @@ public class GameScene : MonoBehaviour
         }
         List<ClientActiveItemData> FindList = new List<ClientActiveItemData>();
             
-        List<int> FindID = new List<int>();
         if (Temp != null)
         {
             GameManager.Instance.PlayerData.UserActiveItemList.Remove(Temp);
@@ -2473,18 +2472,18 @@ public class GameScene : MonoBehaviour
         {
             return;
         }
-        if (GameManager.Instance.PlayerData.AddCharEffectValue != (int)ItemID)
+        if (GameManager.Instance.PlayerData.AddCharEffectValue != ItemID)
         {
             if (GameManager.Instance.PlayerData.AddCharEffectValue == -1)
             {
-                GameManager.Instance.PlayerData.AddCharEffectValue = (int)ItemID;
+                GameManager.Instance.PlayerData.AddCharEffectValue = ItemID;
                 PlayerData.AddCharEffect("[" + Item.TypeAttr + "]");
                 InGameUIGroups.UIGroup.Shop_Groups.UIGroup.Item_List.RefreshItemGroup(ItemID);
             }
             else
             {
                 int PastItemID = GameManager.Instance.PlayerData.AddCharEffectValue;
-                GameManager.Instance.PlayerData.AddCharEffectValue = (int)ItemID;
+                GameManager.Instance.PlayerData.AddCharEffectValue = ItemID;
                 InGameUIGroups.UIGroup.Shop_Groups.UIGroup.Item_List.RefreshItemGroup(PastItemID);
                 PlayerData.AddCharEffect("[" + Item.TypeAttr + "]");
                 InGameUIGroups.UIGroup.Shop_Groups.UIGroup.Item_List.RefreshItemGroup(ItemID);
@@ -2817,11 +2816,8 @@ public class GameScene : MonoBehaviour
 				));
 	}
 
-	void NetSitePackage(JsonData Header, JsonData Data, int PackageID)
+	void NetSitePackage(JsonData jObject, JsonData Install_Data, int PackageID)
 	{
-		JsonData jObject = Header;
-
-		JsonData Install_Data = Data;
 		JsonData KindList = Install_Data["KIND_LIST"];
 		int EventID = Convert.ToInt32(jObject["EVENT_ID"].ToString());
 		int MONEY = Convert.ToInt32(jObject["MONEY"].ToString());
@@ -3082,7 +3078,7 @@ public class GameScene : MonoBehaviour
 		DB_Data.Stress_Value = Convert.ToInt32(Data["STRESS_VALUE"].ToString());
 		DB_Data.Prob_Value = Convert.ToInt32(Data["PROB_VALUE"].ToString());
 	
-		DB_Data.NextGroupID = (int)Convert.ToInt32(Header["NEXT_GROUPID"].ToString());
+		DB_Data.NextGroupID = Convert.ToInt32(Header["NEXT_GROUPID"].ToString());
 		DB_Data.State = Convert.ToInt32(Header["STATE"].ToString());
 		DB_Data.RewardMoney = Convert.ToInt32(Data["REWARD"].ToString());
 		DB_Data.LiveGrade = Convert.ToInt32(Install_Data["LIVEGRADE"].ToString());
@@ -3163,7 +3159,7 @@ public class GameScene : MonoBehaviour
 		/// 레벨의 변경된 폭만큼 넘겨준다.
 		DirLvCount = DB_Data.LV - (int)GameManager.Instance.PlayerData.Level;
 		GameManager.Instance.PlayerData.Level = (uint)DB_Data.LV; /// 레벨 갱신
-		InGameUIGroups.UIUserState_Group.SetUserExpPersent(DirLvCount, (int)DB_Data.EXP_PER);
+		InGameUIGroups.UIUserState_Group.SetUserExpPersent(DirLvCount, DB_Data.EXP_PER);
 		InGameUIGroups.UIUserState_Group.ExpUpdateValue = true;
 	}
 
@@ -3322,8 +3318,6 @@ public class GameScene : MonoBehaviour
 		}
 		else
 		{
-			List<ClientThemaData> ThemaDataList = new List<ClientThemaData>();
-			int TableCount = GameManager.Instance.GroupTableManager._dataTable.Count;
 			foreach (DictionaryEntry Temp in GameManager.Instance.GroupTableManager._dataTable)
 			{
 				GroupDataDesc groupDesc = Temp.Value as GroupDataDesc;
@@ -3382,18 +3376,18 @@ public class GameScene : MonoBehaviour
         }
 		if (DB_Data != null && DB_Data.State == (int)SharedData.DIE_STATE.INGAME_SAVE)
 		{
-                WWWForm Data = new WWWForm();
+                WWWForm Params = new WWWForm();
                 int PackageID = (int)SharedData.CONNECT_PACKAGE_ID.SITE_IN_PACKAGE;
-				Data.AddField("SITE", PackageID);
+				Params.AddField("SITE", PackageID);
 				InGameUIGroups.NetDelaySprShow(true);
 
 				StartCoroutine(
 				Singleton<WebNetworkClient>.Instance.WebPostData(
 					"SITE_EVENT",
-					Data,
-					(Date) =>
+					Params,
+					(Data) =>
 					{
-						if (Date.Equals(string.Empty))
+						if (Data.Equals(string.Empty))
 						{
 							InGameUIGroups.NetDelaySprShow(false);
 							ReConnectSend(true);
@@ -3401,7 +3395,7 @@ public class GameScene : MonoBehaviour
 						else
 						{
 							InGameUIGroups.NetDelaySprShow(false);
-							JsonData jObject = LitJson.JsonMapper.ToObject(Date);
+							JsonData jObject = LitJson.JsonMapper.ToObject(Data);
 							if (!jObject["error"].Equals(string.Empty))
 							{
 								Debug.Log(jObject["error"].ToString());
@@ -3417,25 +3411,25 @@ public class GameScene : MonoBehaviour
             }
             else
             {
-                WWWForm Data = new WWWForm();
-                Data.AddField("GameStart", 0);
+                WWWForm Params = new WWWForm();
+                Params.AddField("GameStart", 0);
                 InGameUIGroups.NetDelaySprShow(true);
 
 
                 StartCoroutine(
                 Singleton<WebNetworkClient>.Instance.WebPostData(
                     "GAME_START",
-                    Data,
-                    (Date) =>
+                    Params,
+                    (Data) =>
                     {
-                        if (Date.Equals(string.Empty))
+                        if (Data.Equals(string.Empty))
                         {
                             ReConnectSend(true);
                         }
                         else
                         {
                             InGameUIGroups.NetDelaySprShow(false);
-                            JsonData jObject = LitJson.JsonMapper.ToObject(Date);
+                            JsonData jObject = LitJson.JsonMapper.ToObject(Data);
                             if (!jObject["error"].Equals(string.Empty))
                             {
                                 Debug.Log(jObject["error"].ToString());
@@ -3461,8 +3455,8 @@ public class GameScene : MonoBehaviour
                                 Info.PackageID = (uint)desc.PackageList[i];
                                 Info.Cost = (uint)Convert.ToInt32(PackageData["COST"].ToString());
 
-                                ClientThemaData Temp1 = GameManager.Instance.PlayerData.UserThemaList.Find((ClientThemaData Temp) => { return Temp.PackageID == (long)Info.PackageID; });
-                                Info.Level = (uint)((Temp1 == null) ? 1 : Temp1.Level);
+                                ClientThemaData UserThemaDataFind = GameManager.Instance.PlayerData.UserThemaList.Find((ClientThemaData Temp) => { return Temp.PackageID == (long)Info.PackageID; });
+                                Info.Level = (uint)((UserThemaDataFind == null) ? 1 : UserThemaDataFind.Level);
 
                                 Info.ActiveValue = byte.Parse(PackageData["ACTIVE"].ToString());
                                 Info.Item_Check1 = (uint)Convert.ToInt32(PackageData["ITEM_1"].ToString());
@@ -3900,8 +3894,8 @@ public class GameScene : MonoBehaviour
                         InGameUIGroups.UI_SubPopUp.SetActive(true);
                         return;
                     }
-                    JsonData Test = LitJson.JsonMapper.ToObject(Data);
-                    if (Test["error"].Equals("Err"))
+                    JsonData jObject = LitJson.JsonMapper.ToObject(Data);
+                    if (jObject["error"].Equals("Err"))
                     {
                         InGameUIGroups.StartGroupShow(false);
 						InGameUIGroups.UISubMsgBox_Group.SetSubMsgTypeData(SharedData.SUB_MSG_TYPE.GOOGLE_LINK_MSG, -1, "로그인을 위해 구글플레이게임 앱이 필요합니다. \n게임플레이를 위해 확인 부탁드립니다.");
@@ -3963,8 +3957,6 @@ public class GameScene : MonoBehaviour
 	public void OnGameStartEvent(string NickName)
 	{
 
-		string XNickName = NickName;
-
 		string Login = string.Empty;
 
 		if (Application.platform != RuntimePlatform.WindowsEditor)
@@ -3991,14 +3983,6 @@ public class GameScene : MonoBehaviour
 		Params.AddField("USER_KEY", Login);
 		Params.AddField("NICKNAME", NickName);
 		Params.AddField("CONNECT_MODEL", SystemInfo.deviceUniqueIdentifier);
-		string MsgString = Encoding.UTF8.GetString(Params.data);
-		/// 문자열을 분리..
-		string[] BodyList = MsgString.Split('&');
-
-		string call1 = GetBody("USER_KEY", BodyList);
-		string call2 = GetBody("NICKNAME", BodyList);
-		string call3 = GetBody("CONNECT_MODEL", BodyList);
-
 		InGameUIGroups.NetDelaySprShow(true);
 		StartCoroutine(Singleton<WebNetworkClient>.Instance.WebPostData(
 			"GUEST_LOGIN",

@@ -37,7 +37,7 @@ public class SequenceList : MonoBehaviour
 
         if (Find_Obj != null)
         {
-            GameObject Clone_Obj = Instantiate(Find_Obj) as GameObject;
+            GameObject Clone_Obj = Instantiate(Find_Obj);
             Clone_Obj.transform.localScale = Vector3.one;
             Clone_Obj.transform.localPosition = Vector3.zero;
 
@@ -105,7 +105,7 @@ public class SequenceList : MonoBehaviour
         if (EmotiHide)
         {
             // Bone 4 is the emotion slot hidden when EmotiHide is set.
-            Data.BoneList[4].gameObject.SetActive(false);
+            Data.BoneList[(int)SharedData.BONE_TYPE.EMOTI].gameObject.SetActive(false);
         }
 
         CurAniID = index;
