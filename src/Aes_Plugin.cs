@@ -55,7 +55,7 @@ public class Aes_PlugIn : Singleton<Aes_PlugIn>
         Aes.Clear();
 
         //BASE64 enctype conversion
-        return Convert.ToBase64String( enctrptbyte, 0, (int)enctrptbyte.Length );
+        return Convert.ToBase64String( enctrptbyte, 0, enctrptbyte.Length );
     }
     
     public string Ase_Decryptor( string encrypt ) 
@@ -83,7 +83,7 @@ public class Aes_PlugIn : Singleton<Aes_PlugIn>
 
         // Returns the plaintext bytes as base64, matching the base64 input expected by
         // Ase_Encryptor.
-        return Convert.ToBase64String( decryptbyte, 0, (int) decryptbyte.Length );
+        return Convert.ToBase64String( decryptbyte, 0, decryptbyte.Length );
     }
 
 	/// <summary>

@@ -171,25 +171,25 @@ public class GameManager : Singleton<GameManager>
 			
 		Singleton<GameManager>.Instance.PlayerData.Level = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("LV");
 		Singleton<GameManager>.Instance.PlayerData.Rank = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("RANK");
-		Singleton<GameManager>.Instance.PlayerData.HP_Value = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("HP");
-		Singleton<GameManager>.Instance.PlayerData.StressValue = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("STRESS");
+		Singleton<GameManager>.Instance.PlayerData.HP_Value = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("HP");
+		Singleton<GameManager>.Instance.PlayerData.StressValue = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("STRESS");
 
-		Singleton<GameManager>.Instance.PlayerData.ExpPersent = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("EXP_PER");
+		Singleton<GameManager>.Instance.PlayerData.ExpPersent = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("EXP_PER");
 		Singleton<GameManager>.Instance.PlayerData.LiveDay = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("LIVEDAY");
 		Singleton<GameManager>.Instance.PlayerData.BestLiveDay = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("BESTDAY");
 
-		Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_LIVE");
-		Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_DEAD");
-		Singleton<GameManager>.Instance.PlayerData.QuestStarCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_STAR");
-		Singleton<GameManager>.Instance.PlayerData.QuestEventCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_EVENT");
-		Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_REWARD");
+		Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_LIVE");
+		Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_DEAD");
+		Singleton<GameManager>.Instance.PlayerData.QuestStarCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_STAR");
+		Singleton<GameManager>.Instance.PlayerData.QuestEventCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_EVENT");
+		Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_REWARD");
 
-		Singleton<GameManager>.Instance.PlayerData.RewardValue = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("REWARDCALCVALUE");
+		Singleton<GameManager>.Instance.PlayerData.RewardValue = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("REWARDCALCVALUE");
 
 		Singleton<GameManager>.Instance.GameMoney = Singleton<GameManager>.Instance.SavePlayerData.GetValueLong("GAMEMONEY");
 
 		Singleton<GameManager>.Instance.TutorialNumber = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("TUTORIALNUMBER");
-		Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("ADD_EFFECT");
+		Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("ADD_EFFECT");
 
 		if (Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue == 0) {
 			Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue = -1;
