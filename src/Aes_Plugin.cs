@@ -40,7 +40,6 @@ public class Aes_PlugIn : Singleton<Aes_PlugIn>
         // The AES key is the SHA-256 of the base64-decoded key, which always gives 32 bytes, so
         // AES-256.
         byte []hashbyte = Hashsha.ComputeHash( Convert.FromBase64String( aeskey ) );
-        string hashstring = System.Text.Encoding.UTF8.GetString( hashbyte );
 
         //Encrypted Key and IV value is used
         //AES encryption in action.
@@ -63,7 +62,6 @@ public class Aes_PlugIn : Singleton<Aes_PlugIn>
         //SHA256 hash to reinforce security.
         SHA256 Hashsha = SHA256.Create();
         byte []hashbyte = Hashsha.ComputeHash( Convert.FromBase64String( AesKey ) );
-        string hashstring = System.Text.Encoding.UTF8.GetString( hashbyte );
         
         //AES decryption processing within progress
         byte []enctrptbyte = Convert.FromBase64String( encrypt );
@@ -103,7 +101,6 @@ public class Aes_PlugIn : Singleton<Aes_PlugIn>
 		//SHA256 hash to reinforce security.
 		SHA256 Hashsha = SHA256.Create();
 		byte []hashbyte = Hashsha.ComputeHash( Convert.FromBase64String( aeskey ) );
-		string hashstring = System.Text.Encoding.UTF8.GetString( hashbyte );
 		
 		//AES decryption processing within progress
 		Aes Aes = Aes.Create();

@@ -32,7 +32,6 @@ public class DataAssetBundle : MonoBehaviour, IAsyncLoader
     void DataBundleLoad(string data)
     {
         byte[] Decryptdata = Singleton<Aes_PlugIn>.Instance.Ase_Decryptor(System.Convert.FromBase64String(data));
-        string output = System.Convert.ToBase64String(Decryptdata, 0, Decryptdata.Length);
         AssetBundleCreateRequest bundle = AssetBundle.LoadFromMemoryAsync(Decryptdata);
         AssetBundleData = bundle.assetBundle;
         IsLoaded = true;

@@ -654,7 +654,6 @@ public class GameManager : Singleton<GameManager>
         Instance.ThemaLvManager = new ThemaLvTableManager();
         Instance.LvRewardTableManager = new LvRewardTableManager();
 
-        string Convert = Instance.PatchURL + "/QOD_PATCH/TABLE_DATA/TableData.unity3D";
         if(!Instance.JapanValue)
         {
             Instance.DataAssetBundle.LoadAssetBundle(AssetHelper.GetStreamingDataPath("DevTable/TableData"), -1);
@@ -716,9 +715,6 @@ public class GameManager : Singleton<GameManager>
     public static IEnumerator LoadSubAssetData()
     {
         List<IAsyncLoader> AsyncManagerList = new List<IAsyncLoader>();
-        int iMaxEventTableCount = Instance.PackageTableManager.PackageNameList.Count;
-
-        int Number = 0;
         Instance.ProbTableList.Clear();
         foreach (string SubName in Instance.PackageTableManager.PackageNameList)
         {
@@ -727,7 +723,6 @@ public class GameManager : Singleton<GameManager>
             Data.LoadFromXml(Instance.DataAssetBundle.AssetBundleData, "ProbTable_" + SubName);
             Instance.ProbTableList.Add(Data);
             AsyncManagerList.Add(Data);
-            Number++;
         }
 
         yield return Instance.StartCoroutine(WaitForAsyncLoadFinished(AsyncManagerList));
@@ -805,7 +800,6 @@ public class GameManager : Singleton<GameManager>
         {
             oneManagerProgress = (100.0f - progressvalue) / loadCount;
         }
-        float tempvalue = 0.0f;
         while (true) 
         {
             float totalProgress = 0.0f;
