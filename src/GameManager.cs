@@ -624,9 +624,9 @@ public class GameManager : Singleton<GameManager>
             Instance.VersionManager = new VersionManager();
         }
 
-        string Convert = Instance.PatchURL + "QOD_PATCH/TEST_VERSION_DATA/VersionTableData.unity3D";
+        string VersionTableUrl = Instance.PatchURL + "QOD_PATCH/TEST_VERSION_DATA/VersionTableData.unity3D";
 
-        Instance.VersDataAssetBundle.LoadAssetBundle(Convert, -1);
+        Instance.VersDataAssetBundle.LoadAssetBundle(VersionTableUrl, -1);
         yield return Instance.StartCoroutine(WaitForAsyncVersionLoadFinished(new DataAssetBundle[] { Instance.VersDataAssetBundle }));
 
         List<IAsyncLoader> AsyncManagerList = new List<IAsyncLoader>();

@@ -217,8 +217,8 @@ public class JsonBase64Data
 		// Remove before Add lets the value be replaced without a duplicate-key exception.
 		dic.Remove(key);
 		dic.Add(key, value);
-		string base64String = Json.Serialize(dic);
-		SaveData = Convert.ToBase64String(Encoding.UTF8.GetBytes(base64String));
+		string jsonString = Json.Serialize(dic);
+		SaveData = Convert.ToBase64String(Encoding.UTF8.GetBytes(jsonString));
 	}
 
 	public void Save()

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Singleton<T> : MonoBehaviour where T : MonoBehaviour {
 
-    static T Static;
+    static T instance;
 
     public static T Instance {
         get {
             // Lookup order: cached instance, any T found in the scene, then a GameObject named
             // after T, creating that object if absent.
-            if (Static == null) {
-                Static = (T)FindObjectOfType(typeof(T));
+            if (instance == null) {
+                instance = (T)FindObjectOfType(typeof(T));
 
-                if (Static == null) {
+                if (instance == null) {
                     GameObject SingletonObj = GameObject.Find(typeof(T).ToString());
 
                     if (SingletonObj == null) {
@@ -19,15 +19,15 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour {
                         SingletonObj.name = typeof(T).ToString();
                     }
 
-                    Static = SingletonObj.AddComponent<T>();
+                    instance = SingletonObj.AddComponent<T>();
                 }
             }
-            return Static;
+            return instance;
         }
     }
 
     protected virtual void OnApplicationQuit()
     {
-        Static = null;
+        instance = null;
     }
 }

@@ -19,8 +19,8 @@ public class TextContainer : IAsyncLoader {
     public void LoadFromXml(string url, string language, int Version = -1) {
         Url = url;
         _language = language;
-        string strEncoding = AssetHelper.GetStreamingAssetPath() + "/" + url;
-        Singleton<GameManager>.Instance.AssetLoadManager.LoadXmlFromWww(strEncoding, Version, 
+        string path = AssetHelper.GetStreamingAssetPath() + "/" + url;
+        Singleton<GameManager>.Instance.AssetLoadManager.LoadXmlFromWww(path, Version, 
             (float progress) => 
             {
                 LoadProgress = progress;
