@@ -888,7 +888,7 @@ public class GameManager : Singleton<GameManager>
 		}
 	}
 
-	public static void IntegersToLongConvert(long Value, ref int score, ref int country)
+	public static void LongToIntegersConvert(long Value, ref int score, ref int country)
 	{
 		score = (int)(Value >> 32);
 		country = (int)Value;

@@ -60,7 +60,7 @@ public class MapTableManager : Data.DataManager, IAsyncLoader
         IsLoaded = true;
     }
 
-    public MapTableDesc GetItemDesc(int ID)
+    public MapTableDesc GetMapDesc(int ID)
     {
         return GetData<MapTableDesc>(ID);
     }

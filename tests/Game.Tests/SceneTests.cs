@@ -240,9 +240,9 @@ namespace Game.Tests
 
 			Assert.True(names.IsLoaded && maps.IsLoaded && texts.IsLoaded);
 			Assert.Equal(new[] { "생존\n일기", "확인", null }, new[] { names.GetNameDesc("TITLE"), names.GetNameDesc("OK"), names.GetNameDesc("NONE") });
-			MapTableDesc map = maps.GetItemDesc(3);
+			MapTableDesc map = maps.GetMapDesc(3);
 			Assert.Equal(new[] { 7, 2, 9, 0 }, new[] { map.City, map.Port, map.Etc_4, map.Ocean });
-			Assert.Null(maps.GetItemDesc(4));
+			Assert.Null(maps.GetMapDesc(4));
 			// A text with no line in the language, or with no id, is left out.
 			Assert.Equal(new[] { "안녕", null }, new[] { texts.GetText("hello"), texts.GetText("bye") });
 		}
