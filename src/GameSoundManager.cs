@@ -109,8 +109,8 @@ public class GameSoundManager : Data.DataManager,IAsyncLoader
     public void LoadingAsync()
     {
         Singleton<GameManager>.Instance.ResourceAsync.isDone = false;
-        // The value 2 is handed to ResourceAsync as it stands; this file does not show what it
-        // means.
+        // AsyncValue is a wait in seconds: GameManager's Update adds frame time to AsyncTime up to
+        // this value. AsyncTime is never reset, so only the first wait lasts the full two seconds.
         Singleton<GameManager>.Instance.ResourceAsync.AsyncValue = 2f;
 
         Singleton<GameManager>.Instance.AssetLoadManager.ResourceLoadAsync(Singleton<GameManager>.Instance.ResourceAsync,
