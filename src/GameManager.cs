@@ -171,25 +171,25 @@ public class GameManager : Singleton<GameManager>
 			
 		Singleton<GameManager>.Instance.PlayerData.Level = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("LV");
 		Singleton<GameManager>.Instance.PlayerData.Rank = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("RANK");
-		Singleton<GameManager>.Instance.PlayerData.HP_Value = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("HP");
-		Singleton<GameManager>.Instance.PlayerData.StressValue = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("STRESS");
+		Singleton<GameManager>.Instance.PlayerData.HP_Value = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("HP");
+		Singleton<GameManager>.Instance.PlayerData.StressValue = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("STRESS");
 
-		Singleton<GameManager>.Instance.PlayerData.ExpPersent = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("EXP_PER");
+		Singleton<GameManager>.Instance.PlayerData.ExpPersent = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("EXP_PER");
 		Singleton<GameManager>.Instance.PlayerData.LiveDay = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("LIVEDAY");
 		Singleton<GameManager>.Instance.PlayerData.BestLiveDay = (uint)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("BESTDAY");
 
-		Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_LIVE");
-		Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_DEAD");
-		Singleton<GameManager>.Instance.PlayerData.QuestStarCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_STAR");
-		Singleton<GameManager>.Instance.PlayerData.QuestEventCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_EVENT");
-		Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_REWARD");
+		Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_LIVE");
+		Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_DEAD");
+		Singleton<GameManager>.Instance.PlayerData.QuestStarCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_STAR");
+		Singleton<GameManager>.Instance.PlayerData.QuestEventCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_EVENT");
+		Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("QUEST_REWARD");
 
-		Singleton<GameManager>.Instance.PlayerData.RewardValue = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("REWARDCALCVALUE");
+		Singleton<GameManager>.Instance.PlayerData.RewardValue = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("REWARDCALCVALUE");
 
 		Singleton<GameManager>.Instance.GameMoney = Singleton<GameManager>.Instance.SavePlayerData.GetValueLong("GAMEMONEY");
 
 		Singleton<GameManager>.Instance.TutorialNumber = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("TUTORIALNUMBER");
-		Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue = (int)Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("ADD_EFFECT");
+		Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue = Singleton<GameManager>.Instance.SavePlayerData.GetValueInt("ADD_EFFECT");
 
 		if (Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue == 0) {
 			Singleton<GameManager>.Instance.PlayerData.AddCharEffectValue = -1;
@@ -624,9 +624,9 @@ public class GameManager : Singleton<GameManager>
             Instance.VersionManager = new VersionManager();
         }
 
-        string Convert = Instance.PatchURL + "QOD_PATCH/TEST_VERSION_DATA/VersionTableData.unity3D";
+        string VersionTableUrl = Instance.PatchURL + "QOD_PATCH/TEST_VERSION_DATA/VersionTableData.unity3D";
 
-        Instance.VersDataAssetBundle.LoadAssetBundle(Convert, -1);
+        Instance.VersDataAssetBundle.LoadAssetBundle(VersionTableUrl, -1);
         yield return Instance.StartCoroutine(WaitForAsyncVersionLoadFinished(new DataAssetBundle[] { Instance.VersDataAssetBundle }));
 
         List<IAsyncLoader> AsyncManagerList = new List<IAsyncLoader>();
@@ -654,7 +654,6 @@ public class GameManager : Singleton<GameManager>
         Instance.ThemaLvManager = new ThemaLvTableManager();
         Instance.LvRewardTableManager = new LvRewardTableManager();
 
-        string Convert = Instance.PatchURL + "/QOD_PATCH/TABLE_DATA/TableData.unity3D";
         if(!Instance.JapanValue)
         {
             Instance.DataAssetBundle.LoadAssetBundle(AssetHelper.GetStreamingDataPath("DevTable/TableData"), -1);
@@ -716,9 +715,6 @@ public class GameManager : Singleton<GameManager>
     public static IEnumerator LoadSubAssetData()
     {
         List<IAsyncLoader> AsyncManagerList = new List<IAsyncLoader>();
-        int iMaxEventTableCount = Instance.PackageTableManager.PackageNameList.Count;
-
-        int Number = 0;
         Instance.ProbTableList.Clear();
         foreach (string SubName in Instance.PackageTableManager.PackageNameList)
         {
@@ -727,7 +723,6 @@ public class GameManager : Singleton<GameManager>
             Data.LoadFromXml(Instance.DataAssetBundle.AssetBundleData, "ProbTable_" + SubName);
             Instance.ProbTableList.Add(Data);
             AsyncManagerList.Add(Data);
-            Number++;
         }
 
         yield return Instance.StartCoroutine(WaitForAsyncLoadFinished(AsyncManagerList));
@@ -805,7 +800,6 @@ public class GameManager : Singleton<GameManager>
         {
             oneManagerProgress = (100.0f - progressvalue) / loadCount;
         }
-        float tempvalue = 0.0f;
         while (true) 
         {
             float totalProgress = 0.0f;
@@ -894,7 +888,7 @@ public class GameManager : Singleton<GameManager>
 		}
 	}
 
-	public static void IntegersToLongConvert(long Value, ref int score, ref int country)
+	public static void LongToIntegersConvert(long Value, ref int score, ref int country)
 	{
 		score = (int)(Value >> 32);
 		country = (int)Value;
