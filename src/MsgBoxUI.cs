@@ -278,8 +278,8 @@ public class MsgBoxUI : MonoBehaviour
         // The star row sits higher here than in the one-day layout, which uses y = 277.
         UIEffectGroup.gameObject.transform.localPosition = new Vector3(0f, 396f, 0f);
 
-        DocTableManager DieDTManager = null;
-        DocTableManager LiveDTManager = null;
+        DocTableManager FirstDTManager = null;
+        DocTableManager DescDTManager = null;
         DocTableManager EndDTManager = null;
 
         LoopCount = 3;
@@ -327,20 +327,20 @@ public class MsgBoxUI : MonoBehaviour
 
         if (IsLive == true)
         {
-            bool Check = false;
+            bool IsQuiz = false;
 
             // Quiz events share the survival layout; a failed quiz only swaps in the death
             // background and the fail banner.
             if (EventDataDesc.Thema.Equals("QUIZ"))
             {
-                Check = true;
+                IsQuiz = true;
             }
 
             UIGroup.MsgLabel.gameObject.SetActive(false);
 
             LiveGroupShow(true);
 
-            UIGroup.BG_Spr.spriteName = Check == true && Quiz == 0 ? "Death_01" : "Life_01";
+            UIGroup.BG_Spr.spriteName = IsQuiz == true && Quiz == 0 ? "Death_01" : "Life_01";
 
             // Without EventValue, only a plain "safe today" title and the long OK button are
             // shown, with no story or stat rows.
@@ -374,7 +374,7 @@ public class MsgBoxUI : MonoBehaviour
 
                 int StringKey = -1;
 
-                if (Check == true && Quiz == 0)
+                if (IsQuiz == true && Quiz == 0)
                 {
                     UIGroup.LiveTitleSpr.gameObject.SetActive(false);
 
@@ -382,7 +382,7 @@ public class MsgBoxUI : MonoBehaviour
 
                     // The dictionary lookups only log on a miss. A missing table leaves its
                     // manager null, and the next call then throws.
-                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("FIRST_DEAD_DOC", out DieDTManager) == false)
+                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("FIRST_DEAD_DOC", out FirstDTManager) == false)
                     {
                         Debug.Log("Dead_First_Error");
                     }
@@ -392,15 +392,15 @@ public class MsgBoxUI : MonoBehaviour
                         Debug.Log("Dead_End_Error");
                     }
 
-                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("DEAD_DOC", out LiveDTManager) == false)
+                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("DEAD_DOC", out DescDTManager) == false)
                     {
                         Debug.Log("Dead_End_Error");
                     }
 
                     // StringKey is passed by ref to both random picks, so the ending text and the
                     // result prefab come from the same key chosen by the first pick.
-                    DocBaseString = DieDTManager.GetDocTypeRandomString("QUIZ", ref StringKey);
-                    DocDesc = LiveDTManager.GetTextDesc(ResultID);
+                    DocBaseString = FirstDTManager.GetDocTypeRandomString("QUIZ", ref StringKey);
+                    DocDesc = DescDTManager.GetTextDesc(ResultID);
                     DocEndString = EndDTManager.GetDocTypeRandomString("QUIZ", ref StringKey);
                 }
                 else
@@ -409,7 +409,7 @@ public class MsgBoxUI : MonoBehaviour
 
                     string DocType = "QUIZ";
 
-                    if (Check == false)
+                    if (IsQuiz == false)
                     {
                         DocType = "HOME";
                         UIGroup.LiveTitleSpr.gameObject.SetActive(true);
@@ -419,7 +419,7 @@ public class MsgBoxUI : MonoBehaviour
                         UIGroup.SuccSpr.gameObject.SetActive(true);
                     }
 
-                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("FIRST_LIVE_DOC", out DieDTManager) == false)
+                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("FIRST_LIVE_DOC", out FirstDTManager) == false)
                     {
                         Debug.Log("Dead_First_Error");
                     }
@@ -429,15 +429,15 @@ public class MsgBoxUI : MonoBehaviour
                         Debug.Log("Dead_End_Error");
                     }
 
-                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("LIVE_DOC", out LiveDTManager) == false)
+                    if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("LIVE_DOC", out DescDTManager) == false)
                     {
                         Debug.Log("Dead_End_Error");
                     }
 
                     StringKey = -1;
 
-                    DocBaseString = DieDTManager.GetDocTypeRandomString(DocType, ref StringKey);
-                    DocDesc = LiveDTManager.GetTextDesc(ResultID);
+                    DocBaseString = FirstDTManager.GetDocTypeRandomString(DocType, ref StringKey);
+                    DocDesc = DescDTManager.GetTextDesc(ResultID);
                     DocEndString = EndDTManager.GetDocTypeRandomString(EventDataDesc.Thema, ref StringKey);
 
                     // The star count comes from the result row when one exists; otherwise the
@@ -450,7 +450,7 @@ public class MsgBoxUI : MonoBehaviour
                     }
 
                     // 퀴즈 성공화면은 별 3개.
-                    if(Check == true)
+                    if(IsQuiz == true)
                     {
                         LoopCount = 3;
                     }
@@ -502,7 +502,7 @@ public class MsgBoxUI : MonoBehaviour
             {
                 UIGroup.SubDieTitle.gameObject.SetActive(true);
 
-                if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("FIRST_DEAD_DOC", out DieDTManager) == false)
+                if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("FIRST_DEAD_DOC", out FirstDTManager) == false)
                 {
                     Debug.Log("Dead_First_Error");
                 }
@@ -512,13 +512,13 @@ public class MsgBoxUI : MonoBehaviour
                     Debug.Log("Dead_End_Error");
                 }
 
-                if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("DEAD_DOC", out LiveDTManager) == false)
+                if (Singleton<GameManager>.Instance.ResultDocManger.TryGetValue("DEAD_DOC", out DescDTManager) == false)
                 {
                     Debug.Log("Dead_End_Error");
                 }
 
-                string DocBaseString = DieDTManager.GetDocTypeRandomString("HOME", ref StringKey);
-                string DocDesc = LiveDTManager.GetTextDesc(ResultID);
+                string DocBaseString = FirstDTManager.GetDocTypeRandomString("HOME", ref StringKey);
+                string DocDesc = DescDTManager.GetTextDesc(ResultID);
                 string DocEndString = EndDTManager.GetDocTypeRandomString("HOME", ref StringKey);
 
                 DocBaseString = DocBaseString.Replace("[user]", Singleton<GameManager>.Instance.UserName);

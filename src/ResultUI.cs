@@ -76,14 +76,14 @@ public class ResultUI : MonoBehaviour {
 
     }
 
-    public void SetResultData(Dir_Data.ResultData List, bool Clear)
+    public void SetResultData(Dir_Data.ResultData Data, bool Clear)
     {
-        UIHelper.SetLabelText(UIGroup.HPCLabel, List.PastHP.ToString());
-        UIHelper.SetLabelText(UIGroup.StressCLabel, List.PastStress.ToString());
+        UIHelper.SetLabelText(UIGroup.HPCLabel, Data.PastHP.ToString());
+        UIHelper.SetLabelText(UIGroup.StressCLabel, Data.PastStress.ToString());
 
         // For HP a drop shows red. For stress a rise shows red.
-        CheckLabel(UIGroup.HPRLabel, List.PastHP, List.HP, true);
-        CheckLabel(UIGroup.StressRLabel, List.PastStress, List.Stress);
+        CheckLabel(UIGroup.HPRLabel, Data.PastHP, Data.HP, true);
+        CheckLabel(UIGroup.StressRLabel, Data.PastStress, Data.Stress);
 
         GoodClear = Clear;
         if (Clear)
@@ -116,7 +116,7 @@ public class ResultUI : MonoBehaviour {
 
 
             // The sounds play when the rotation tween finishes.
-            rotation.onFinished.Add(new EventDelegate(this.FadeOutCallback));
+            rotation.onFinished.Add(new EventDelegate(this.BadgeLandedCallback));
 
             // The badge is hidden after its tweens are set up, and ExitShow reveals it later.
             UIGroup.GoodSpr.gameObject.SetActive(false);
@@ -124,17 +124,17 @@ public class ResultUI : MonoBehaviour {
         ResultUIShow(true);
     }
 
-    void FadeOutCallback()
+    void BadgeLandedCallback()
     {
         Singleton<GameManager>.Instance.GameSoundManager.EffSoundPlay("thud_3", 0.9f);
         Singleton<GameManager>.Instance.GameSoundManager.EffSoundPlay("success", 0.9f);
     }
 
-    private void CheckLabel(UILabel Label, int CurValue, int ResultValue, bool Flag = false)
+    private void CheckLabel(UILabel Label, int CurValue, int ResultValue, bool LowerIsWorse = false)
     {
         string Exchange = string.Empty;
         // NGUI color tags: red marks a change for the worse, white otherwise.
-        if (Flag)Exchange = CurValue > ResultValue ? "[ff0000]" : "[ffffff]";
+        if (LowerIsWorse)Exchange = CurValue > ResultValue ? "[ff0000]" : "[ffffff]";
         else Exchange = CurValue < ResultValue ? "[ff0000]" : "[ffffff]";
 
         UIHelper.SetLabelText(Label, Exchange + ResultValue);

@@ -459,9 +459,9 @@ public class SubMsgBoxUI : MonoBehaviour
 
 
 
-            int _value = (int)Singleton<GameManager>.Instance.PlayerData.Level;
-            int _value2 = (int)Singleton<GameManager>.Instance.PlayerData.Rank;
-            if (_value2 == 1)
+            int CurLevel = (int)Singleton<GameManager>.Instance.PlayerData.Level;
+            int CurRank = (int)Singleton<GameManager>.Instance.PlayerData.Rank;
+            if (CurRank == 1)
             {
                 this.UIGroup.IsRankUpObj.SetActive(true);
                 if (Singleton<GameManager>.Instance.JapanValue == true)
@@ -469,7 +469,7 @@ public class SubMsgBoxUI : MonoBehaviour
                 else
                     UIHelper.SetLabelText(this.UIGroup.RankUpLabel, "[ff0000]" + RankResult + "시험 [000000]응시 가능" + "\n*상점: 캐릭터탭에서 확인할 수 있습니다.");
             }
-            else if (_value2 == 2 && _value >= 10)
+            else if (CurRank == 2 && CurLevel >= 10)
             {
                 this.UIGroup.IsRankUpObj.SetActive(true);
                 if (Singleton<GameManager>.Instance.JapanValue == true)
@@ -477,7 +477,7 @@ public class SubMsgBoxUI : MonoBehaviour
                 else
                     UIHelper.SetLabelText(this.UIGroup.RankUpLabel, "[ff0000]" + RankResult + "시험 [000000]응시 가능" + "\n*상점: 캐릭터탭에서 확인할 수 있습니다.");
             }
-            else if (_value2 == 3 && _value >= 15)
+            else if (CurRank == 3 && CurLevel >= 15)
             {
                 this.UIGroup.IsRankUpObj.SetActive(true);
                 if (Singleton<GameManager>.Instance.JapanValue == true)
@@ -485,7 +485,7 @@ public class SubMsgBoxUI : MonoBehaviour
                 else
                     UIHelper.SetLabelText(this.UIGroup.RankUpLabel, "[ff0000]" + RankResult + "시험 [000000]응시 가능" + "\n*상점: 캐릭터탭에서 확인할 수 있습니다.");
             }
-            else if (_value2 == 4 && _value >= 20)
+            else if (CurRank == 4 && CurLevel >= 20)
             {
                 this.UIGroup.IsRankUpObj.SetActive(true);
                 if (Singleton<GameManager>.Instance.JapanValue == true)
@@ -875,12 +875,12 @@ public class SubMsgBoxUI : MonoBehaviour
             this.UIGroup.CharSpr.spriteName = "icon_lock";
         }
 
-        UIWidget Temp = this.UIGroup.CharSpr.GetComponent<UIWidget>();
-        if (Temp != null)
+        UIWidget Widget = this.UIGroup.CharSpr.GetComponent<UIWidget>();
+        if (Widget != null)
         {
             // The widget is sized to the sprite's native pixel size before any scale is applied.
-            Temp.width = this.UIGroup.CharSpr.GetAtlasSprite().width;
-            Temp.height = this.UIGroup.CharSpr.GetAtlasSprite().height;
+            Widget.width = this.UIGroup.CharSpr.GetAtlasSprite().width;
+            Widget.height = this.UIGroup.CharSpr.GetAtlasSprite().height;
             
             this.UIGroup.CharSpr.transform.localScale = package == true ? new Vector3(0.8f, 0.8f, 0.8f) : new Vector3(1.5f, 1.5f, 1.5f);
 
@@ -1293,11 +1293,11 @@ public class SubMsgBoxUI : MonoBehaviour
         }
     }
     //-------------------------------------------------------------
-    public void SendRealDie(int DummyID = -1, int DummyParam = -1)
+    public void SendRealDie(int DieID = -1, int EventID = -1)
     {
         if(this.OnRestartEventHandler != null)
         {
-            this.OnRestartEventHandler(DummyID, DummyParam);
+            this.OnRestartEventHandler(DieID, EventID);
         }
 
         Singleton<GameManager>.Instance.CurInGameState = SharedData.INGAME_STATE.RESULT_SUCC;
