@@ -109,10 +109,10 @@ public class PackageSelectUI : MonoBehaviour {
             // 패키지 이용가능 레벨 설정
             UIGroup.SelectList[iCnt].LvLabel.gameObject.SetActive(true);
 			// A theme the player does not own shows level 1.
-			ClientThemaData Temp2 = Singleton<GameManager>.Instance.PlayerData.UserThemaList.Find(Temp => Temp.PackageID == List[iCnt].PackageID);
-			int TempLv = Temp2 ==null? 1:Temp2.Level;
+			ClientThemaData Thema = Singleton<GameManager>.Instance.PlayerData.UserThemaList.Find(Temp => Temp.PackageID == List[iCnt].PackageID);
+			int ThemaLv = Thema ==null? 1:Thema.Level;
 			
-			UIHelper.SetLabelText(UIGroup.SelectList[iCnt].LvLabel,TempLv.ToString());
+			UIHelper.SetLabelText(UIGroup.SelectList[iCnt].LvLabel,ThemaLv.ToString());
 
 
             UIGroup.SelectList[iCnt].Btn.isEnabled = true;

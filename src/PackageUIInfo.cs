@@ -27,10 +27,10 @@ public class PackageUIInfo : MonoBehaviour {
         Btn.hoverSprite = name;
         Btn.disabledSprite = name;
         // The widget is resized to the atlas sprite's own pixel size.
-        UIWidget Atlas = Spr.GetComponent<UIWidget>();
-        if (Atlas != null) {
-            Atlas.width = Spr.GetAtlasSprite().width;
-            Atlas.height = Spr.GetAtlasSprite().height;
+        UIWidget Widget = Spr.GetComponent<UIWidget>();
+        if (Widget != null) {
+            Widget.width = Spr.GetAtlasSprite().width;
+            Widget.height = Spr.GetAtlasSprite().height;
         }
         Btn.enabled = true;
 

@@ -147,10 +147,10 @@ public class QuestUI : MonoBehaviour
 
         // The old indicators are cleared here but not recreated by this method; only
         // QuestEventListShow(true) builds them.
-        foreach (var Spor in UIGroup.SpotList)
+        foreach (var Spot in UIGroup.SpotList)
         {
-            Spor.transform.parent = null;
-            Destroy(Spor.gameObject);
+            Spot.transform.parent = null;
+            Destroy(Spot.gameObject);
         }
 
         UIGroup.SpotList.Clear();
@@ -163,12 +163,12 @@ public class QuestUI : MonoBehaviour
         int Count = 0;
         for (int i = 0; i < QuestList.Count; ++i)
         {
-            QuestDataDesc List = Singleton<GameManager>.Instance.QuestTableManager.GetQuestDesc(QuestList[i].QuestData);
-            if (List == null)
+            QuestDataDesc Desc = Singleton<GameManager>.Instance.QuestTableManager.GetQuestDesc(QuestList[i].QuestData);
+            if (Desc == null)
                 continue;
 
             // Because of this skip, the ADDREWARDCOUNT branch below never runs in this loop.
-            if (List.Type.Equals("ADDREWARDCOUNT"))
+            if (Desc.Type.Equals("ADDREWARDCOUNT"))
                 continue;
             
             if(Count >= UIGroup.EventList.Count)
@@ -179,52 +179,52 @@ public class QuestUI : MonoBehaviour
             // When the player count reaches the target, the stored count is clamped down to the
             // target. For example, with Value 10 and a count of 13, the count is saved as 10 and
             // the row shows 10/10.
-            if (List.Type.Equals("LIVECOUNT"))
+            if (Desc.Type.Equals("LIVECOUNT"))
             {
-                if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestLiveCount)
+                if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestLiveCount)
                 {
                     Clear = true;
-                    Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = List.Value;
+                    Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = Desc.Value;
                 }
 
                 PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestLiveCount;
             }
-            if (List.Type.Equals("DEADCOUNT"))
+            if (Desc.Type.Equals("DEADCOUNT"))
             {
-                if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestDeadCount)
+                if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestDeadCount)
                 {
                     Clear = true;
-                    Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = List.Value;
+                    Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = Desc.Value;
                 }
 
                 PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestDeadCount;
             }
-            if (List.Type.Equals("STARCOUNT"))
+            if (Desc.Type.Equals("STARCOUNT"))
             {
-                if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestStarCount)
+                if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestStarCount)
                 {
                     Clear = true;
-                    Singleton<GameManager>.Instance.PlayerData.QuestStarCount = List.Value;
+                    Singleton<GameManager>.Instance.PlayerData.QuestStarCount = Desc.Value;
                 }
 
                 PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestStarCount;
             }
-            if (List.Type.Equals("EVENTCOUNT"))
+            if (Desc.Type.Equals("EVENTCOUNT"))
             {
-                if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestEventCount)
+                if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestEventCount)
                 {
                     Clear = true;
-                    Singleton<GameManager>.Instance.PlayerData.QuestEventCount = List.Value;
+                    Singleton<GameManager>.Instance.PlayerData.QuestEventCount = Desc.Value;
                 }
 
                 PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestEventCount;
             }
-            if (List.Type.Equals("ADDREWARDCOUNT"))
+            if (Desc.Type.Equals("ADDREWARDCOUNT"))
             {
-                if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestRewardCount)
+                if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestRewardCount)
                 {
                     Clear = true;
-                    Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = List.Value;
+                    Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = Desc.Value;
                 }
 
                 PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestRewardCount;
@@ -244,7 +244,7 @@ public class QuestUI : MonoBehaviour
                     UIGroup.EventList[Count].CostIConSpr.gameObject.SetActive(true);
 
 
-                string ConvertString = string.Format("{0:n0}", List.Cost);
+                string ConvertString = string.Format("{0:n0}", Desc.Cost);
                 UIHelper.SetLabelText(UIGroup.EventList[Count].CostLabel, ConvertString);
 
               
@@ -262,7 +262,7 @@ public class QuestUI : MonoBehaviour
                 if (UIGroup.EventList[Count].CostIConSpr.gameObject.activeSelf == false)
                     UIGroup.EventList[Count].CostIConSpr.gameObject.SetActive(true);
 
-                string ConvertString = string.Format("{0:n0}", List.Cost);
+                string ConvertString = string.Format("{0:n0}", Desc.Cost);
                 UIHelper.SetLabelText(UIGroup.EventList[Count].CostLabel, ConvertString);
 
                 UIGroup.EventList[Count].Button.normalSprite = "button_07";
@@ -272,17 +272,17 @@ public class QuestUI : MonoBehaviour
             }
 
             // Any "%s" placeholder in the quest name is removed, not filled in.
-            string ChangeTitle = List.Name.Replace("%s", string.Empty);
+            string ChangeTitle = Desc.Name.Replace("%s", string.Empty);
 
             UIHelper.SetLabelText(UIGroup.EventList[Count].Title, ChangeTitle);
 
             // Progress is a plain ratio, e.g. 3/10 gives 0.3. A Value of 0 divides by zero in
             // float, which gives NaN or Infinity rather than an exception.
-            UIGroup.EventList[Count].Progress.value = (float)PlayerDataCount / (float)List.Value;
+            UIGroup.EventList[Count].Progress.value = (float)PlayerDataCount / (float)Desc.Value;
 
             UIGroup.EventList[Count].SlotNumber = QuestList[i].QuestData;
 
-            UIHelper.SetLabelText(UIGroup.EventList[Count].ProgressLabel, PlayerDataCount + "/" + List.Value);
+            UIHelper.SetLabelText(UIGroup.EventList[Count].ProgressLabel, PlayerDataCount + "/" + Desc.Value);
 
             UIGroup.EventList[Count].gameObject.SetActive(true);
             ++Count;
@@ -310,58 +310,58 @@ public class QuestUI : MonoBehaviour
         if (Slot == null)
             return;
 
-        QuestDataDesc List = Singleton<GameManager>.Instance.QuestTableManager.GetQuestDesc(ChangeID);
-        if (List == null)
+        QuestDataDesc Desc = Singleton<GameManager>.Instance.QuestTableManager.GetQuestDesc(ChangeID);
+        if (Desc == null)
             return;
 
         int PlayerDataCount = 0;
         bool Clear = false;
-        if (List.Type.Equals("LIVECOUNT"))
+        if (Desc.Type.Equals("LIVECOUNT"))
         {
-            if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestLiveCount)
+            if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestLiveCount)
             {
                 Clear = true;
-                Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = List.Value;
+                Singleton<GameManager>.Instance.PlayerData.QuestLiveCount = Desc.Value;
             }
 
             PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestLiveCount;
         }
-        if (List.Type.Equals("DEADCOUNT"))
+        if (Desc.Type.Equals("DEADCOUNT"))
         {
-            if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestDeadCount)
+            if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestDeadCount)
             {
                 Clear = true;
-                Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = List.Value;
+                Singleton<GameManager>.Instance.PlayerData.QuestDeadCount = Desc.Value;
             }
 
             PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestDeadCount;
         }
-        if (List.Type.Equals("STARCOUNT"))
+        if (Desc.Type.Equals("STARCOUNT"))
         {
-            if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestStarCount)
+            if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestStarCount)
             {
                 Clear = true;
-                Singleton<GameManager>.Instance.PlayerData.QuestStarCount = List.Value;
+                Singleton<GameManager>.Instance.PlayerData.QuestStarCount = Desc.Value;
             }
 
             PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestStarCount;
         }
-        if (List.Type.Equals("EVENTCOUNT"))
+        if (Desc.Type.Equals("EVENTCOUNT"))
         {
-            if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestEventCount)
+            if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestEventCount)
             {
                 Clear = true;
-                Singleton<GameManager>.Instance.PlayerData.QuestEventCount = List.Value;
+                Singleton<GameManager>.Instance.PlayerData.QuestEventCount = Desc.Value;
             }
 
             PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestEventCount;
         }
-        if (List.Type.Equals("ADDREWARDCOUNT"))
+        if (Desc.Type.Equals("ADDREWARDCOUNT"))
         {
-            if (List.Value <= Singleton<GameManager>.Instance.PlayerData.QuestRewardCount)
+            if (Desc.Value <= Singleton<GameManager>.Instance.PlayerData.QuestRewardCount)
             {
                 Clear = true;
-                Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = List.Value;
+                Singleton<GameManager>.Instance.PlayerData.QuestRewardCount = Desc.Value;
             }
 
             PlayerDataCount = Singleton<GameManager>.Instance.PlayerData.QuestRewardCount;
@@ -379,7 +379,7 @@ public class QuestUI : MonoBehaviour
             if (Slot.CostIConSpr.gameObject.activeSelf == false)
                 Slot.CostIConSpr.gameObject.SetActive(true);
 
-            string ConvertString = string.Format("{0:n0}", List.Cost);
+            string ConvertString = string.Format("{0:n0}", Desc.Cost);
             UIHelper.SetLabelText(Slot.CostLabel, ConvertString);
 
             Slot.Button.normalSprite = "button_09";
@@ -396,7 +396,7 @@ public class QuestUI : MonoBehaviour
             if (Slot.CostIConSpr.gameObject.activeSelf == false)
                 Slot.CostIConSpr.gameObject.SetActive(true);
 
-            string ConvertString = string.Format("{0:n0}", List.Cost);
+            string ConvertString = string.Format("{0:n0}", Desc.Cost);
             UIHelper.SetLabelText(Slot.CostLabel, ConvertString);
 
             Slot.Button.normalSprite = "button_07";
@@ -406,13 +406,13 @@ public class QuestUI : MonoBehaviour
         }
         Slot.Button.gameObject.SetActive(true);
 
-        string ChangeTitle = List.Name.Replace("%s", string.Empty);
+        string ChangeTitle = Desc.Name.Replace("%s", string.Empty);
 
         UIHelper.SetLabelText(Slot.Title, ChangeTitle);
 
-        Slot.Progress.value = (float)PlayerDataCount / (float)List.Value;
+        Slot.Progress.value = (float)PlayerDataCount / (float)Desc.Value;
 
-        UIHelper.SetLabelText(Slot.ProgressLabel, PlayerDataCount + "/" + List.Value);
+        UIHelper.SetLabelText(Slot.ProgressLabel, PlayerDataCount + "/" + Desc.Value);
 
         // The row's slot number is switched to the new quest, so later lookups and selections use
         // ChangeID.

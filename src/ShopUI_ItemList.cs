@@ -339,11 +339,11 @@ public class ShopUI_ItemList : MonoBehaviour
 
                 UIGroup.EventList[Count].LvSpr.spriteName = "box_item_02";
 
-                UIWidget UICube = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
-                if (UICube != null)
+                UIWidget SuccWidget = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
+                if (SuccWidget != null)
                 {
-                    UICube.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
-                    UICube.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
+                    SuccWidget.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
+                    SuccWidget.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
                 }
 
                 UIGroup.EventList[Count].BuySuccSpr.enabled = true;
@@ -451,11 +451,11 @@ public class ShopUI_ItemList : MonoBehaviour
             // set in one of the two branches.
             UIGroup.EventList[Count].LvSpr.enabled = false;
 
-            UIWidget Cube = UIGroup.EventList[Count].LvSpr.GetComponent<UIWidget>();
-            if (Cube != null)
+            UIWidget Widget = UIGroup.EventList[Count].LvSpr.GetComponent<UIWidget>();
+            if (Widget != null)
             {
-                Cube.width = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().width;
-                Cube.height = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().height;
+                Widget.width = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().width;
+                Widget.height = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().height;
             }
 
             UIGroup.EventList[Count].LvSpr.enabled = true;
@@ -533,24 +533,24 @@ public class ShopUI_ItemList : MonoBehaviour
                 continue;
             }
 
-            Cube = UIGroup.EventList[Count].IConSpr.GetComponent<UIWidget>();
-            if (Cube != null)
+            Widget = UIGroup.EventList[Count].IConSpr.GetComponent<UIWidget>();
+            if (Widget != null)
             {
-                Cube.width = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().width;
-                Cube.height = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().height;
+                Widget.width = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().width;
+                Widget.height = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().height;
 				if (Desc.Type.Equals(SharedData.ITEM_TYPE.OBJ)
                     || Desc.Type.Equals(SharedData.ITEM_TYPE.IMOTI))
 				{
 					// For OBJ and IMOTI icons, TargetLinkID from the table is used as a uniform
 					// scale factor; for example 0.8 draws the icon at 80 percent of its atlas
 					// size.
-					Cube.gameObject.transform.localScale = new Vector3(Desc.TargetLinkID, Desc.TargetLinkID, Desc.TargetLinkID);
+					Widget.gameObject.transform.localScale = new Vector3(Desc.TargetLinkID, Desc.TargetLinkID, Desc.TargetLinkID);
 				}
 				else
 				{
-					Cube.gameObject.transform.localScale = Vector3.one;
+					Widget.gameObject.transform.localScale = Vector3.one;
 				}
-				Cube.gameObject.transform.localEulerAngles = Vector3.zero;
+				Widget.gameObject.transform.localEulerAngles = Vector3.zero;
             }
 
             UIGroup.EventList[Count].IConSpr.enabled = true;
@@ -601,11 +601,11 @@ public class ShopUI_ItemList : MonoBehaviour
 
                 UIGroup.EventList[Count].LvSpr.spriteName = "box_item_02";
 
-                UIWidget Cube = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
-                if (Cube != null)
+                UIWidget Widget = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
+                if (Widget != null)
                 {
-                    Cube.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
-                    Cube.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
+                    Widget.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
+                    Widget.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
                 }
 
                 UIGroup.EventList[Count].BuySuccSpr.enabled = true;

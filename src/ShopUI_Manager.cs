@@ -175,10 +175,10 @@ public void OnReturnDeadSubList(string EventType)
      }
 }
     /// <summary>
-    /// Hides every page, then shows the one for Type. Value true means the call comes from back
+    /// Hides every page, then shows the one for Type. FromBack true means the call comes from back
     /// navigation, so the history is not touched.
     /// </summary>
-    public void ShopUIGroupShow(SharedData.SHOPUI_GROUP Type, bool Value = false) {
+    public void ShopUIGroupShow(SharedData.SHOPUI_GROUP Type, bool FromBack = false) {
         this.UIGroup.Main_List.ShopUI_ListShow(false);
         this.UIGroup.Sub_List.SubShopShow(false);
         this.UIGroup.Item_List.ShopItemShow(false);
@@ -188,18 +188,18 @@ public void OnReturnDeadSubList(string EventType)
         this.UIGroup.QuestUIList.QuestEventListShow(false);
         this.UIGroup.CharSubList.DlgShow(false);
 
-        if (Value == false) {
+        if (FromBack == false) {
             if (this.BackEventList.Count == 0) BackEventList.Add(Type);
             else {
                 // Find returns the enum's default when Type is not yet in the history. Type is
                 // appended only when that result equals NONE_LIST, so a page already in the list
                 // is never added twice.
-                SharedData.SHOPUI_GROUP Curtype = BackEventList.Find(delegate(SharedData.SHOPUI_GROUP Data)
+                SharedData.SHOPUI_GROUP FoundType = BackEventList.Find(delegate(SharedData.SHOPUI_GROUP Data)
                 {
                     return Data.Equals(Type);
                 });
 	
-                if (Curtype.Equals(SharedData.SHOPUI_GROUP.NONE_LIST))
+                if (FoundType.Equals(SharedData.SHOPUI_GROUP.NONE_LIST))
                 {
                     BackEventList.Add(Type);
                 }
@@ -430,7 +430,7 @@ public void OnReturnDeadSubList(string EventType)
         }
         else
         {
-            // Value true stops ShopUIGroupShow from adding this page back to the history it was
+            // FromBack true stops ShopUIGroupShow from adding this page back to the history it was
             // just taken from.
             ShopUIGroupShow(this.BackEventList[this.BackEventList.Count - 1], true);
         }
