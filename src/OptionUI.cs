@@ -276,16 +276,16 @@ public class OptionUI : MonoBehaviour {
 	/// </summary>
 	void OnSpeedEvent(GameObject Obj)
 	{
-		float CurTemp = Singleton<GameManager>.Instance.TalkSpeed;
-		if(CurTemp >=0.1f)
+		float CurSpeed = Singleton<GameManager>.Instance.TalkSpeed;
+		if(CurSpeed >=0.1f)
 		{
 			Singleton<GameManager>.Instance.TalkSpeed = 0.05f;
 		}
-		else if(CurTemp<0.1f &&CurTemp >=0.05f)
+		else if(CurSpeed<0.1f &&CurSpeed >=0.05f)
 		{
 			Singleton<GameManager>.Instance.TalkSpeed = 0.01f;
 		}
-		else if(CurTemp<0.05f &&CurTemp >=0.01f)
+		else if(CurSpeed<0.05f &&CurSpeed >=0.01f)
 		{
 			Singleton<GameManager>.Instance.TalkSpeed = 0.1f;			
 		}  

@@ -21,15 +21,15 @@ public class TipUI : MonoBehaviour
 	
 	private void Start()
 	{
-		float _Height = 1280 / (float)Screen.height;
+		float _Ratio = 1280 / (float)Screen.height;
 		StartEffectPanelPos = UIGroup.TopLabel.transform.localPosition;
 		// Starts just past the right edge in 1280-high reference units, e.g. 720x1280 gives x =
 		// 720.
-		StartEffectPanelPos.x = (_Height * (float)Screen.width);
+		StartEffectPanelPos.x = (_Ratio * Screen.width);
 		
 		// EndEffectPanelPos is computed but Update moves the label at 200 units per second with no
 		// stop point.
-		EndEffectPanelPos.x = -(_Height * (float)Screen.width) * 1.2f;
+		EndEffectPanelPos.x = -(_Ratio * Screen.width) * 1.2f;
 		
 		UIGroup.TopLabel.transform.localPosition = StartEffectPanelPos;
 		this.gameObject.SetActive(false);
