@@ -227,8 +227,7 @@ public class MsgBoxUI : MonoBehaviour
         tex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0, true);
         tex.Apply();
 
-        Sprite DumpImage = Sprite.Create(tex, new Rect(0, 0, Screen.width, Screen.height), Vector2.zero);
-        return DumpImage;
+        return Sprite.Create(tex, new Rect(0, 0, Screen.width, Screen.height), Vector2.zero);
     }
 
     /// <summary>
@@ -237,8 +236,6 @@ public class MsgBoxUI : MonoBehaviour
     /// </summary>
     private void AddScreentData(bool Live, string ID)
     {
-        string name = ID;
-
         if (SourceObj != null)
         {
             Destroy(SourceObj);
@@ -246,7 +243,7 @@ public class MsgBoxUI : MonoBehaviour
 
         // ID is the resource name in the string table. A missing prefab leaves the screen empty,
         // with the old object already destroyed.
-        UnityEngine.Object TempData = Resources.Load("PrefabData/[UI_GROUP]/[RESULT_SCREEN]/" + name);
+        UnityEngine.Object TempData = Resources.Load("PrefabData/[UI_GROUP]/[RESULT_SCREEN]/" + ID);
 
         if (TempData == null)
         {

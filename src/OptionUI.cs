@@ -74,31 +74,31 @@ public class OptionUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.PushBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.PushBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnPushEvent),UIButtonMessage.Trigger.OnClick);
 
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.BgSoundBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.BgSoundBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnBgSoundEvent),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.EffectSoundBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.EffectSoundBtn,this.gameObject,
                                          new UiButtonHandlerWithSender(OnEffectSoundEvent), UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.SpeedBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.SpeedBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnSpeedEvent),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.FaceBookBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.FaceBookBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender( OnLogOut),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.GoogleBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.GoogleBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnLogOut),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.QABtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.QABtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnQAEvent),UIButtonMessage.Trigger.OnClick);
 
 		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.CouponBtn,this.gameObject,
@@ -106,7 +106,7 @@ public class OptionUI : MonoBehaviour {
 
 
 
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.CloseBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.CloseBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnCloseEvent),UIButtonMessage.Trigger.OnClick);
 
 		// Japanese text replaces the labels only when JapanValue is set; otherwise the labels keep

@@ -29,11 +29,11 @@ public class PackageSelectUI : MonoBehaviour {
 		foreach(PackageUIInfo Info in UIGroup.SelectList)
 		{
 			
-			UIHelper.RegisterUIButtonHandler((MonoBehaviour)Info.Btn,this.gameObject,
+			UIHelper.RegisterUIButtonHandler(Info.Btn,this.gameObject,
 			                                 new UiButtonHandlerWithSender(this.OnSelectEvent),UIButtonMessage.Trigger.OnClick);
 			
 			
-			UIHelper.RegisterUIButtonHandler((MonoBehaviour)Info.UpBtn,this.gameObject,
+			UIHelper.RegisterUIButtonHandler(Info.UpBtn,this.gameObject,
 			                                 new UiButtonHandlerWithSender(this.OnUpSelectEvent),UIButtonMessage.Trigger.OnClick);
 		}
 	}
@@ -118,8 +118,7 @@ public class PackageSelectUI : MonoBehaviour {
             UIGroup.SelectList[iCnt].Btn.isEnabled = true;
             UIGroup.SelectList[iCnt].LockSprShow(false);
 
-            string Temp1 = Data.IConName;
-			if(Temp1 != null)
+			if(Data.IConName != null)
 			{
                 UIGroup.SelectList[iCnt].SetChangeSpr(Data.IConName, Data.Name);
 			}

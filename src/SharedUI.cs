@@ -105,8 +105,7 @@ public class SharedUI : MonoBehaviour
         tempTex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0, true);
         tempTex.Apply();
         CaptireTex = tempTex;
-        Sprite Spr = Sprite.Create(tempTex,new Rect(0,0,Screen.width,Screen.height),Vector2.zero);
-        return Spr;
+        return Sprite.Create(tempTex,new Rect(0,0,Screen.width,Screen.height),Vector2.zero);
     }
 
     public void SharedUIShow(bool show = false, bool OneDay = false)

@@ -312,7 +312,7 @@ public class ShopUI_ItemList : MonoBehaviour
             }
 
             string CostValue = string.Format("{0:n0}", Desc.Cost);
-            UIHelper.SetLabelText(UIGroup.EventList[Count].CostLabel, CostValue.ToString() + CostName);
+            UIHelper.SetLabelText(UIGroup.EventList[Count].CostLabel, CostValue + CostName);
 
             UIHelper.SetLabelText(UIGroup.EventList[Count].Title, Desc.Name);
 
@@ -787,7 +787,7 @@ public class ShopUI_ItemList : MonoBehaviour
     {
         // The collider is scaled by 1280 over the screen height, so on a 720 px high screen the
         // factor is about 1.78 and it covers the whole screen during a drag.
-        float screenRatio = (float)1280 / Screen.height;
+        float screenRatio = 1280f / Screen.height;
         UIGroup.Collider.size = new Vector3(Screen.width * screenRatio, Screen.height * screenRatio, 1);
         UIGroup.Collider.center = Vector3.zero;
 

@@ -76,7 +76,7 @@ public class ShopUI_List : MonoBehaviour {
             // the same transform.
             if (UITween != null) Destroy(UITween);
 
-            UITween = this.gameObject.AddComponent<TweenScale>() as TweenScale;
+            UITween = this.gameObject.AddComponent<TweenScale>();
             UITween.from = Vector3.zero;
             UITween.to = Vector3.one;
             // The pop-in runs from scale 0 to 1 over 0.3 s. With ignoreTimeScale false, it slows

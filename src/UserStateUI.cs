@@ -248,7 +248,7 @@ public class UserStateUI : MonoBehaviour
                     PastHP = Singleton<GameManager>.Instance.PlayerData.HP_Value;
                 }
             }
-            GroupUI.HPValue.fillAmount = (float)PastHP / 100f;
+            GroupUI.HPValue.fillAmount = PastHP / 100f;
             UIHelper.SetLabelText(GroupUI.HPLabel, ((int)PastHP).ToString() + " / 100 ");
         }
         #endregion
@@ -271,7 +271,7 @@ public class UserStateUI : MonoBehaviour
                     PastStress = Singleton<GameManager>.Instance.PlayerData.StressValue;
                 }
             }
-            GroupUI.StressValue.fillAmount = 1f - ((float)PastStress / 100f);
+            GroupUI.StressValue.fillAmount = 1f - (PastStress / 100f);
             UIHelper.SetLabelText(GroupUI.StressLabel, ((int)PastStress).ToString() + " / 100 ");
         }
         #endregion
