@@ -205,14 +205,14 @@ public class DeadGroupUI : MonoBehaviour {
 			// counted again.
 			for (int jCnt = 0; jCnt < Singleton<GameManager>.Instance.PlayerData.UserDeadList.Count; jCnt++)
 			{
-				EventDataDesc temp = Singleton<GameManager>.Instance.EventTableManager.GetEventDataDesc(Singleton<GameManager>.Instance.PlayerData.UserDeadList[jCnt]);
+				EventDataDesc _EventDesc = Singleton<GameManager>.Instance.EventTableManager.GetEventDataDesc(Singleton<GameManager>.Instance.PlayerData.UserDeadList[jCnt]);
 
-				if (temp == null)
+				if (_EventDesc == null)
 				{
 					continue;
 				}
 
-				if (temp.Thema.Equals(_ThemaList[iCnt]))
+				if (_EventDesc.Thema.Equals(_ThemaList[iCnt]))
 				{
 					iDeadCnt++;
 				}

@@ -178,21 +178,21 @@ public class DeadInfoUI : MonoBehaviour {
             {
                 AddEventData();
             }
-            EventDataDesc _EventTemp = Singleton<GameManager>.Instance.EventTableManager.GetEventDataDesc(EventList[iCnt]);
+            EventDataDesc _EventDesc = Singleton<GameManager>.Instance.EventTableManager.GetEventDataDesc(EventList[iCnt]);
 
             // An event without a description leaves its row hidden.
-            if (_EventTemp == null)
+            if (_EventDesc == null)
             {
                 continue;
             }
 
-			UIHelper.SetLabelText(UIGroup.EventList[iCnt].Title, _EventTemp.TitleName);
+			UIHelper.SetLabelText(UIGroup.EventList[iCnt].Title, _EventDesc.TitleName);
 			// Find returns 0 when no entry matches, so an event whose id is 0 is always shown as
 			// not reached.
-			int iTemp = Singleton<GameManager>.Instance.PlayerData.UserDeadList.Find(
+			int iDeadID = Singleton<GameManager>.Instance.PlayerData.UserDeadList.Find(
 				(temp) => { return temp == EventList[iCnt]; });
 
-			if(iTemp == 0)
+			if(iDeadID == 0)
 			{
 				UIGroup.EventList[iCnt].BuySuccShow(false);
 			}

@@ -355,12 +355,12 @@ public class ShopUI_ItemList : MonoBehaviour
                     UIGroup.EventList[Count].Button.enabled = true;
 					// An OBJ shows as placed when its id is in UserActiveItemList; if not, the
 					// button offers placement.
-					ClientActiveItemData TestItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find ((ClientActiveItemData Test) => 
+					ClientActiveItemData PlacedItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find ((ClientActiveItemData Active) => 
 					{
-						return Test.ItemID.Equals(ItemList[ListCount]);
+						return Active.ItemID.Equals(ItemList[ListCount]);
 					});
 
-					if (TestItem == null)
+					if (PlacedItem == null)
 					{
                         UIGroup.EventList[Count].Button.normalSprite = "button_09";
                         UIGroup.EventList[Count].Button.pressedSprite = "button_09";
@@ -614,12 +614,12 @@ public class ShopUI_ItemList : MonoBehaviour
                 {
                     UIGroup.EventList[Count].Button.enabled = true;
                     UIGroup.EventList[Count].BuySuccShow();
-                    ClientActiveItemData TestItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find((ClientActiveItemData Test) =>
+                    ClientActiveItemData PlacedItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find((ClientActiveItemData Active) =>
                     {
-                        return Test.ItemID.Equals(ItemID);
+                        return Active.ItemID.Equals(ItemID);
                     });
 
-                    if (TestItem == null)
+                    if (PlacedItem == null)
                     {
                         UIGroup.EventList[Count].Button.normalSprite = "button_09";
                         UIGroup.EventList[Count].Button.pressedSprite = "button_09";
