@@ -74,31 +74,31 @@ public class OptionUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.PushBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.PushBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnPushEvent),UIButtonMessage.Trigger.OnClick);
 
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.BgSoundBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.BgSoundBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnBgSoundEvent),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.EffectSoundBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.EffectSoundBtn,this.gameObject,
                                          new UiButtonHandlerWithSender(OnEffectSoundEvent), UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.SpeedBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.SpeedBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnSpeedEvent),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.FaceBookBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.FaceBookBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender( OnLogOut),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.GoogleBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.GoogleBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnLogOut),UIButtonMessage.Trigger.OnClick);
 		
 		
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.QABtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.QABtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnQAEvent),UIButtonMessage.Trigger.OnClick);
 
 		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.CouponBtn,this.gameObject,
@@ -106,7 +106,7 @@ public class OptionUI : MonoBehaviour {
 
 
 
-		UIHelper.RegisterUIButtonHandler((MonoBehaviour)UIGroup.CloseBtn,this.gameObject,
+		UIHelper.RegisterUIButtonHandler(UIGroup.CloseBtn,this.gameObject,
 		                                 new UiButtonHandlerWithSender(OnCloseEvent),UIButtonMessage.Trigger.OnClick);
 
 		// Japanese text replaces the labels only when JapanValue is set; otherwise the labels keep
@@ -276,16 +276,16 @@ public class OptionUI : MonoBehaviour {
 	/// </summary>
 	void OnSpeedEvent(GameObject Obj)
 	{
-		float CurTemp = Singleton<GameManager>.Instance.TalkSpeed;
-		if(CurTemp >=0.1f)
+		float CurSpeed = Singleton<GameManager>.Instance.TalkSpeed;
+		if(CurSpeed >=0.1f)
 		{
 			Singleton<GameManager>.Instance.TalkSpeed = 0.05f;
 		}
-		else if(CurTemp<0.1f &&CurTemp >=0.05f)
+		else if(CurSpeed<0.1f &&CurSpeed >=0.05f)
 		{
 			Singleton<GameManager>.Instance.TalkSpeed = 0.01f;
 		}
-		else if(CurTemp<0.05f &&CurTemp >=0.01f)
+		else if(CurSpeed<0.05f &&CurSpeed >=0.01f)
 		{
 			Singleton<GameManager>.Instance.TalkSpeed = 0.1f;			
 		}  

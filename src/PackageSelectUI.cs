@@ -29,11 +29,11 @@ public class PackageSelectUI : MonoBehaviour {
 		foreach(PackageUIInfo Info in UIGroup.SelectList)
 		{
 			
-			UIHelper.RegisterUIButtonHandler((MonoBehaviour)Info.Btn,this.gameObject,
+			UIHelper.RegisterUIButtonHandler(Info.Btn,this.gameObject,
 			                                 new UiButtonHandlerWithSender(this.OnSelectEvent),UIButtonMessage.Trigger.OnClick);
 			
 			
-			UIHelper.RegisterUIButtonHandler((MonoBehaviour)Info.UpBtn,this.gameObject,
+			UIHelper.RegisterUIButtonHandler(Info.UpBtn,this.gameObject,
 			                                 new UiButtonHandlerWithSender(this.OnUpSelectEvent),UIButtonMessage.Trigger.OnClick);
 		}
 	}
@@ -109,17 +109,16 @@ public class PackageSelectUI : MonoBehaviour {
             // 패키지 이용가능 레벨 설정
             UIGroup.SelectList[iCnt].LvLabel.gameObject.SetActive(true);
 			// A theme the player does not own shows level 1.
-			ClientThemaData Temp2 = Singleton<GameManager>.Instance.PlayerData.UserThemaList.Find(Temp => Temp.PackageID == List[iCnt].PackageID);
-			int TempLv = Temp2 ==null? 1:Temp2.Level;
+			ClientThemaData Thema = Singleton<GameManager>.Instance.PlayerData.UserThemaList.Find(Temp => Temp.PackageID == List[iCnt].PackageID);
+			int ThemaLv = Thema ==null? 1:Thema.Level;
 			
-			UIHelper.SetLabelText(UIGroup.SelectList[iCnt].LvLabel,TempLv.ToString());
+			UIHelper.SetLabelText(UIGroup.SelectList[iCnt].LvLabel,ThemaLv.ToString());
 
 
             UIGroup.SelectList[iCnt].Btn.isEnabled = true;
             UIGroup.SelectList[iCnt].LockSprShow(false);
 
-            string Temp1 = Data.IConName;
-			if(Temp1 != null)
+			if(Data.IConName != null)
 			{
                 UIGroup.SelectList[iCnt].SetChangeSpr(Data.IConName, Data.Name);
 			}

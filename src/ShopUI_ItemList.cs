@@ -312,7 +312,7 @@ public class ShopUI_ItemList : MonoBehaviour
             }
 
             string CostValue = string.Format("{0:n0}", Desc.Cost);
-            UIHelper.SetLabelText(UIGroup.EventList[Count].CostLabel, CostValue.ToString() + CostName);
+            UIHelper.SetLabelText(UIGroup.EventList[Count].CostLabel, CostValue + CostName);
 
             UIHelper.SetLabelText(UIGroup.EventList[Count].Title, Desc.Name);
 
@@ -339,11 +339,11 @@ public class ShopUI_ItemList : MonoBehaviour
 
                 UIGroup.EventList[Count].LvSpr.spriteName = "box_item_02";
 
-                UIWidget UICube = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
-                if (UICube != null)
+                UIWidget SuccWidget = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
+                if (SuccWidget != null)
                 {
-                    UICube.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
-                    UICube.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
+                    SuccWidget.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
+                    SuccWidget.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
                 }
 
                 UIGroup.EventList[Count].BuySuccSpr.enabled = true;
@@ -355,12 +355,12 @@ public class ShopUI_ItemList : MonoBehaviour
                     UIGroup.EventList[Count].Button.enabled = true;
 					// An OBJ shows as placed when its id is in UserActiveItemList; if not, the
 					// button offers placement.
-					ClientActiveItemData TestItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find ((ClientActiveItemData Test) => 
+					ClientActiveItemData PlacedItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find ((ClientActiveItemData Active) => 
 					{
-						return Test.ItemID.Equals(ItemList[ListCount]);
+						return Active.ItemID.Equals(ItemList[ListCount]);
 					});
 
-					if (TestItem == null)
+					if (PlacedItem == null)
 					{
                         UIGroup.EventList[Count].Button.normalSprite = "button_09";
                         UIGroup.EventList[Count].Button.pressedSprite = "button_09";
@@ -451,11 +451,11 @@ public class ShopUI_ItemList : MonoBehaviour
             // set in one of the two branches.
             UIGroup.EventList[Count].LvSpr.enabled = false;
 
-            UIWidget Cube = UIGroup.EventList[Count].LvSpr.GetComponent<UIWidget>();
-            if (Cube != null)
+            UIWidget Widget = UIGroup.EventList[Count].LvSpr.GetComponent<UIWidget>();
+            if (Widget != null)
             {
-                Cube.width = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().width;
-                Cube.height = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().height;
+                Widget.width = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().width;
+                Widget.height = UIGroup.EventList[Count].LvSpr.GetAtlasSprite().height;
             }
 
             UIGroup.EventList[Count].LvSpr.enabled = true;
@@ -533,24 +533,24 @@ public class ShopUI_ItemList : MonoBehaviour
                 continue;
             }
 
-            Cube = UIGroup.EventList[Count].IConSpr.GetComponent<UIWidget>();
-            if (Cube != null)
+            Widget = UIGroup.EventList[Count].IConSpr.GetComponent<UIWidget>();
+            if (Widget != null)
             {
-                Cube.width = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().width;
-                Cube.height = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().height;
+                Widget.width = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().width;
+                Widget.height = UIGroup.EventList[Count].IConSpr.GetAtlasSprite().height;
 				if (Desc.Type.Equals(SharedData.ITEM_TYPE.OBJ)
                     || Desc.Type.Equals(SharedData.ITEM_TYPE.IMOTI))
 				{
 					// For OBJ and IMOTI icons, TargetLinkID from the table is used as a uniform
 					// scale factor; for example 0.8 draws the icon at 80 percent of its atlas
 					// size.
-					Cube.gameObject.transform.localScale = new Vector3(Desc.TargetLinkID, Desc.TargetLinkID, Desc.TargetLinkID);
+					Widget.gameObject.transform.localScale = new Vector3(Desc.TargetLinkID, Desc.TargetLinkID, Desc.TargetLinkID);
 				}
 				else
 				{
-					Cube.gameObject.transform.localScale = Vector3.one;
+					Widget.gameObject.transform.localScale = Vector3.one;
 				}
-				Cube.gameObject.transform.localEulerAngles = Vector3.zero;
+				Widget.gameObject.transform.localEulerAngles = Vector3.zero;
             }
 
             UIGroup.EventList[Count].IConSpr.enabled = true;
@@ -601,11 +601,11 @@ public class ShopUI_ItemList : MonoBehaviour
 
                 UIGroup.EventList[Count].LvSpr.spriteName = "box_item_02";
 
-                UIWidget Cube = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
-                if (Cube != null)
+                UIWidget Widget = UIGroup.EventList[Count].BuySuccSpr.GetComponent<UIWidget>();
+                if (Widget != null)
                 {
-                    Cube.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
-                    Cube.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
+                    Widget.width = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().width;
+                    Widget.height = UIGroup.EventList[Count].BuySuccSpr.GetAtlasSprite().height;
                 }
 
                 UIGroup.EventList[Count].BuySuccSpr.enabled = true;
@@ -614,12 +614,12 @@ public class ShopUI_ItemList : MonoBehaviour
                 {
                     UIGroup.EventList[Count].Button.enabled = true;
                     UIGroup.EventList[Count].BuySuccShow();
-                    ClientActiveItemData TestItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find((ClientActiveItemData Test) =>
+                    ClientActiveItemData PlacedItem = Singleton<GameManager>.Instance.PlayerData.UserActiveItemList.Find((ClientActiveItemData Active) =>
                     {
-                        return Test.ItemID.Equals(ItemID);
+                        return Active.ItemID.Equals(ItemID);
                     });
 
-                    if (TestItem == null)
+                    if (PlacedItem == null)
                     {
                         UIGroup.EventList[Count].Button.normalSprite = "button_09";
                         UIGroup.EventList[Count].Button.pressedSprite = "button_09";
@@ -787,7 +787,7 @@ public class ShopUI_ItemList : MonoBehaviour
     {
         // The collider is scaled by 1280 over the screen height, so on a 720 px high screen the
         // factor is about 1.78 and it covers the whole screen during a drag.
-        float screenRatio = (float)1280 / Screen.height;
+        float screenRatio = 1280f / Screen.height;
         UIGroup.Collider.size = new Vector3(Screen.width * screenRatio, Screen.height * screenRatio, 1);
         UIGroup.Collider.center = Vector3.zero;
 
